@@ -1,0 +1,20 @@
+using System.CodeDom.Compiler;
+
+namespace AppModels
+{
+
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
+    internal sealed class AppSettings : global::System.Configuration.ApplicationSettingsBase
+    {
+
+        public static AppSettings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+
+        private static AppSettings defaultInstance = ((AppSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new AppSettings())));
+    }
+}

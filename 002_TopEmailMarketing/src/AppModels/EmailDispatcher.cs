@@ -1,0 +1,429 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using DataAccess.LitedbDataProviders;
+using Localization;
+using ML.Common;
+using MongoDB.Driver;
+using ShareCommon;
+using TopEmailMarketing;
+
+namespace AppModels;
+
+internal class EmailDispatcher
+{
+	private static EmailDomainDailyQuota emailDomainAndDailyQuota = new EmailDomainDailyQuota();
+
+	private static bool isRefreshing = false;
+
+	private static bool isEnableDmarc = false;
+
+	public static EmailDomainDailyQuota EmailDomainAndDailyQuota
+	{
+		get
+		{
+			return emailDomainAndDailyQuota;
+		}
+		set
+		{
+			emailDomainAndDailyQuota = value;
+		}
+	}
+
+	/// <summary>
+	/// Returns an empty string on success, or the exception message on failure. Totals are grouped
+	/// per MachineId and Sender, and the master Id is the two values joined.
+	/// </summary>
+	public static string SaveEmailDetails(List<EmailDetail> emailDetails)
+	{
+		try
+		{
+			List<EmailMaster> emailMasters = new List<EmailMaster>();
+			List<EmailDetail> list = new List<EmailDetail>();
+			// Midnight of the internet-clock date as a Unix timestamp. SaveToMongo compares it
+			// with the stored day to decide whether to add to ToDaySend or restart it.
+			long toDay = HelperCommon.GetDateTimeNowOnInternet().Date.DateTimeToUnixTimestamp();
+			foreach (EmailDetail emailDetail2 in emailDetails)
+			{
+				EmailMaster orAdd = emailMasters.FirstOrDefault((EmailMaster m) => m.MachineId == emailDetail2.MachineId && m.Sender == emailDetail2.Sender);
+				if (orAdd != null)
+				{
+					if (orAdd.TimeSend < emailDetail2.TimeSend)
+					{
+						orAdd.TimeSend = emailDetail2.TimeSend;
+					}
+				}
+				else
+				{
+					orAdd = new EmailMaster
+					{
+						Id = emailDetail2.MachineId + emailDetail2.Sender,
+						MachineId = emailDetail2.MachineId,
+						Sender = emailDetail2.Sender,
+						TimeSend = emailDetail2.TimeSend,
+						EmailTitles = new List<string>(),
+						ToDay = toDay
+					};
+					emailMasters.Add(orAdd);
+				}
+				// These counts cover only this batch. SaveToMongo adds them to the stored totals.
+				orAdd.ToDaySend++;
+				orAdd.Count++;
+				orAdd.EmailTitles.Add(emailDetail2.EmailTitle);
+				EmailDetail emailDetail = new EmailDetail
+				{
+					Id = Guid.NewGuid().ToString(),
+					MasterId = orAdd.Id,
+					Receiver = emailDetail2.Receiver,
+					TimeSend = emailDetail2.TimeSend,
+					EmailTitle = emailDetail2.EmailTitle,
+					MachineId = emailDetail2.MachineId,
+					Sender = emailDetail2.Sender,
+					Domain = emailDetail2.Sender.GetEmailDomain()
+				};
+				list.Add(emailDetail);
+			}
+			return SaveToMongo(emailMasters, list, toDay);
+		}
+		catch (Exception ex)
+		{
+			return ex.Message;
+		}
+	}
+
+	/// <summary>
+	/// Existing masters are replaced with merged totals. New ones are inserted. Details go to
+	/// LiteDB first and then to Mongo.
+	/// </summary>
+	private static string SaveToMongo(List<EmailMaster> emailMasters, List<EmailDetail> emailDetails, long toDay)
+	{
+		try
+		{
+			IMongoDatabase mongoDatabase = DB.Get();
+			IMongoCollection<EmailMaster> collection = mongoDatabase.GetCollection<EmailMaster>(StringPool.GetString618());
+			FilterDefinition<EmailMaster> filter = Builders<EmailMaster>.Filter.In((Expression<Func<EmailMaster, string>>)((EmailMaster r) => r.Id), (IEnumerable<string>)emailMasters.Select((EmailMaster x) => x.Id).ToList());
+			List<EmailMaster> list = collection.Find(filter).ToList<EmailMaster>();
+			List<WriteModel<EmailMaster>> list2 = new List<WriteModel<EmailMaster>>();
+			foreach (EmailMaster mMaster in list)
+			{
+				EmailMaster emailMaster = emailMasters.FirstOrDefault((EmailMaster x) => x.Id == mMaster.Id);
+				mMaster.AppVersion = Assembly.GetExecutingAssembly().GetName().Version
+					.ToString(2) + StringPool.GetString169() + AppSettingNames.AppSettingName;
+				// The stored TimeSend always takes the batch's latest time, even if the stored one
+				// is later.
+				mMaster.TimeSend = emailMaster.TimeSend;
+				mMaster.Count += emailMaster.Count;
+				// On the same day, today's count accumulates. On a new day, it restarts from this
+				// batch's count.
+				if (mMaster.ToDay == emailMaster.ToDay)
+				{
+					mMaster.ToDaySend += emailMaster.ToDaySend;
+				}
+				else
+				{
+					mMaster.ToDaySend = emailMaster.ToDaySend;
+					mMaster.ToDay = emailMaster.ToDay;
+				}
+				ReplaceOneModel<EmailMaster> item = new ReplaceOneModel<EmailMaster>(Builders<EmailMaster>.Filter.Where((EmailMaster r) => r.Id == mMaster.Id), mMaster)
+				{
+					IsUpsert = true
+				};
+				list2.Add(item);
+			}
+			if (list.Any())
+			{
+				collection.BulkWrite((IEnumerable<WriteModel<EmailMaster>>)list2, (BulkWriteOptions)null, default(CancellationToken));
+			}
+			// Keeps only the masters with no stored record, so each master is written once.
+			emailMasters = emailMasters.Where((EmailMaster m) => list.All((EmailMaster t) => t.Id != m.Id)).ToList();
+			if (emailMasters.Any())
+			{
+				collection.InsertMany((IEnumerable<EmailMaster>)emailMasters, (InsertManyOptions)null, default(CancellationToken));
+			}
+			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+			if (emailDetails.Any())
+			{
+				// The local insert runs first. If the Mongo insert then fails, the local rows stay
+				// saved and the error message is returned.
+				new EmailDetailLitedbDataProvider().Insert(emailDetails);
+				collection2.InsertMany((IEnumerable<EmailDetail>)emailDetails, (InsertManyOptions)null, default(CancellationToken));
+			}
+			return string.Empty;
+		}
+		catch (Exception ex)
+		{
+			return ex.Message;
+		}
+	}
+
+	/// <summary>
+	/// Any failure, including a null sender, reads as zero.
+	/// </summary>
+	public static long GetTotalSentCount(string sender)
+	{
+		try
+		{
+			return 0 + sender.GetTotalSendOnMongo();
+		}
+		catch
+		{
+			return 0L;
+		}
+	}
+
+	public static long GetTodaySentCount(string sender)
+	{
+		try
+		{
+			return 0 + sender.GetTodaySendOnMongo();
+		}
+		catch
+		{
+			return 0L;
+		}
+	}
+
+	/// <summary>
+	/// Throws when the current sender has no domain. A missing domain record is created with a
+	/// quota of 4500.
+	/// </summary>
+	public static EmailDomainDailyQuota GetOrCreateSenderQuota()
+	{
+		try
+		{
+			IMongoCollection<EmailDomainDailyQuota> collection = DB.Get().GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
+			string emailDomain = MainForm.Instance.sendInfo.Sender.GetEmailDomain();
+			if (string.IsNullOrEmpty(emailDomain))
+			{
+				throw new Exception(StringPool.GetString628());
+			}
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
+			if (emailDomainDailyQuota == null)
+			{
+				emailDomainDailyQuota = new EmailDomainDailyQuota
+				{
+					Domain = emailDomain,
+					Quota = 4500
+				};
+				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+			}
+			return emailDomainDailyQuota;
+		}
+		catch (Exception ex)
+		{
+			throw ex;
+		}
+	}
+
+	public static bool IsSendingAllowed()
+	{
+		// When DMARC is enabled, this returns false without starting a refresh.
+		if (IsEnableDmarc)
+		{
+			return false;
+		}
+		RefreshQuotaInBackground();
+		// The refresh above runs in the background, so this compares against the quota loaded by
+		// an earlier refresh, or the empty default before the first one finishes.
+		return EmailDomainAndDailyQuota.NextSendTime.ToUnixTimestamp() > DateTime.Now.ToUnixTimestamp();
+	}
+
+	public static void RefreshQuotaInBackground()
+	{
+		Task.Factory.StartNew(delegate
+		{
+			try
+			{
+				// A call made while a refresh is already in progress skips the work.
+				if (!isRefreshing)
+				{
+					isRefreshing = true;
+					IMongoDatabase mongoDatabase = DB.Get();
+					IMongoCollection<EmailDomainDailyQuota> collection = mongoDatabase.GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
+					string emailDomain = MainForm.Instance.sendInfo.Sender.GetEmailDomain();
+					if (string.IsNullOrEmpty(emailDomain))
+					{
+						throw new Exception(StringPool.GetString628());
+					}
+					FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+					EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
+					if (emailDomainDailyQuota == null)
+					{
+						emailDomainDailyQuota = new EmailDomainDailyQuota
+						{
+							Id = Guid.NewGuid().ToString(),
+							Domain = emailDomain,
+							Quota = 4500,
+							NextSendTime = DateTime.Now.AddMinutes(-1.0)
+						};
+						collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+					}
+					IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+					// The window is the last 24 hours from the local clock, not the calendar day,
+					// so TodaySendCount can include sends from yesterday.
+					FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((Expression<Func<EmailDetail, string>>)((EmailDetail x) => x.Domain), emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((Expression<Func<EmailDetail, long>>)((EmailDetail x) => x.TimeSend), DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
+					long num = collection2.CountDocuments(filterDefinition, (CountOptions)null, default(CancellationToken));
+					// Below quota, NextSendTime is set one minute in the past so it has already
+					// passed.
+					if (num < emailDomainDailyQuota.Quota)
+					{
+						// The count is narrowed to int when stored.
+						emailDomainDailyQuota.TodaySendCount = (int)num;
+						emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
+						collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+					}
+					else
+					{
+						// Skips the first (count - Quota) matches in the order the server returns
+						// them and takes the next one. With Quota 4500 and 4600 sends in the
+						// window, that skips 100 and uses the 101st send time plus one day as
+						// NextSendTime.
+						EmailDetail emailDetail = collection2.Find(filterDefinition).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+							.FirstOrDefault<EmailDetail>();
+						// If no matching send is found, the stored record is left unchanged, but
+						// it is still published below.
+						if (emailDetail != null)
+						{
+							emailDomainDailyQuota.TodaySendCount = (int)num;
+							emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
+							collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+						}
+					}
+					EmailDomainAndDailyQuota = emailDomainDailyQuota;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				isRefreshing = false;
+			}
+		});
+	}
+
+	public static bool IsEnableDmarc
+	{
+		get
+		{
+			return isEnableDmarc;
+		}
+		set
+		{
+			isEnableDmarc = value;
+		}
+	}
+
+	public static void RefreshDailyQuota()
+	{
+		try
+		{
+			IMongoDatabase mongoDatabase = DB.Get();
+			IMongoCollection<EmailDomainDailyQuota> collection = mongoDatabase.GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
+			string emailDomain = MainForm.Instance.sendInfo.Sender.GetEmailDomain();
+			if (string.IsNullOrEmpty(emailDomain))
+			{
+				throw new Exception(StringPool.GetString628());
+			}
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
+			if (emailDomainDailyQuota == null)
+			{
+				emailDomainDailyQuota = new EmailDomainDailyQuota
+				{
+					Id = Guid.NewGuid().ToString(),
+					Domain = emailDomain,
+					Quota = 4500,
+					NextSendTime = DateTime.Now.AddMinutes(-1.0)
+				};
+				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+			}
+			// Published before the counts are read, so later changes to this same object show up
+			// in the static property.
+			EmailDomainAndDailyQuota = emailDomainDailyQuota;
+			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+			FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((Expression<Func<EmailDetail, string>>)((EmailDetail x) => x.Domain), emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((Expression<Func<EmailDetail, long>>)((EmailDetail x) => x.TimeSend), DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
+			long num = collection2.CountDocuments(filterDefinition, (CountOptions)null, default(CancellationToken));
+			if (num < emailDomainDailyQuota.Quota)
+			{
+				emailDomainDailyQuota.TodaySendCount = (int)num;
+				emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
+				collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+			}
+			else
+			{
+				EmailDetail emailDetail = collection2.Find(filterDefinition).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+					.FirstOrDefault<EmailDetail>();
+				if (emailDetail != null)
+				{
+					emailDomainDailyQuota.TodaySendCount = (int)num;
+					emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
+					collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// DMARC domains get a Quota 0 record built in memory, with no database access. Any failure
+	/// returns a Quota 0 record whose NextSendTime is already past and DmarcEnabled is false.
+	/// </summary>
+	public static EmailDomainDailyQuota GetDomainQuota(string sender)
+	{
+		try
+		{
+			string emailDomain = sender.GetEmailDomain();
+			if (string.IsNullOrEmpty(emailDomain))
+			{
+				throw new Exception(StringPool.GetString628());
+			}
+			bool flag = HelperCommon.IsDomainDMARC(sender);
+			if (flag)
+			{
+				return new EmailDomainDailyQuota
+				{
+					Domain = emailDomain,
+					Quota = 0,
+					TodaySendCount = 0,
+					NextSendTime = DateTime.Now.AddMinutes(-1.0),
+					DmarcEnabled = flag
+				};
+			}
+			IMongoCollection<EmailDomainDailyQuota> collection = DB.Get().GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
+			if (emailDomainDailyQuota == null)
+			{
+				emailDomainDailyQuota = new EmailDomainDailyQuota
+				{
+					Id = Guid.NewGuid().ToString(),
+					Domain = emailDomain,
+					Quota = 4500,
+					NextSendTime = DateTime.Now.AddMinutes(-1.0)
+				};
+				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+			}
+			emailDomainDailyQuota.DmarcEnabled = flag;
+			return emailDomainDailyQuota;
+		}
+		catch (Exception)
+		{
+			return new EmailDomainDailyQuota
+			{
+				Domain = StringPool.GetString2(),
+				Quota = 0,
+				TodaySendCount = 0,
+				NextSendTime = DateTime.Now.AddMinutes(-1.0),
+				DmarcEnabled = false
+			};
+		}
+	}
+}

@@ -1,0 +1,940 @@
+#define Release
+
+using System;
+using EmailValidator;
+using ShareCommon;
+using System.IO;
+using System.Linq;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using System.Data;
+using Microsoft.Office.Interop.Word;
+using System.Runtime.InteropServices;
+using System.Drawing;
+using System.Threading.Tasks;
+using System.Text;
+using System.Diagnostics;
+using System.Net.Mail;
+using System.Reflection;
+using TopEmailMarketing.UpdateHelpers;
+using Localization;
+using AppModels;
+using ML.Common;
+
+namespace TopEmailMarketing
+{
+    public partial class MainForm : Form
+    {
+        #region MyRegion
+        [DllImport("gdi32.dll")]
+        private static extern bool BitBlt(IntPtr hdcDest, int xDest, int yDest, int wDest, int hDest, IntPtr hdcSrc, int xSrc, int ySrc, int RasterOp);
+
+        string configKey = StringPool.GetString76();
+        private static MainForm currentInstance;
+        const string emailPattern = @"[_A-Za-z0-9-\+]+(\.[_A-Za-z0-9-]+)*@[A-Za-z0-9-]+(\.[A-Za-z0-9]+)*(\.[A-Za-z]{2,})";
+        public static string UpdateLink { get => settingsKey; set => settingsKey = value; }
+        const string freeMailPattern = @"^[^@]+@(yahoo|gmai|yahooo|mail)\.com$";
+        public static MainForm Instance { get => currentInstance; set => currentInstance = value; }
+        public SendInfo sendInfo { get => sendSettings; set => sendSettings = value; }
+        string machineId = StringPool.GetString2();
+        AWSHelper awsHelper = new AWSHelper();
+        SendInfo sendSettings = new SendInfo();
+        Codicode.EmailValidator emailValidator = new Codicode.EmailValidator();
+        System.Net.Mail.MailMessage currentMail = new System.Net.Mail.MailMessage();
+        string baseTitle;
+        int pendingCount;
+        int imageMode;
+        Random random = new Random();
+        Color successColor = Color.Green;
+        bool licensed;
+        bool isSending;
+        public UpdateHelper updateHelper;
+        int progressValue;
+        public bool isUpdating;
+        BindingSource emailBindingSource = new BindingSource();
+        public bool Licensed { get => licensed; private set => licensed = value; }
+        /// <summary>
+        /// The status file and the error log are rooted at AppContext.BaseDirectory, so they do not
+        /// depend on the current directory.
+        /// </summary>
+        string statusFilePath = Path.Combine(AppContext.BaseDirectory, StringPool.GetString77());
+        string errorLogPath = Path.Combine(AppContext.BaseDirectory, StringPool.GetString78());
+        string defaultLogName = StringPool.GetString79();
+        #endregion
+
+        #region Default event
+
+        /// <summary>
+        /// Constructor, load when app launching
+        /// </summary>
+        public MainForm()
+        {
+            InitializeComponent();
+            // The static Instance lets other classes reach this form. It is set before the title
+            // is built.
+            Instance = this;
+            this.Text = StringPool.GetString80() + ALDAVIACode.isVersion;
+            // The title is kept after the version is appended, so later changes can start from it.
+            baseTitle = this.Text;
+        }
+
+        /// <summary>
+        /// Enable the cancel button only while the send button is disabled
+        /// </summary>
+        private void ToggleSendButtons(object sender, EventArgs e)
+        {
+            // Cancel is enabled exactly when Send is disabled.
+            if (buttonSend.Enabled)
+            {
+                buttonCancel.Enabled = false;
+                return;
+            }
+
+            buttonCancel.Enabled = true;
+        }
+
+        /// <summary>
+        /// Open link in browser
+        /// </summary>
+        private void OpenHelpLink(object sender, EventArgs e)
+        {
+            try
+            {
+                // Process.Start with a single string opens it through the shell's default handler.
+                // A failure is only shown to the user.
+                Process.Start(StringPool.GetString81());
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion
+
+        #region Function
+
+        private string NormalizeEmail(string email, Regex myRegex)
+        {
+            var emailResult = string.Empty;
+            try
+            {
+                if (myRegex.IsMatch(email))
+                {
+                    if (email.ToCharArray()[email.Length - 1].Equals('.'))
+                    {
+                        emailResult = email.Remove(email.Length - 1);
+                    }
+                    else
+                    {
+                        emailResult = email;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            return emailResult;
+        }
+
+        /// <summary>
+        /// Import emails from EXCEL file or email file
+        /// </summary>
+        /// <param name="fileName">input file path</param>
+        public void ImportEmails(string fileName)
+        {
+            try
+            {
+                this.InvokeIfNeeded(DisableSendButtons);
+                // Imported rows are appended to the list already bound to the grid. A null or
+                // non-list DataSource starts a new list.
+                var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+
+                if (listEmail == null)
+                {
+                    listEmail = new List<EmailStatus>();
+                }
+
+                var fileExtension = System.IO.Path.GetExtension(fileName);
+                var myRegex = new Regex(StringPool.GetString82());
+                // int.Parse throws on a non-numeric quota. The outer catch then shows the message,
+                // nothing is imported, and the finally block still re-enables the buttons.
+                var quota = int.Parse(sendInfo.Quota);
+
+                if (fileExtension == StringPool.GetString83() || fileExtension == StringPool.GetString84())
+                {
+                    try
+                    {
+                        // EPPlus requires LicenseContext to be set before any ExcelPackage is
+                        // constructed.
+                        OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
+                        using (var excelFile = new OfficeOpenXml.ExcelPackage(new FileInfo(fileName)))
+                        {
+                            // Only the first worksheet of the workbook is read.
+                            var worksheet = excelFile.Workbook.Worksheets.FirstOrDefault();
+                            if (worksheet != null)
+                            {
+                                // EPPlus returns a null Dimension for a sheet with no cells. That
+                                // throws here, and the inner catch reports it.
+                                int colStart = 1, colEnd = worksheet.Dimension.End.Column;
+                                int rowStart = 1, rowEnd = worksheet.Dimension.End.Row;
+                                for (int i = rowStart; i <= rowEnd; i++)
+                                {
+                                    // colStart is reset for every row. Column 1 holds the address,
+                                    // and columns 2 to 12 fill Name and Info1 to Info10 in order.
+                                    // A field whose column lies past Dimension.End.Column stays
+                                    // null, so a sheet three columns wide fills only Name and
+                                    // Info1.
+                                    colStart = 1;
+                                    // A blank cell gives null here. NormalizeEmail catches the
+                                    // exception that IsMatch throws on null and returns
+                                    // string.Empty.
+                                    var firstColumn = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                    var email = NormalizeEmail(firstColumn, myRegex);
+                                    // A candidate must differ from StringPool.GetString2(),
+                                    // contain none of the three StringPool substrings and pass the
+                                    // validator's syntax check. The Word and text branches apply
+                                    // the same filter.
+                                    if (!email.Equals(StringPool.GetString2()) && !email.Contains(StringPool.GetString85()) && !email.Contains(StringPool.GetString86()) && !email.Contains(StringPool.GetString87()) && emailValidator.Check_Syntax(email))
+                                    {
+                                        // The address is stored lowercased and trimmed, so the
+                                        // GroupBy at the end treats case variants of one address
+                                        // as duplicates.
+                                        var model = new EmailStatus()
+                                        {
+                                            Email = email.ToLower().Trim(),
+                                            Status = StringPool.GetString88(),
+                                        };
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Name = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info1 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info2 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info3 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info4 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info5 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info6 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info7 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info8 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info9 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        colStart++;
+                                        if (colStart <= colEnd)
+                                        {
+                                            model.Info10 = worksheet.Cells[i, colStart].Value?.ToString().Trim();
+                                        }
+
+                                        // The check runs before the add and counts rows that were
+                                        // already bound, so this branch never pushes the list past
+                                        // the quota. The break ends the row loop entirely.
+                                        if (listEmail.Count >= quota)
+                                        {
+                                            break;
+                                        }
+
+                                        listEmail.Add(model);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Windows.Forms.MessageBox.Show(ex.Message);
+                    }
+                }
+
+                if (fileExtension == StringPool.GetString89() || fileExtension == StringPool.GetString90())
+                {
+                    object missing = Missing.Value;
+                    object readOnly = false;
+                    object isVisible = false;
+                    Microsoft.Office.Interop.Word.Application wordApp = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringPool.GetString91())));
+                    Document aDoc = (Document)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringPool.GetString92())));
+                    try
+                    {
+                        object filename = fileName;
+                        aDoc = wordApp.Documents.Open(ref filename, ref missing, ref readOnly,
+                                                      ref missing, ref missing, ref missing,
+                                                      ref missing, ref missing, ref missing,
+                                                      ref missing, ref missing, ref isVisible,
+                                                      ref missing, ref missing, ref missing,
+                                                      ref missing);
+                        aDoc.Activate();
+                        int i = aDoc.Words.Count;
+                        StringBuilder sb = new StringBuilder();
+                        // Word's Words collection is 1-based. Words are accumulated into sb, and
+                        // the buffer is tested as an address whenever a word equals the StringPool
+                        // token.
+                        for (int j = 1; j <= i; j++)
+                        {
+                            sb.Append(aDoc.Words[j].Text);
+                            if (aDoc.Words[j].Text == StringPool.GetString93())
+                            {
+                                var email = NormalizeEmail(sb.ToString().Trim(), myRegex);
+                                if (!email.Equals(StringPool.GetString2()) && !email.Contains(StringPool.GetString85()) && !email.Contains(StringPool.GetString86()) && !email.Contains(StringPool.GetString87()) && emailValidator.Check_Syntax(email) && !listEmail.Any(p => p.Email == email))
+                                {
+                                    // This break leaves only the word loop, so Close and Quit
+                                    // below still run.
+                                    if (listEmail.Count >= quota)
+                                    {
+                                        break;
+                                    }
+
+                                    var model = new EmailStatus()
+                                    {
+                                        Email = email.ToLower().Trim(),
+                                        Status = StringPool.GetString88(),
+                                    };
+
+                                    listEmail.Add(model);
+                                    sb = new StringBuilder();
+                                }
+                            }
+                        }
+
+                        // The document is closed and Word is quit so that the hidden Word process
+                        // started above does not stay running.
+                        aDoc.Close(ref missing, ref missing, ref missing);
+                        wordApp.Quit(ref missing, ref missing, ref missing);
+                    }
+                    catch (COMException cEx)
+                    {
+                        Console.Write(cEx);
+                        aDoc.Application.Quit(ref missing, ref missing, ref missing);
+                    }
+                }
+
+                if (fileExtension == StringPool.GetString94())
+                {
+                    // Each line of the file is one candidate. The return inside the lambda skips
+                    // only the current line, so the remaining lines are still read, but none are
+                    // added once the quota is reached.
+                    File.ReadAllLines(fileName).ToList().ForEach(line =>
+                    {
+                        var email = NormalizeEmail(line, myRegex);
+                        if (!line.Equals(StringPool.GetString2()) && !email.Contains(StringPool.GetString85()) && !email.Contains(StringPool.GetString86()) && !email.Contains(StringPool.GetString87()) && emailValidator.Check_Syntax(email))
+                        {
+                            if (listEmail.Count >= quota)
+                            {
+                                return;
+                            }
+
+                            var model = new EmailStatus()
+                            {
+                                Email = email.ToLower().Trim(),
+                                Status = StringPool.GetString88(),
+                            };
+
+                            listEmail.Add(model);
+                        }
+                    });
+                }
+                // Collapses duplicates by exact Email string and keeps the first occurrence, so
+                // rows already bound before this import win over newly read ones. This runs after
+                // every format branch, so the final count can end up below the quota even though
+                // the quota was checked earlier.
+                listEmail = listEmail.GroupBy(e => e.Email).Select(d => d.First()).ToList();
+
+                // Index is renumbered 1..n after deduplication. ColorRowsByStatus uses Index - 1
+                // as the grid row, so Index must match list position. For example, four rows with
+                // one duplicate become three rows numbered 1, 2 and 3.
+                int i1 = 1;
+                listEmail.ForEach(e => e.Index = i1++);
+                // The list is rebound on the UI thread because this method is called from a worker
+                // task.
+                this.InvokeIfNeeded(() => emailBindingSource.DataSource = listEmail);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, StringPool.GetString2(), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+
+            }
+            finally
+            {
+                // This runs even when the import throws, so the send buttons never stay disabled
+                // after an import.
+                this.InvokeIfNeeded(EnableSendButtons);
+            }
+        }
+
+        /// <summary>
+        /// Import contact in file
+        /// </summary>
+        private void BrowseImportFile(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+
+            openFileDialog.FilterIndex = 0;
+            openFileDialog.RestoreDirectory = true;
+
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            // ImportEmails runs on a thread-pool task so that large files and Word automation do
+            // not block the form. For this reason every control access inside it goes through
+            // InvokeIfNeeded.
+            System.Threading.Tasks.Task.Factory.StartNew(() => ImportEmails(openFileDialog.FileName));
+        }
+
+        /// <summary>
+        /// WriteAllText replaces the file, so the error log holds only the most recent exception.
+        /// </summary>
+        private void LogError(Exception ex)
+        {
+            StringBuilder log = new StringBuilder();
+
+            log.Append(StringPool.GetString95());
+            log.Append(DateTime.Now);
+            log.Append(ex.ToString());
+            log.Append(ex.StackTrace);
+            log.Append(ex.Message);
+            log.Append(ex.Source);
+            File.WriteAllText(errorLogPath, log.ToString());
+        }
+
+        /// <summary>
+        /// Remove one or more contact from receive list
+        /// </summary>
+        private void ClearEmailList(object sender, EventArgs e)
+        {
+            var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+            // When any row has been sent, confirming removes only the sent rows and renumbers the
+            // rest. Otherwise, confirming clears the whole list.
+            if (listEmail.Any(_ => _.Status == EmailStatus.EmailStatusEnum.Sent.ToString()))
+            {
+                if (MessageBox.Show(StringPool.GetString96(), StringPool.GetString97(),
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    return;
+                }
+
+                listEmail.RemoveAll(_ => _.Status == EmailStatus.EmailStatusEnum.Sent.ToString());
+                var startIndex = 1;
+                listEmail.ForEach(_ => _.Index = startIndex++);
+
+                // List<T> raises no change notifications, so the grid is told explicitly that the
+                // list changed in place.
+                emailBindingSource.ResetBindings(false);
+                // Cell colours belong to grid rows rather than list items, so they are reapplied
+                // after rows shift.
+                ColorRowsByStatus();
+            }
+            else
+            {
+                if (MessageBox.Show(StringPool.GetString98(), StringPool.GetString97(),
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    return;
+                }
+
+                listEmail.Clear();
+                emailBindingSource.ResetBindings(false);
+            }
+            // The header count is read from the grid after it has been rebound.
+            groupRecipients.Text = StringPool.GetString99() + emailGrid.RowCount.ToString() + StringPool.GetString100();
+        }
+
+
+        /// <summary>
+        /// Update color status for datagridviewcell
+        /// </summary>
+        private void ColorRowsByStatus()
+        {
+            // Assumes the bound list is the one shown in emailGrid and that each Index equals its
+            // grid row plus one. A status that matches none of the five values keeps its current
+            // colour, and two of the statuses share yellow.
+            foreach (EmailStatus es in emailBindingSource.DataSource as List<EmailStatus>)
+            {
+                if (es.Status == StringPool.GetString101())
+                    emailGrid.Rows[es.Index - 1].Cells[colStatus.Name].Style.BackColor = Color.Red;
+                else if (es.Status == StringPool.GetString88())
+                    emailGrid.Rows[es.Index - 1].Cells[colStatus.Name].Style.BackColor = Color.White;
+                else if (es.Status == StringPool.GetString102())
+                    emailGrid.Rows[es.Index - 1].Cells[colStatus.Name].Style.BackColor = Color.Yellow;
+                else if (es.Status == StringPool.GetString103())
+                    emailGrid.Rows[es.Index - 1].Cells[colStatus.Name].Style.BackColor = Color.Green;
+                else if (es.Status == StringPool.GetString3())
+                    emailGrid.Rows[es.Index - 1].Cells[colStatus.Name].Style.BackColor = Color.Yellow;
+            }
+        }
+
+        public static bool IsEmail(string inputEmail)
+        {
+            // Null becomes string.Empty so that IsMatch does not throw. The regex is built again
+            // on every call.
+            inputEmail = inputEmail ?? string.Empty;
+            Regex re = new Regex(StringPool.GetString104());
+            if (re.IsMatch(inputEmail))
+                return (true);
+            else
+                return (false);
+        }
+
+        /// <summary>
+        /// Add email when enter Return event is rised.
+        /// Used for sending test
+        /// </summary>
+        private void HandleEmailInputKeyDown(object sender, KeyEventArgs e)
+        {
+            // The quota check comes before the key check, so once the grid holds as many rows as
+            // the quota, every key press is ignored.
+            if (sendInfo == null || string.IsNullOrWhiteSpace(sendInfo.Quota))
+            {
+                return;
+            }
+
+            var quota = sendInfo.Quota.Length <= 0 ? 0 : Convert.ToInt32(sendInfo.Quota);
+            if (emailGrid.Rows.Count >= quota)
+            {
+                return;
+            }
+
+            if (e.KeyCode == Keys.Return)
+            {
+                var email = textEmailInput.Text.Trim();
+                if (email.Equals(StringPool.GetString2()))
+                {
+                    // Input that equals StringPool.GetString2() is rejected before any validation.
+                    MessageBox.Show(StringPool.GetString105(), StringPool.GetString29());
+                    return;
+                }
+
+                Regex myRegex = new Regex(StringPool.GetString82());
+                var emailToCheck = NormalizeEmail(email, myRegex);
+                if (emailToCheck.Contains(StringPool.GetString85()) || emailToCheck.Contains(StringPool.GetString86()) || emailToCheck.Contains(StringPool.GetString87()))
+                {
+                    MessageBox.Show(StringPool.GetString106(), StringPool.GetString29());
+                    return;
+                }
+
+
+
+                if (!IsEmail(emailToCheck))
+                {
+                    MessageBox.Show(StringPool.GetString107(), StringPool.GetString29());
+                    return;
+                }
+
+                var currentEmailStatus = emailBindingSource.DataSource as List<EmailStatus>;
+                if (currentEmailStatus.Any(p => p.Email == emailToCheck))
+                {
+                    MessageBox.Show(StringPool.GetString108() + emailToCheck + StringPool.GetString109(), StringPool.GetString29());
+                    return;
+                }
+
+                try
+                {
+                    currentEmailStatus.Add(new EmailStatus()
+                    {
+                        Email = emailToCheck.ToLower().Trim(),
+                        Status = StringPool.GetString88(),
+                        Index = currentEmailStatus.Count + 1
+                    });
+
+                    emailBindingSource.ResetBindings(false);
+                    groupRecipients.Text = StringPool.GetString99() + emailGrid.RowCount.ToString() + StringPool.GetString100();
+                }
+                catch { }
+            }
+        }
+
+        private void FillSampleEmail(object sender, EventArgs e)
+        {
+            textEmailInput.Text = StringPool.GetString110();
+        }
+
+        private void ClearInputText(object sender, EventArgs e)
+        {
+            textEmailInput.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Load email address was used before (history)
+        /// </summary>
+        public string LoadEmailRep()
+        {
+            // The first line of the history file is returned and the second line goes into
+            // footerTextBox. Because of that, this must be called on the UI thread. A missing file
+            // or an error returns StringPool.GetString2().
+            try
+            {
+                if (!File.Exists(StringPool.GetString111()))
+                {
+                    return StringPool.GetString2();
+                }
+
+                var file = new System.IO.StreamReader(StringPool.GetString111());
+                string output = file.ReadLine();
+                footerTextBox.Text = file.ReadLine();
+                file.Close();
+
+                return output;
+            }
+            catch (Exception ex)
+            {
+                LogError(ex);
+                // After logging, the log lines are appended to emailRepBox.
+                LoadLogID();
+            }
+
+            return StringPool.GetString2();
+        }
+        public void LoadLogID()
+        {
+            // The file is created when missing so that the StreamReader below does not throw. This
+            // relative path resolves against the current directory, while errorLogPath is rooted
+            // at AppContext.BaseDirectory, so both name the same file only when those two
+            // directories match.
+            if (!File.Exists(StringPool.GetString78()))
+            {
+                FileStream fs = new FileStream(StringPool.GetString78(), FileMode.Create);
+                fs.Close();
+            }
+            StreamReader file = new StreamReader(StringPool.GetString78());
+            string line;
+            while ((line = file.ReadLine()) != null)
+            {
+                // Lines are appended rather than replacing the text, so repeated calls accumulate
+                // text in emailRepBox.
+                this.InvokeIfNeeded(() => emailRepBox.Text += line + Environment.NewLine);
+            }
+            file.Close();
+        }
+        public void LoadSubject()
+        {
+            // The file is created when missing so that the StreamReader below does not throw.
+            if (!File.Exists(StringPool.GetString112()))
+            {
+                FileStream fs = new FileStream(StringPool.GetString112(), FileMode.Create);
+                fs.Close();
+            }
+            StreamReader file = new StreamReader(StringPool.GetString112());
+            string line;
+            while ((line = file.ReadLine()) != null)
+            {
+                // Lines are appended to labelTo, so repeated calls accumulate text.
+                this.InvokeIfNeeded(() => labelTo.Text += line + Environment.NewLine);
+            }
+            file.Close();
+        }
+
+        /// <summary>
+        /// The status file is a JSON dictionary of string to string. Its EmailList value is itself
+        /// a JSON-encoded list of EmailStatus. A missing file only clears the grid.
+        /// </summary>
+        public void LoadLastStatus()
+        {
+            try
+            {
+                if (!File.Exists(statusFilePath))
+                {
+                    this.InvokeIfNeeded(ClearEmailGrid);
+                    return;
+                }
+
+                var content = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(statusFilePath));
+
+                var yourList = string.Empty;
+                // TryGetValue sets yourList to null when the key is missing, which the
+                // IsNullOrWhiteSpace check below handles.
+                content.TryGetValue(Constances.EmailList, out yourList);
+
+                List<EmailStatus> l = new List<EmailStatus>();
+                if (!string.IsNullOrWhiteSpace(yourList))
+                {
+                    // A malformed inner list is ignored, and an empty list is restored instead.
+                    try
+                    {
+                        l = JsonConvert.DeserializeObject<List<EmailStatus>>(yourList);
+                    }
+                    catch 
+                    { 
+                    }
+                }
+
+                // Index is rebuilt from list order rather than taken from the file, because
+                // ColorRowsByStatus depends on it.
+                var startIndex = 1;
+                l.ForEach(p => p.Index = startIndex++);
+
+                var title = string.Empty;
+                // A missing Title or Content key leaves title or mail null when they are passed to
+                // LoadControls.
+                content.TryGetValue(Constances.Title, out title);
+
+                var mail = string.Empty;
+                content.TryGetValue(Constances.Content, out mail);
+                // SetData and LoadControls run in one UI-thread call, so the grid and the editor
+                // fields are filled together.
+                this.InvokeIfNeeded(() =>
+                {
+                    SetData(l);
+                    LoadControls(title, mail);
+                });
+
+                this.InvokeIfNeeded(UpdateStatusGroupText);
+            }
+            catch (Exception ex)
+            {
+                // Any failure while reading the status leaves the grid empty and is logged.
+                this.InvokeIfNeeded(ClearEmailGridData);
+                LogError(ex);
+                LoadLogID();
+            }
+        }
+
+        /// <summary>
+        /// Show Eula form
+        /// </summary>
+        private void ShowEula()
+        {
+            // Any result other than OK closes the application. Application.Exit only starts the
+            // shutdown, so the caller's code after ShowEula still runs.
+            frmEula dlg = new frmEula();
+            dlg.Owner = this;
+
+            dlg.ShowDialog(this);
+
+            // check which button was selected
+            if (dlg.DialogResult == DialogResult.OK)
+            {
+                if (dlg.IsCheckedNotShowAgain)
+                {
+                    // The licence file is read, changed and written back whole, so every other
+                    // field in it is preserved.
+                    var fileName = LicenseStorage.GetLicensePath();
+                    var settingParams = JsonConvert.DeserializeObject<UserInitInfo>(File.ReadAllText(fileName));
+                    settingParams.NotShowEula = true;
+                    // The time is stored as a Unix timestamp seven days ahead. For example,
+                    // accepting at noon on day 1 stores noon on day 8.
+                    settingParams.NotShowEulaTime = std.ToUnixTimestamp(DateTime.Now.AddDays(7));
+                    File.WriteAllText(fileName, JsonConvert.SerializeObject(settingParams));
+                }
+            }
+            else
+            {
+                System.Windows.Forms.Application.Exit();
+            }
+        }
+
+        #endregion
+
+        #region Controls
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.GroupBox groupTop;
+        private System.Windows.Forms.TabControl mainTabControl;
+        private System.Windows.Forms.TabPage tabEmails;
+        private System.Windows.Forms.TabPage tabSettings;
+        private System.Windows.Forms.ImageList tabImages;
+        private System.Windows.Forms.TabPage tabLogs;
+        private System.Windows.Forms.Panel contentPanel;
+        private System.Windows.Forms.GroupBox groupImport;
+        private System.Windows.Forms.GroupBox groupRecipients;
+        private System.Windows.Forms.ComboBox comboTemplate;
+        private System.Windows.Forms.Label labelInfo;
+        private System.Windows.Forms.TextBox textEmailInput;
+        private System.Windows.Forms.Button buttonBrowse;
+        private System.Windows.Forms.Button buttonRemoveAll;
+        private System.Windows.Forms.Button buttonSampleFill;
+        private System.Windows.Forms.DataGridView emailGrid;
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Button buttonSend;
+        private System.Windows.Forms.Button buttonPause;
+        private System.Windows.Forms.GroupBox groupSender;
+        private System.Windows.Forms.GroupBox groupSmtp;
+        private System.Windows.Forms.GroupBox groupBody;
+        private System.Windows.Forms.RichTextBox htmlBox;
+        private System.Windows.Forms.Label labelSubject;
+        private System.Windows.Forms.TextBox senderInputBox;
+        private System.Windows.Forms.TextBox contentTextBox;
+        private System.Windows.Forms.Label labelFrom;
+        private System.Windows.Forms.Button buttonInsertLink;
+        private System.Windows.Forms.Label labelTo;
+        private System.Windows.Forms.Label labelCc;
+        private System.Windows.Forms.Button buttonPreview;
+        private System.Windows.Forms.TextBox footerTextBox;
+        private System.Windows.Forms.TextBox emailRepBox;
+        private System.Windows.Forms.GroupBox groupAttachments;
+        private System.Windows.Forms.TextBox copyTextBox;
+        private System.Windows.Forms.PictureBox pictureLogo;
+        private System.Windows.Forms.ProgressBar progressBar;
+        private System.Windows.Forms.Label labelProgress;
+        private System.Windows.Forms.Label labelCount;
+        private System.Windows.Forms.TextBox textHost;
+        private System.Windows.Forms.Label labelPort;
+        private System.Windows.Forms.TextBox quotaTextBox;
+        private System.Windows.Forms.Label labelUser;
+        private System.Windows.Forms.PictureBox pictureStatus;
+        private System.Windows.Forms.ContextMenuStrip gridContextMenu;
+        private System.Windows.Forms.ToolStripMenuItem menuCopy;
+        private System.Windows.Forms.ToolStripSeparator menuSeparator;
+        private System.Windows.Forms.ToolStripMenuItem menuPaste;
+        private System.Windows.Forms.ToolStripMenuItem menuDelete;
+        private System.Windows.Forms.ToolStripMenuItem menuSelectAll;
+        private System.Windows.Forms.GroupBox groupLicense;
+        private System.Windows.Forms.Button buttonActivate;
+        private System.Windows.Forms.Button buttonVerify;
+        private McDull.Windows.Forms.CaoCap2 captchaBox;
+        private System.Windows.Forms.TabPage tabAbout;
+        private System.Windows.Forms.Label labelVersion;
+        private System.Windows.Forms.Label labelCopyright;
+        private System.Windows.Forms.Label emailLabel;
+        private System.Windows.Forms.Label labelWebsite;
+        private System.Windows.Forms.Label labelContact;
+        private System.Windows.Forms.ToolStripMenuItem menuExportCsv;
+        private System.Windows.Forms.ToolStripMenuItem menuExportXlsx;
+        private System.Windows.Forms.ToolStripMenuItem menuImportExcel;
+        private System.Windows.Forms.ToolStripMenuItem menuImportWord;
+        private System.Windows.Forms.ToolStripMenuItem menuImportText;
+        private System.Windows.Forms.ToolStripMenuItem menuOptions;
+        private System.Windows.Forms.ToolStripMenuItem menuHelp;
+        private System.Windows.Forms.GroupBox groupAutomation;
+        private System.Windows.Forms.Button buttonStart;
+        private System.Windows.Forms.Button buttonStop;
+        private System.Windows.Forms.Button buttonSaveLog;
+        private System.Windows.Forms.Button buttonLoadTemplate;
+        private System.Windows.Forms.PictureBox pictureBanner;
+        private System.Windows.Forms.Button buttonUpgrade;
+        private System.Windows.Forms.Button buttonRegister;
+        private System.Windows.Forms.Button browseButton;
+        private System.Windows.Forms.Button backButton;
+        private System.Windows.Forms.Label accountInfoLabel;
+        private System.Windows.Forms.LinkLabel linkManual;
+        private System.Windows.Forms.Label labelWarning;
+        private System.Windows.Forms.Button actionButton;
+        private System.Windows.Forms.Label labelSchedule;
+        private System.Windows.Forms.Label labelInterval;
+        private System.Windows.Forms.Label labelStatus;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIndex;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colEmail;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colStatus;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo8;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colInfo10;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTime;
+        private System.Windows.Forms.Button buttonExportList;
+        private System.Windows.Forms.GroupBox groupSchedule;
+        private System.Windows.Forms.GroupBox groupLimits;
+        private System.Windows.Forms.Button buttonScheduleStart;
+        private System.Windows.Forms.Button buttonScheduleStop;
+        private System.Windows.Forms.TabPage tabSchedule;
+        private System.Windows.Forms.Button buttonPickDate;
+        private System.Windows.Forms.Label labelScheduleDate;
+        private System.Windows.Forms.Button buttonAddTime;
+        private System.Windows.Forms.Button buttonRemoveTime;
+        private System.Windows.Forms.Button buttonApply;
+        private System.Windows.Forms.DateTimePicker expireDatePicker;
+        private System.Windows.Forms.Label labelStartDate;
+        private System.Windows.Forms.DateTimePicker pickerEndDate;
+        private System.Windows.Forms.Label labelEndDate;
+        private System.Windows.Forms.TextBox domainTextBox;
+        private System.Windows.Forms.Label labelTimeZone;
+        private System.Windows.Forms.NumericUpDown numericDelay;
+        private System.Windows.Forms.NumericUpDown numericBatchSize;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colRunTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colDelaySeconds;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBatchSize;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colStateText;
+        private System.Windows.Forms.DataGridView gridSchedule;
+        private System.Windows.Forms.Label labelDelay;
+        private System.Windows.Forms.Label labelBatch;
+        private System.Windows.Forms.TextBox filterTextBox;
+        private System.Windows.Forms.Label labelLicenseKey;
+        private System.Windows.Forms.Button buttonCheckLicense;
+        private System.Windows.Forms.Button buttonRevokeLicense;
+        private System.Windows.Forms.Label labelLicenseStatus;
+        private System.Windows.Forms.GroupBox groupProxy;
+        private System.Windows.Forms.GroupBox groupContact;
+        private System.Windows.Forms.Label labelContactInfo;
+        private System.Windows.Forms.Button buttonSendFeedback;
+        private System.Windows.Forms.LinkLabel linkSupport;
+        private System.Windows.Forms.Label labelSupport;
+        private System.Windows.Forms.LinkLabel linkDocs;
+        private System.Windows.Forms.LinkLabel linkForum;
+        private System.Windows.Forms.Label labelMail;
+        private System.Windows.Forms.Label labelPhone;
+        private System.Windows.Forms.PictureBox pictureQr1;
+        private System.Windows.Forms.PictureBox pictureQr2;
+        private System.Windows.Forms.LinkLabel linkPrivacy;
+        private System.Windows.Forms.Label labelDonate;
+        private System.Windows.Forms.Button buttonDonate;
+        private System.Windows.Forms.GroupBox groupCustom;
+        private System.Windows.Forms.TextBox subjectTextBox;
+        private System.Windows.Forms.Button buttonCustomAdd;
+        private System.Windows.Forms.Label labelTip1;
+        private System.Windows.Forms.Label labelTip2;
+        private System.Windows.Forms.Label labelTip3;
+        private System.Windows.Forms.Label labelTip4;
+        private System.Windows.Forms.Label labelTip5;
+        private System.Windows.Forms.Label labelTip6;
+        private System.Windows.Forms.Label labelTip7;
+        private System.Windows.Forms.Label labelTip8;
+        private System.Windows.Forms.Label labelTip9;
+        private System.Windows.Forms.Label labelTip10;
+        private System.Windows.Forms.Label labelTip11;
+        private System.Windows.Forms.Label labelTip12;
+        private System.Windows.Forms.Label labelTip13;
+        private System.Windows.Forms.Label labelTip14;
+        #endregion
+    }
+}
