@@ -64,7 +64,7 @@ namespace Cryptography
 			StringBuilder builder = new StringBuilder();
 			for (int i = 0; i < hash.Length; i++)
 			{
-				builder.Append(hash[i].ToString(""));
+				builder.Append(hash[i].ToString("x2"));
 			}
 			return Encoding.UTF8.GetBytes(builder.ToString());
 		}

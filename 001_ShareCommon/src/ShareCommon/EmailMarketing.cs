@@ -1,5 +1,4 @@
 using System;
-using Google.Cloud.Firestore;
 using MongoDB.Bson.Serialization.Attributes;
 
 namespace ShareCommon
@@ -14,6 +13,14 @@ namespace ShareCommon
 	}
 	public class EmailStatus
 	{
+		public enum EmailStatusEnum
+		{
+			NotSend,
+			Unsub,
+			Sending,
+			CanNotSend,
+			Sent
+		}
 		private bool _Checked;
 		private int _Index;
 		private string _Email;

@@ -15,6 +15,16 @@ namespace AppModels
             }
         }
 
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("mongodb://127.0.0.1:27017")]
+        public string MongoConnectionString
+        {
+            get
+            {
+                return ((string)(this["MongoConnectionString"]));
+            }
+        }
+
         private static AppSettings defaultInstance = ((AppSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new AppSettings())));
     }
 }

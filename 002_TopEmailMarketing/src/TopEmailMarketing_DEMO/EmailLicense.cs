@@ -8,14 +8,15 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
+using ShareCommon;
 using UnEncrypt;
 
 namespace TopEmailMarketing_DEMO
 {
     public class EmailLicense
     {
-        public static ClassCus licenseCus = new ClassCus();
-        public static AccountAMZ accAMZ = new AccountAMZ();
+        public static AccountSolid licenseCus = new AccountSolid();
+        public static AmzAccount accAMZ = new AmzAccount();
 
         static string cty = "TOPV" + ALDAVIACode.isVersion;
 
@@ -117,12 +118,12 @@ namespace TopEmailMarketing_DEMO
             return result;
         }
 
-        public static ClassCus ParseJson(string json)
+        public static AccountSolid ParseJson(string json)
         {
 
             try
             {
-                licenseCus = JsonConvert.DeserializeObject<ClassCus>(json);
+                licenseCus = JsonConvert.DeserializeObject<AccountSolid>(json);
             }
             catch (Exception)
             {
@@ -137,12 +138,12 @@ namespace TopEmailMarketing_DEMO
             }
             return licenseCus;
         }
-        public static AccountAMZ ParseJsonAMZ(string json)
+        public static AmzAccount ParseJsonAMZ(string json)
         {
-            AccountAMZ acc = new AccountAMZ();
+            AmzAccount acc = new AmzAccount();
             try
             {
-                acc = JsonConvert.DeserializeObject<AccountAMZ>(json);
+                acc = JsonConvert.DeserializeObject<AmzAccount>(json);
             }
             catch (Exception)
             {
