@@ -229,8 +229,10 @@ internal class EmailDispatcher
 		}
 		RefreshQuotaInBackground();
 		// The refresh above runs in the background, so this compares against the quota loaded by
-		// an earlier refresh, or the empty default before the first one finishes.
-		return EmailDomainAndDailyQuota.NextSendTime.ToUnixTimestamp() > DateTime.Now.ToUnixTimestamp();
+		// an earlier refresh, or the empty default before the first one finishes. Sending is
+		// allowed once NextSendTime has passed: below the quota the refresh sets it a minute in
+		// the past, over the quota a day after the oldest send still counted.
+		return EmailDomainAndDailyQuota.NextSendTime.ToUnixTimestamp() <= DateTime.Now.ToUnixTimestamp();
 	}
 
 	public static void RefreshQuotaInBackground()

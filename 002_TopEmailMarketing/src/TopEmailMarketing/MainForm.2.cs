@@ -154,6 +154,9 @@ namespace TopEmailMarketing
                     // The count is of the rows this call returned, not of all rows matching the
                     // filter.
                     lblRowCount.Text = $"Row Count: {list.Count}";
+                    gridSchedule.AutoGenerateColumns = false;
+                    gridSchedule.DataSource = list;
+                    pnlLoading.Visible = false;
                 });
                 return list;
             }
@@ -178,9 +181,8 @@ namespace TopEmailMarketing
             // Only the tab at index 4 triggers a reload.
             if ((sender as TabControl).SelectedIndex == 4)
             {
-
+                pnlLoading.Visible = true;
                 ReloadData();
-                System.Threading.Tasks.Task.Factory.StartNew(() => pnlLoading.Visible = true);
             }
         }
 
@@ -205,6 +207,7 @@ namespace TopEmailMarketing
             if (numericBatchSize.Value < totalPage)
             {
                 this.InvokeIfNeeded(() => pnlLoading.Visible = true);
+                IncrementPageNumber();
                 System.Threading.Tasks.Task.Factory.StartNew(() => ReloadData());
             }
         }
@@ -219,6 +222,7 @@ namespace TopEmailMarketing
             if (numericBatchSize.Value > 1)
             {
                 this.InvokeIfNeeded(() => pnlLoading.Visible = true);
+                DecrementPageNumber();
                 System.Threading.Tasks.Task.Factory.StartNew(() => RefreshAsync(null, null));
             }
         }
@@ -237,8 +241,20 @@ namespace TopEmailMarketing
         /// </summary>
         private void ReloadData()
         {
-            // Starts the query and returns at once; callers do not wait for it to finish.
-            System.Threading.Tasks.Task.Factory.StartNew(() => this.SearchEmails());
+            // Starts the page count and the query and returns at once; callers do not wait for
+            // them to finish. Without the MongoDB server the page count stays as it was.
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    CalculateTotalPages();
+                }
+                catch (Exception ex)
+                {
+                    LogError(ex);
+                }
+                this.SearchEmails();
+            });
         }
 
         /// <summary>

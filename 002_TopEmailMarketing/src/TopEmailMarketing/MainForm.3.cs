@@ -3,7 +3,6 @@ using AppModels;
 using DataAccess;
 using EmailValidator;
 using Localization;
-using ML.AWS;
 using ML.Common;
 using Newtonsoft.Json;
 using OfficeOpenXml;
@@ -22,7 +21,6 @@ using MongoDB.Driver;
 using System.Windows.Forms;
 using Image = System.Drawing.Image;
 using HAP = HtmlAgilityPack;
-using McDull.Windows.Forms.FlashMessage;
 using System.Runtime.ExceptionServices;
 using Google.Api.Gax.Grpc;
 using AutoUpdaterDotNET;
@@ -107,6 +105,7 @@ namespace TopEmailMarketing
                 quotaTextBox.Text = FormatNumber(sendInfo.Quota);
                 contentTextBox.Text = sendInfo.Sender;
                 buttonSend.Enabled = true;
+                SendTestMail();
 
                 //量已達限，跳出提示
                 if (Convert.ToInt32(sendInfo.TotalSend) >= Convert.ToInt32(sendInfo.Quota))
@@ -267,9 +266,6 @@ namespace TopEmailMarketing
                     System.Windows.Forms.MessageBox.Show(StringPool.GetString576());
                     return;
                 }
-                // EPPlus throws when a package is created without a licence context set, so this
-                // must come before new ExcelPackage().
-                ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
                 ExcelPackage pck = new ExcelPackage();
                 ExcelWorksheet ws1 = pck.Workbook.Worksheets.Add(StringPool.GetString577());
 

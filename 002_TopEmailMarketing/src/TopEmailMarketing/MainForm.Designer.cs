@@ -138,6 +138,9 @@ namespace TopEmailMarketing
 			this.buttonAddTime = new Button();
 			this.buttonRemoveTime = new Button();
 			this.gridSchedule = new DataGridView();
+			this.pnlLoading = new Panel();
+			this.lblTotalPage = new Label();
+			this.lblRowCount = new Label();
 			this.colRunTime = new DataGridViewTextBoxColumn();
 			this.colDelaySeconds = new DataGridViewTextBoxColumn();
 			this.colBatchSize = new DataGridViewTextBoxColumn();
@@ -1415,6 +1418,9 @@ namespace TopEmailMarketing
 			// 
 			// tabSchedule
 			// 
+			this.tabSchedule.Controls.Add(this.pnlLoading);
+			this.tabSchedule.Controls.Add(this.lblTotalPage);
+			this.tabSchedule.Controls.Add(this.lblRowCount);
 			this.tabSchedule.Controls.Add(this.groupProxy);
 			this.tabSchedule.Controls.Add(this.groupContact);
 			this.tabSchedule.Controls.Add(this.labelLicenseStatus);
@@ -1708,6 +1714,34 @@ namespace TopEmailMarketing
 			this.buttonRemoveTime.Text = StringPool.GetString461();
 			this.buttonRemoveTime.UseVisualStyleBackColor = true;
 			this.buttonRemoveTime.Click += new EventHandler(this.OnPreviousPage);
+			// 
+			// pnlLoading
+			// 
+			this.pnlLoading.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+			this.pnlLoading.BackColor = System.Drawing.Color.LightYellow;
+			this.pnlLoading.Controls.Add(new Label() { Text = "Loading...", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+			this.pnlLoading.Location = new Point(1010, 124);
+			this.pnlLoading.Name = "pnlLoading";
+			this.pnlLoading.Size = new Size(150, 30);
+			this.pnlLoading.Visible = false;
+			// 
+			// lblTotalPage
+			// 
+			this.lblTotalPage.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lblTotalPage.AutoSize = true;
+			this.lblTotalPage.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.lblTotalPage.ForeColor = System.Drawing.Color.DodgerBlue;
+			this.lblTotalPage.Location = new Point(126, 654);
+			this.lblTotalPage.Name = "lblTotalPage";
+			this.lblTotalPage.Text = "1";
+			// 
+			// lblRowCount
+			// 
+			this.lblRowCount.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lblRowCount.AutoSize = true;
+			this.lblRowCount.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.lblRowCount.Location = new Point(280, 654);
+			this.lblRowCount.Name = "lblRowCount";
 			// 
 			// gridSchedule
 			// 

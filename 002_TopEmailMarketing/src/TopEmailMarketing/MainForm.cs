@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using System.Text;
 using System.Diagnostics;
 using System.Net.Mail;
+using TopEmailMarketing_DEMO;
 using System.Reflection;
 using TopEmailMarketing.UpdateHelpers;
 using Localization;
@@ -167,9 +168,6 @@ namespace TopEmailMarketing
                 {
                     try
                     {
-                        // EPPlus requires LicenseContext to be set before any ExcelPackage is
-                        // constructed.
-                        OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
                         using (var excelFile = new OfficeOpenXml.ExcelPackage(new FileInfo(fileName)))
                         {
                             // Only the first worksheet of the workbook is read.
@@ -770,6 +768,623 @@ namespace TopEmailMarketing
 
         #endregion
 
+        #region Jobs
+
+        const int MaxFooterLength = 200;
+        /// <summary>
+        /// The pause between two mails is drawn between half of this and this.
+        /// </summary>
+        public int MaxSendPauseMilliseconds = 6000;
+        bool stopRequested;
+        Image[][] guideImages;
+
+        /// <summary>
+        /// Start-up: machine id, EULA when due, the last session, the licence, the updater.
+        /// </summary>
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            machineId = LoadMachineId();
+            copyTextBox.Text = machineId;
+            var userInfo = JsonConvert.DeserializeObject<UserInitInfo>(File.ReadAllText(LicenseStorage.GetLicensePath()));
+            if (!userInfo.NotShowEula || userInfo.NotShowEulaTime <= DateTime.Now.ToUnixTimestamp())
+            {
+                ShowEula();
+            }
+            senderInputBox.Text = userInfo.Sender;
+            SetRegistration(userInfo);
+            LoadLastStatus();
+            emailRepBox.Text = LoadEmailRep();
+            VerifyLicense(true);
+            updateHelper = new UpdateHelper();
+            SetUpdateInfo();
+            ShowAccountInfo();
+        }
+
+        /// <summary>
+        /// A random id made on the first start and kept beside the program.
+        /// </summary>
+        private string LoadMachineId()
+        {
+            var path = Path.Combine(AppContext.BaseDirectory, "MachineId.txt");
+            if (!File.Exists(path))
+            {
+                File.WriteAllText(path, Guid.NewGuid().ToString("N").ToUpper());
+            }
+            return File.ReadAllText(path).Trim();
+        }
+
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            stopRequested = true;
+            try
+            {
+                var content = new Dictionary<string, string>
+                {
+                    { Constances.EmailList, JsonConvert.SerializeObject(emailBindingSource.DataSource as List<EmailStatus> ?? new List<EmailStatus>()) },
+                    { Constances.Title, comboTemplate.Text },
+                    { Constances.Content, captchaBox.Txt }
+                };
+                File.WriteAllText(statusFilePath, JsonConvert.SerializeObject(content));
+            }
+            catch (Exception ex)
+            {
+                LogError(ex);
+            }
+        }
+
+        private void OnFormClosedExit(object sender, FormClosedEventArgs e)
+        {
+            System.Windows.Forms.Application.Exit();
+        }
+
+        /// <summary>
+        /// Asks the licence server for this machine's record. Only a record with a sender
+        /// licenses the program; otherwise no account is set and Send stays disabled.
+        /// </summary>
+        public void VerifyLicense(bool showNotice)
+        {
+            var account = EmailLicense.LoadLicense(string.Empty);
+            this.InvokeIfNeeded(() =>
+            {
+                if (account == null || string.IsNullOrWhiteSpace(account.PriEmail))
+                {
+                    Licensed = false;
+                    sendInfo = new SendInfo { MachineId = machineId };
+                    buttonSend.Enabled = false;
+                    UpdateSendInfoDisplay();
+                    if (showNotice)
+                    {
+                        ShowNotice("The licence could not be verified: sending is disabled.");
+                    }
+                    return;
+                }
+                Licensed = true;
+                var smtp = account.isSMTP ? EmailLicense.LoadSMTP() : null;
+                sendInfo = new SendInfo
+                {
+                    MachineId = machineId,
+                    Sender = account.PriEmail,
+                    AccessKey = account.awsAccessKey,
+                    SecretKey = account.awsSecretKey,
+                    Quota = account.Quota,
+                    EmailRep = account.EmailRep,
+                    AmazonRegion = account.AmazonRegion,
+                    AmazonRegionName = new AmzAccount { Region = account.AmazonRegion }.RegionName,
+                    SNS = account.Arn_resource,
+                    IsSMTP = account.isSMTP,
+                    SmtpUserName = smtp?.smtpUser,
+                    SmtpPassword = smtp?.smtpPass,
+                    SmtpHost = smtp?.smtpHost ?? account.smtpHost,
+                    SmtpPort = smtp?.smtpPort ?? account.smtpPost,
+                    NgayKichHoat = account.NgayKichHoat,
+                    NgayHetHan = account.NgayHetHan,
+                    TotalSend = EmailDispatcher.GetTotalSentCount(account.PriEmail),
+                    TodaySend = EmailDispatcher.GetTodaySentCount(account.PriEmail)
+                };
+                AppSettingNames.SettingScope = account.isSMTP ? SettingScopeKind.SMTP : SettingScopeKind.SES;
+                UpdateSendInfoDisplay();
+                UpdateTotalSentDisplay();
+            });
+        }
+
+        public string FormatNumber(string number)
+        {
+            long value;
+            return long.TryParse(number, out value) ? value.ToString("N0") : number;
+        }
+
+        /// <summary>
+        /// Shows the message in the status label, red unless another colour is given.
+        /// </summary>
+        public void ShowNotice(string message, Color? color = null)
+        {
+            this.InvokeIfNeeded(() =>
+            {
+                labelStatus.Text = message;
+                labelStatus.ForeColor = color ?? Color.Red;
+                labelStatus.Visible = true;
+            });
+        }
+
+        private void HideSplashLabel(object sender, EventArgs e)
+        {
+            HideMessageLabel();
+        }
+
+        private void StartHideSplashTask(object sender, EventArgs e)
+        {
+            System.Threading.Tasks.Task.Factory.StartNew(ShowActionStatus);
+        }
+
+        public void SetData(List<EmailStatus> list)
+        {
+            emailBindingSource.DataSource = list;
+            emailGrid.AutoGenerateColumns = false;
+            emailGrid.DataSource = emailBindingSource;
+            ColorRowsByStatus();
+        }
+
+        public void LoadControls(string title, string mail)
+        {
+            comboTemplate.Text = title ?? string.Empty;
+            captchaBox.Txt = mail ?? string.Empty;
+        }
+
+        #endregion
+
+        #region Recipients and body
+
+        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Delete || emailGrid.SelectedRows.Count == 0)
+            {
+                return;
+            }
+            var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+            var selected = emailGrid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as EmailStatus).ToList();
+            listEmail.RemoveAll(selected.Contains);
+            var startIndex = 1;
+            listEmail.ForEach(p => p.Index = startIndex++);
+            emailBindingSource.ResetBindings(false);
+            ColorRowsByStatus();
+            UpdateStatusGroupText();
+            e.Handled = true;
+        }
+
+        private void ShowContextMenu(object sender, EventArgs e)
+        {
+            gridContextMenu.Show(buttonPause, new Point(0, buttonPause.Height));
+        }
+
+        private void AppendPlaceholder(string field)
+        {
+            captchaBox.Txt += "{" + field + "}";
+        }
+
+        private void AppendPlaceholderOne(object sender, EventArgs e) { AppendPlaceholder("Email"); }
+        private void AppendPlaceholderTwo(object sender, EventArgs e) { AppendPlaceholder("Name"); }
+        private void AppendPlaceholderThree(object sender, EventArgs e) { AppendPlaceholder("Info1"); }
+        private void AppendPlaceholderFour(object sender, EventArgs e) { AppendPlaceholder("Info2"); }
+        private void AppendPlaceholderFive(object sender, EventArgs e) { AppendPlaceholder("Info3"); }
+        private void AppendPlaceholderSix(object sender, EventArgs e) { AppendPlaceholder("Info4"); }
+        private void AppendPlaceholderSeven(object sender, EventArgs e) { AppendPlaceholder("Info5"); }
+        private void AppendPlaceholderEight(object sender, EventArgs e) { AppendPlaceholder("Info6"); }
+        private void AppendPlaceholderNine(object sender, EventArgs e) { AppendPlaceholder("Info7"); }
+        private void AppendPlaceholderTen(object sender, EventArgs e) { AppendPlaceholder("Info8"); }
+        private void AppendPlaceholderEleven(object sender, EventArgs e) { AppendPlaceholder("Info9"); }
+        private void AppendPlaceholderTwelve(object sender, EventArgs e) { AppendPlaceholder("Info10"); }
+
+        /// <summary>
+        /// Replaces each {Field} token with the recipient's value (empty when it has none).
+        /// </summary>
+        private static string ReplaceTokens(string text, EmailStatus recipient)
+        {
+            var values = new Dictionary<string, string>
+            {
+                { "Email", recipient.Email }, { "Name", recipient.Name },
+                { "Info1", recipient.Info1 }, { "Info2", recipient.Info2 }, { "Info3", recipient.Info3 },
+                { "Info4", recipient.Info4 }, { "Info5", recipient.Info5 }, { "Info6", recipient.Info6 },
+                { "Info7", recipient.Info7 }, { "Info8", recipient.Info8 }, { "Info9", recipient.Info9 },
+                { "Info10", recipient.Info10 }
+            };
+            foreach (var value in values)
+            {
+                text = text.Replace("{" + value.Key + "}", value.Value ?? string.Empty);
+            }
+            return text;
+        }
+
+        #endregion
+
+        #region Sending
+
+        private void OnSendClick(object sender, EventArgs e)
+        {
+            var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+            string problem = null;
+            if (listEmail == null || !listEmail.Any(p => p.Status != EmailStatus.EmailStatusEnum.Sent.ToString()))
+                problem = "Add the recipients first.";
+            else if (string.IsNullOrWhiteSpace(comboTemplate.Text))
+                problem = "Enter the subject.";
+            else if (string.IsNullOrWhiteSpace(captchaBox.Txt))
+                problem = "Enter the body of the mail.";
+            else if (string.IsNullOrWhiteSpace(sendInfo.AccessKey) && string.IsNullOrWhiteSpace(sendInfo.SmtpUserName))
+                problem = "No sending account is set.";
+            if (problem != null)
+            {
+                MessageBox.Show(problem, StringPool.GetString29());
+                return;
+            }
+            buttonSend.Enabled = false;
+            DisableSendButtons();
+            System.Threading.Tasks.Task.Factory.StartNew(StartSend);
+        }
+
+        private void ConfirmStop(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Stop after the current mail?", StringPool.GetString29(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                stopRequested = true;
+            }
+        }
+
+        /// <summary>
+        /// Sends to every row not yet Sent (with resume, to the rows not yet tried), one mail
+        /// each, until the list ends, a stop is asked, the account's quota is reached or the
+        /// sender's domain may not send.
+        /// </summary>
+        public void SendMail(bool resume)
+        {
+            var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+            string title = null, body = null, brandName = null, replyTo = null;
+            this.InvokeIfNeeded(() =>
+            {
+                title = comboTemplate.Text;
+                body = captchaBox.Txt;
+                brandName = senderInputBox.Text;
+                replyTo = emailRepBox.Text;
+                InitProgressBarForSend();
+                ResetProgressDisplay();
+                SetAlternateWindowTitle();
+            });
+            isSending = true;
+            stopRequested = false;
+            int sentCount = 0;
+            try
+            {
+                LoadDomainInfo(sendInfo.Sender);
+                var quota = int.Parse(sendInfo.Quota);
+                if (!sendInfo.IsSMTP)
+                {
+                    awsHelper.SetAmazonRegion(sendInfo.AmazonRegion);
+                    awsHelper.InitAPI_AWS(sendInfo.AccessKey, sendInfo.SecretKey);
+                }
+                pendingCount = listEmail.Count(p => p.Status != EmailStatus.EmailStatusEnum.Sent.ToString());
+                foreach (var recipient in listEmail)
+                {
+                    if (recipient.Status == EmailStatus.EmailStatusEnum.Sent.ToString() || (resume && recipient.Status == EmailStatus.EmailStatusEnum.CanNotSend.ToString()))
+                    {
+                        this.InvokeIfNeeded(() => progressBar.PerformStep());
+                        continue;
+                    }
+                    if (stopRequested)
+                    {
+                        break;
+                    }
+                    if (sendInfo.TotalSend >= quota)
+                    {
+                        ShowNotice("The account's quota is reached.");
+                        break;
+                    }
+                    if (!EmailDispatcher.IsSendingAllowed())
+                    {
+                        this.InvokeIfNeeded(UpdateNextSendTimeDisplay);
+                        ShowNotice(string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime));
+                        break;
+                    }
+                    recipient.Status = EmailStatus.EmailStatusEnum.Sending.ToString();
+                    this.InvokeIfNeeded(() => { ColorRowsByStatus(); RefreshEmailGridStatus(); });
+                    var subject = ReplaceTokens(title, recipient);
+                    var html = AddSubscribleLink(ReplaceTokens(body, recipient));
+                    var error = sendInfo.IsSMTP ? SendBySmtp(recipient.Email, subject, html, brandName, replyTo) : SendBySes(recipient.Email, subject, html, brandName, replyTo);
+                    if (error == null)
+                    {
+                        sentCount++;
+                        pendingCount--;
+                        recipient.Status = EmailStatus.EmailStatusEnum.Sent.ToString();
+                        recipient.Message = DateTime.Now.ToString();
+                        sendInfo.TotalSend++;
+                        sendInfo.TodaySend++;
+                        var saveError = EmailDispatcher.SaveEmailDetails(new List<EmailDetail>
+                        {
+                            new EmailDetail { MachineId = machineId, Sender = sendInfo.Sender, Receiver = recipient.Email, EmailTitle = subject, TimeSend = DateTime.Now.ToUnixTimestamp() }
+                        });
+                        if (!string.IsNullOrEmpty(saveError))
+                        {
+                            LogError(new Exception(saveError));
+                        }
+                    }
+                    else
+                    {
+                        recipient.Status = EmailStatus.EmailStatusEnum.CanNotSend.ToString();
+                        recipient.Message = error;
+                    }
+                    this.InvokeIfNeeded(() =>
+                    {
+                        ColorRowsByStatus();
+                        RefreshEmailGridStatus();
+                        progressBar.PerformStep();
+                        labelProgress.Text = progressBar.Value + "/" + progressBar.Maximum;
+                        UpdateTotalSentDisplay();
+                    });
+                    if (!stopRequested)
+                    {
+                        System.Threading.Thread.Sleep(random.Next(MaxSendPauseMilliseconds / 2, MaxSendPauseMilliseconds + 1));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogError(ex);
+                ShowNotice(ex.Message);
+            }
+            finally
+            {
+                isSending = false;
+                this.InvokeIfNeeded(() =>
+                {
+                    EnableStartDisableStop();
+                    EnableSendButtons();
+                    SetDefaultWindowTitle();
+                });
+            }
+            ShowNotice(sentCount + " mail(s) sent.", successColor);
+        }
+
+        /// <summary>
+        /// Null when the mail went, else the reason.
+        /// </summary>
+        private string SendBySmtp(string to, string subject, string html, string brandName, string replyTo)
+        {
+            try
+            {
+                var port = int.Parse(sendInfo.SmtpPort);
+                currentMail = new System.Net.Mail.MailMessage
+                {
+                    From = new MailAddress(sendInfo.Sender, brandName),
+                    Subject = subject,
+                    SubjectEncoding = Encoding.UTF8,
+                    Body = html,
+                    BodyEncoding = Encoding.UTF8,
+                    IsBodyHtml = true
+                };
+                currentMail.To.Add(to);
+                if (!string.IsNullOrWhiteSpace(replyTo))
+                {
+                    currentMail.ReplyToList.Add(replyTo);
+                }
+                using (var client = new SmtpClient(sendInfo.SmtpHost, port))
+                {
+                    client.Credentials = new System.Net.NetworkCredential(sendInfo.SmtpUserName, sendInfo.SmtpPassword);
+                    // The submission ports take mail only over TLS.
+                    client.EnableSsl = port == 465 || port == 587;
+                    client.Send(currentMail);
+                }
+                return null;
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        private string SendBySes(string to, string subject, string html, string brandName, string replyTo)
+        {
+            var document = new HtmlAgilityPack.HtmlDocument();
+            document.LoadHtml(html);
+            var result = awsHelper.SendRawEmail1(sendInfo.AccessKey, sendInfo.SecretKey, new List<string> { to }, sendInfo.Sender,
+                string.IsNullOrWhiteSpace(replyTo) ? sendInfo.Sender : replyTo, subject, html, document.DocumentNode.InnerText, brandName);
+            return result.HasError ? result.ErrorException.Message : null;
+        }
+
+        #endregion
+
+        #region Settings tab
+
+        private void OnSaveSenderClick(object sender, EventArgs e)
+        {
+            var fileName = LicenseStorage.GetLicensePath();
+            var userInfo = JsonConvert.DeserializeObject<UserInitInfo>(File.ReadAllText(fileName));
+            userInfo.Sender = senderInputBox.Text.Trim();
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(userInfo));
+            AccountInfo.Sender = userInfo.Sender;
+            ShowNotice("The sender's name is saved.", successColor);
+        }
+
+        private void OnSaveEmailRepClick(object sender, EventArgs e)
+        {
+            File.WriteAllLines(StringPool.GetString111(), new[] { emailRepBox.Text.Trim(), footerTextBox.Text });
+            sendInfo.EmailRep = emailRepBox.Text.Trim();
+            ShowNotice("The reply-to address is saved.", successColor);
+        }
+
+        private void LimitTitleLength(object sender, EventArgs e)
+        {
+            if (footerTextBox.Text.Length > MaxFooterLength)
+            {
+                footerTextBox.Text = footerTextBox.Text.Substring(0, MaxFooterLength);
+                footerTextBox.SelectionStart = MaxFooterLength;
+            }
+        }
+
+        /// <summary>
+        /// A typed domain (or address): its daily quota, its sends in the last 24 hours and its
+        /// next send time.
+        /// </summary>
+        public void LoadDomainQuota(string domain)
+        {
+            var quota = EmailDispatcher.GetDomainQuota(domain.Contains("@") ? domain : "@" + domain.Trim());
+            this.InvokeIfNeeded(() =>
+            {
+                labelTip4.Text = FormatNumber(quota.Quota.ToString());
+                labelTip3.Text = FormatNumber(quota.TodaySendCount.ToString());
+                labelTip5.Text = quota.LocalNextSendTime.ToString();
+            });
+        }
+
+        /// <summary>
+        /// The same for the account's own domain, counted afresh; also whether it is DMARC-locked.
+        /// </summary>
+        public void LoadDomainInfo(string sender)
+        {
+            EmailDispatcher.IsEnableDmarc = EmailDispatcher.GetDomainQuota(sender).DmarcEnabled;
+            EmailDispatcher.RefreshDailyQuota();
+            var quota = EmailDispatcher.EmailDomainAndDailyQuota;
+            this.InvokeIfNeeded(() =>
+            {
+                labelTip9.Text = FormatNumber(quota.Quota.ToString());
+                labelTip8.Text = FormatNumber(quota.TodaySendCount.ToString());
+                UpdateNextSendTimeDisplay();
+            });
+        }
+
+        private void ShowLog(object sender, EventArgs e)
+        {
+            htmlBox.Text = File.Exists(errorLogPath) ? File.ReadAllText(errorLogPath) : string.Empty;
+            htmlBox.Visible = true;
+        }
+
+        private void ToggleLog(object sender, EventArgs e)
+        {
+            if (htmlBox.Visible)
+            {
+                htmlBox.Visible = false;
+                return;
+            }
+            ShowLog(sender, e);
+        }
+
+        private void OnCopyClick(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrWhiteSpace(htmlBox.Text))
+            {
+                Clipboard.SetText(htmlBox.Text);
+            }
+        }
+
+        #endregion
+
+        #region About tab, links and registration
+
+        private void ShowGuide(int mode)
+        {
+            if (guideImages == null)
+            {
+                guideImages = new[]
+                {
+                    new Image[] { Resources2.UPANH_b1, Resources2.UPANH_b2 },
+                    new Image[] { Resources2.upfile_b1, Resources2.upfile_b2, Resources2.upfile_b3, Resources2.upfile_b4 },
+                    new Image[] { Resources2.Nhapfileex_b1, Resources2.Nhapfileex_b2 },
+                    new Image[] { Resources2.viettiengviet_B1, Resources2.viettiengviet_B2, Resources2.viettiengviet_B3 }
+                };
+            }
+            imageMode = mode;
+            var steps = guideImages[mode].Length;
+            pictureBanner.Image = guideImages[mode][0];
+            buttonUpgrade.Visible = true;
+            backButton.Visible = steps >= 2;
+            browseButton.Visible = steps >= 3;
+            buttonRegister.Visible = steps >= 4;
+        }
+
+        private void ShowStepImage(int step)
+        {
+            if (guideImages != null && step < guideImages[imageMode].Length)
+            {
+                pictureBanner.Image = guideImages[imageMode][step];
+            }
+        }
+
+        private void SetUploadMode(object sender, EventArgs e) { ShowGuide(0); }
+        private void ResetToStart(object sender, EventArgs e) { ShowGuide(1); }
+        private void SetImportMode(object sender, EventArgs e) { ShowGuide(2); }
+        private void SetVietnameseMode(object sender, EventArgs e) { ShowGuide(3); }
+        private void ShowStepImageOne(object sender, EventArgs e) { ShowStepImage(0); }
+        private void ShowStepImageTwo(object sender, EventArgs e) { ShowStepImage(1); }
+        private void ShowStepImageThree(object sender, EventArgs e) { ShowStepImage(2); }
+        private void ShowStepImageFour(object sender, EventArgs e) { ShowStepImage(3); }
+
+        private void OpenLink(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                Process.Start(linkManual.Text);
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void ShowRegisterDialog(object sender, EventArgs e)
+        {
+            RegisterUser();
+        }
+
+        private void OnRegisterClick(object sender, EventArgs e)
+        {
+            RegisterUser();
+        }
+
+        /// <summary>
+        /// Asks for the user's name, e-mail and phone and keeps them in the licence file. It
+        /// licenses nothing.
+        /// </summary>
+        private void RegisterUser()
+        {
+            var fileName = LicenseStorage.GetLicensePath();
+            var userInfo = JsonConvert.DeserializeObject<UserInitInfo>(File.ReadAllText(fileName));
+            using (var dialog = new Form { Text = "Registration", FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(360, 150), MaximizeBox = false, MinimizeBox = false })
+            {
+                var boxes = new[] { "Name", "Email", "Phone" }.Select((field, i) =>
+                {
+                    dialog.Controls.Add(new Label { Text = field, Location = new Point(12, 15 + i * 30), AutoSize = true });
+                    var box = new TextBox { Name = "text" + field, Location = new Point(80, 12 + i * 30), Width = 265 };
+                    dialog.Controls.Add(box);
+                    return box;
+                }).ToArray();
+                boxes[0].Text = userInfo.Name;
+                boxes[1].Text = userInfo.Email;
+                boxes[2].Text = userInfo.Phone;
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(189, 110) };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(270, 110) };
+                dialog.Controls.Add(ok);
+                dialog.Controls.Add(cancel);
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                userInfo.Name = boxes[0].Text.Trim();
+                userInfo.Email = boxes[1].Text.Trim();
+                userInfo.Phone = boxes[2].Text.Trim();
+            }
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(userInfo));
+            SetRegistration(userInfo);
+            ShowAccountInfo();
+        }
+
+        private void SetRegistration(UserInitInfo userInfo)
+        {
+            DangKyThongTin.inHoTen = AccountInfo.Name = userInfo.Name;
+            DangKyThongTin.inEmail = AccountInfo.Email = userInfo.Email;
+            DangKyThongTin.inPhone = AccountInfo.Phone = userInfo.Phone;
+            AccountInfo.Sender = userInfo.Sender;
+        }
+
+        #endregion
+
         #region Controls
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox groupTop;
@@ -935,6 +1550,9 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Label labelTip12;
         private System.Windows.Forms.Label labelTip13;
         private System.Windows.Forms.Label labelTip14;
+        private System.Windows.Forms.Panel pnlLoading;
+        private System.Windows.Forms.Label lblTotalPage;
+        private System.Windows.Forms.Label lblRowCount;
         #endregion
     }
 }

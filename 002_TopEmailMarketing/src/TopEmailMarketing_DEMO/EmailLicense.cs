@@ -195,6 +195,30 @@ namespace TopEmailMarketing_DEMO
 
 
         }
+        /// <summary>
+        /// Reads this machine's licence record from the licence server; null when the server has
+        /// none or cannot be reached.
+        /// </summary>
+        public static AccountSolid LoadLicense(string server)
+        {
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    string checklicense = "https://licensing.example/DB_EMAILLICENSE/DB_EMAILLICENSE" + server + "/" + "" + EmailLicense.KeyCode + ".json?auth=" + token;
+                    string strdataaslicense = new UTF8Encoding().GetString(client.DownloadData(checklicense));
+                    if (strdataaslicense.ToLower() == "null")
+                    {
+                        return null;
+                    }
+                    return EmailLicense.ParseJson(EmailLicense.Func_giaima(strdataaslicense));
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
         public static bool UpdatePriMail(string KeyApp, string server, string PriEmail)
         {
             try

@@ -1,0 +1,10 @@
+namespace Localization
+{
+    /// <summary>The licence level that AppSettingNames turns into a setting name.</summary>
+    public enum LicenseLevel
+    {
+        Display,
+        Trial,
+        Basic
+    }
+}
