@@ -87,6 +87,16 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Queues the action on the UI thread without waiting for it (for one that opens a
+        /// modal dialog the test itself answers).
+        /// </summary>
+        public static void Post(Action action)
+        {
+            EnsureThread();
+            host.BeginInvoke(action);
+        }
+
         public static T Get<T>(Func<T> read)
         {
             T value = default(T);
@@ -136,7 +146,9 @@ namespace Tests
         public static object Call(object target, string name, params object[] args)
         {
             object result = null;
-            Run(() => result = target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(target, args));
+            var method = target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                .Single(m => m.Name == name && m.GetParameters().Length == args.Length);
+            Run(() => result = method.Invoke(target, args));
             return result;
         }
 

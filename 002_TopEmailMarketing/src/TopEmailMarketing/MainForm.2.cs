@@ -313,6 +313,7 @@ namespace TopEmailMarketing
         private void OnCheckUpdateClick(object sender, EventArgs e)
         {
             updateHelper.ManualCheckForUpdate();
+            SetUpdateInfo();
         }
 
         /// <summary>

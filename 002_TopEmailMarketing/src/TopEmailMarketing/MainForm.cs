@@ -796,7 +796,6 @@ namespace TopEmailMarketing
             emailRepBox.Text = LoadEmailRep();
             VerifyLicense(true);
             updateHelper = new UpdateHelper();
-            SetUpdateInfo();
             ShowAccountInfo();
         }
 
