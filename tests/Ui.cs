@@ -17,6 +17,7 @@ namespace Tests
     public static class Ui
     {
         static Form host;
+        static Thread uiThread;
         static readonly List<string> messages = new List<string>();
         /// <summary>
         /// Handles each modal dialog that opens; by default every dialog is answered OK/Yes.
@@ -25,12 +26,14 @@ namespace Tests
 
         static void EnsureThread()
         {
-            if (host != null && !host.IsDisposed && host.IsHandleCreated)
+            // Application.Exit (the EULA's Cancel) ends the loop; a new thread takes over.
+            if (uiThread != null && uiThread.IsAlive && !host.IsDisposed)
             {
                 return;
             }
+            uiThread?.Join(5000);
             var ready = new ManualResetEvent(false);
-            var thread = new Thread(() =>
+            var thread = uiThread = new Thread(() =>
             {
                 host = new Form { ShowInTaskbar = false };
                 host.CreateControl();
