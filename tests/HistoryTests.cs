@@ -34,12 +34,8 @@ namespace Tests
                 .Concat(Enumerable.Range(0, 10).Select(i => new EmailDetail { MachineId = machineId, Sender = "info@b.example", Receiver = "s" + i + "@dest.example", EmailTitle = "B", TimeSend = DateTime.Now.AddDays(-10).AddMinutes(-i).DateTimeToUnixTimestamp() }))
                 .ToList();
             Assert.Equal("", EmailDispatcher.SaveEmailDetails(details));
-            Ui.Run(() =>
-            {
-                Ui.Control<DateTimePicker>(form, "expireDatePicker").Value = DateTime.Now.AddDays(-30);
-                Ui.Control<DateTimePicker>(form, "pickerEndDate").Value = DateTime.Now;
-                Ui.Control<TabControl>(form, "mainTabControl").SelectedIndex = 4;
-            });
+            // The window's own dates: one picker on today, the other on 2023-01-01.
+            Ui.Run(() => Ui.Control<TabControl>(form, "mainTabControl").SelectedIndex = 4);
             WaitForRows(form, 25, "1");
             Assert.Equal("Row Count: 25", Ui.Get(() => Ui.Control<Label>(form, "lblRowCount").Text));
             Assert.Equal("r0@dest.example", Shown(form)[0].Receiver);
@@ -65,7 +61,7 @@ namespace Tests
             Ui.Call(form, "OnSearchClicked", form, EventArgs.Empty);
             Ui.WaitFor(() => Shown(form).Count == 10 && Shown(form).All(d => d.Sender == "info@b.example"));
 
-            Ui.Run(() => Ui.Control<DateTimePicker>(form, "expireDatePicker").Value = DateTime.Now.AddDays(-5));
+            Ui.Run(() => Ui.Control<DateTimePicker>(form, "pickerEndDate").Value = DateTime.Now.AddDays(-5));
             Ui.Call(form, "RefreshAsync", form, EventArgs.Empty);
             WaitForRows(form, 0, "1");
 

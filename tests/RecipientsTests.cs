@@ -64,6 +64,7 @@ namespace Tests
             Assert.Equal("ten", rows[0].Info10);
             Assert.Equal("NotSend", rows[0].Status);
             Assert.Equal(2, Ui.Get(() => Ui.Control<DataGridView>(form, "emailGrid").RowCount));
+            Assert.Equal(string.Format(Localization.StringPool.GetString559(), 2), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));
             Ui.Close(form);
         }
 

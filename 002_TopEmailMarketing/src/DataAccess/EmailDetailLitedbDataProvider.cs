@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataAccess.Filters;
@@ -20,13 +21,13 @@ namespace DataAccess.LitedbDataProviders
         }
 
         /// <summary>
-        /// The date range covers whole days, from the start of FromDate's day to the end of
-        /// ToDate's day. Newest first.
+        /// The date range covers whole days, from the start of the earlier date's day to the end
+        /// of the later one's, whichever way round the two dates come. Newest first.
         /// </summary>
         public IEnumerable<EmailDetail> Filter(EmailDetailFilter filter)
         {
-            var fromDate = filter.FromDate.UnixTimeStampToDateTime().Date.DateTimeToUnixTimestamp();
-            var toDate = filter.ToDate.UnixTimeStampToDateTime().Date.AddDays(1).DateTimeToUnixTimestamp();
+            var fromDate = Math.Min(filter.FromDate, filter.ToDate).UnixTimeStampToDateTime().Date.DateTimeToUnixTimestamp();
+            var toDate = Math.Max(filter.FromDate, filter.ToDate).UnixTimeStampToDateTime().Date.AddDays(1).DateTimeToUnixTimestamp();
             var machineId = filter.MachineId;
             var sender = (filter.Sender ?? string.Empty).Trim();
             var receiver = (filter.Receiver ?? string.Empty).Trim();

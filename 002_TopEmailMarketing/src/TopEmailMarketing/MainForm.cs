@@ -392,6 +392,7 @@ namespace TopEmailMarketing
                 // The list is rebound on the UI thread because this method is called from a worker
                 // task.
                 this.InvokeIfNeeded(() => emailBindingSource.DataSource = listEmail);
+                this.InvokeIfNeeded(UpdateStatusGroupText);
             }
             catch (Exception ex)
             {
@@ -955,9 +956,14 @@ namespace TopEmailMarketing
             gridContextMenu.Show(buttonPause, new Point(0, buttonPause.Height));
         }
 
+        /// <summary>
+        /// Adds the field's token at the end of the body's text (before &lt;/body&gt; when there is one).
+        /// </summary>
         private void AppendPlaceholder(string field)
         {
-            captchaBox.Txt += "{" + field + "}";
+            var body = captchaBox.Txt ?? string.Empty;
+            var end = body.LastIndexOf("</body>", StringComparison.OrdinalIgnoreCase);
+            captchaBox.Txt = end < 0 ? body + "{" + field + "}" : body.Insert(end, "{" + field + "}");
         }
 
         private void AppendPlaceholderOne(object sender, EventArgs e) { AppendPlaceholder("Email"); }
