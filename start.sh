@@ -11,6 +11,6 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null; then
     started=$!
 fi
 cd 002_TopEmailMarketing/bin/Debug/net48
-display=(); [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a -s "-screen 0 1280x800x24")
+display=(); [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a -s "-screen 0 1400x1000x24")
 "${display[@]}" mono TopEmailMarketing.exe
 [ -n "$started" ] && kill "$started"

@@ -1253,20 +1253,18 @@ namespace TopEmailMarketing
             });
         }
 
+        /// <summary>
+        /// Puts what LogError last wrote into the log box.
+        /// </summary>
         private void ShowLog(object sender, EventArgs e)
         {
             htmlBox.Text = File.Exists(errorLogPath) ? File.ReadAllText(errorLogPath) : string.Empty;
-            htmlBox.Visible = true;
         }
 
         private void ToggleLog(object sender, EventArgs e)
         {
-            if (htmlBox.Visible)
-            {
-                htmlBox.Visible = false;
-                return;
-            }
             ShowLog(sender, e);
+            htmlBox.Visible = !htmlBox.Visible;
         }
 
         private void OnCopyClick(object sender, EventArgs e)
