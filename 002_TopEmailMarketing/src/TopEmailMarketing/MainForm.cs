@@ -786,15 +786,21 @@ namespace TopEmailMarketing
         {
             machineId = LoadMachineId();
             copyTextBox.Text = machineId;
+            // The last session is loaded first, so that a declined EULA, which closes the window,
+            // writes it back unchanged.
+            LoadLastStatus();
+            emailRepBox.Text = LoadEmailRep();
             var userInfo = JsonConvert.DeserializeObject<UserInitInfo>(File.ReadAllText(LicenseStorage.GetLicensePath()));
             if (!userInfo.NotShowEula || userInfo.NotShowEulaTime <= DateTime.Now.ToUnixTimestamp())
             {
                 ShowEula();
+                if (IsDisposed)
+                {
+                    return;
+                }
             }
             senderInputBox.Text = userInfo.Sender;
             SetRegistration(userInfo);
-            LoadLastStatus();
-            emailRepBox.Text = LoadEmailRep();
             VerifyLicense(true);
             updateHelper = new UpdateHelper();
             ShowAccountInfo();

@@ -28,7 +28,15 @@ namespace TopEmailMarketing
             Refresh();
             DB.MongoConnectionString = AppSettings.Default.MongoConnectionString;
             var mainForm = new MainForm();
-            mainForm.Show();
+            try
+            {
+                mainForm.Show();
+            }
+            catch (ObjectDisposedException)
+            {
+                // The EULA was declined while the window loaded: the program is closing.
+                return;
+            }
             Hide();
         }
     }
