@@ -1,7 +1,6 @@
 using Amazon;
 using AppModels;
 using DataAccess;
-using EmailValidator;
 using Localization;
 using ML.Common;
 using Newtonsoft.Json;

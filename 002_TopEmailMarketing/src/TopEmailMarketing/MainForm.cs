@@ -1,7 +1,6 @@
 #define Release
 
 using System;
-using EmailValidator;
 using ShareCommon;
 using System.IO;
 using System.Linq;

@@ -1,24 +1,17 @@
 // Stand-in for the Codicode EmailValidator package (not served here): EmailValidator.Check_Syntax,
-// a syntax check of one e-mail address. The app also imports the package's EmailValidator
-// namespace, so the rules live in a type there.
+// a syntax check of one e-mail address.
 namespace Codicode
 {
     public class EmailValidator
     {
         public bool Check_Syntax(string address)
         {
-            return global::EmailValidator.AddressSyntax.IsValid(address);
+            return IsValid(address);
         }
-    }
-}
 
-namespace EmailValidator
-{
-    internal static class AddressSyntax
-    {
         private const string LocalSpecials = "!#$%&'*+-/=?^_`{|}~";
 
-        public static bool IsValid(string address)
+        private static bool IsValid(string address)
         {
             if (string.IsNullOrEmpty(address))
             {
