@@ -5,11 +5,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build TopEmailMarketing.slnx -nologo -v q || exit 1
-started=""
-if ! (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null; then
-    mono stubs/MongoStandIn/bin/Debug/net48/MongoStandIn.exe 27017 > /tmp/mongo-standin.log 2>&1 &
-    started=$!
-fi
+started=$(stubs/MongoStandIn/start-if-needed.sh)
 cd 002_TopEmailMarketing/bin/Debug/net48
 display=(); [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a -s "-screen 0 1400x1000x24")
 "${display[@]}" mono TopEmailMarketing.exe

@@ -4,14 +4,9 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build TopEmailMarketing.slnx -nologo -v q || exit 1
-started=""
-if ! (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null; then
-    mono stubs/MongoStandIn/bin/Debug/net48/MongoStandIn.exe 27017 > /tmp/mongo-standin.log 2>&1 &
-    started=$!
-    for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null && break; sleep 0.2; done
-fi
+started=$(stubs/MongoStandIn/start-if-needed.sh)
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472)/xunit.console.exe
-mkdir -p TestResults
+mkdir -p TestResults && rm -f TestResults/results.xml
 display=(); [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a)
 "${display[@]}" mono "$runner" tests/bin/Debug/net48/Tests.dll -nologo -noshadow -xml TestResults/results.xml
 code=$?
