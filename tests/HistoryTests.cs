@@ -40,6 +40,8 @@ namespace Tests
             Assert.Equal("Row Count: 25", Ui.Get(() => Ui.Control<Label>(form, "lblRowCount").Text));
             Assert.Equal("r0@dest.example", Shown(form)[0].Receiver);
 
+            Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericDelay").Value = 5);
+            Ui.WaitFor(() => Ui.Control<Label>(form, "lblTotalPage").Text == "5");
             Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericDelay").Value = 10);
             Ui.WaitFor(() => Ui.Control<Label>(form, "lblTotalPage").Text == "3");
             WaitForRows(form, 10, "1");

@@ -65,6 +65,16 @@ namespace Tests
             Assert.Equal("NotSend", rows[0].Status);
             Assert.Equal(2, Ui.Get(() => Ui.Control<DataGridView>(form, "emailGrid").RowCount));
             Assert.Equal(string.Format(Localization.StringPool.GetString559(), 2), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));
+
+            var macroEnabled = TempFile(".xlsm");
+            using (var package = new ExcelPackage(new FileInfo(macroEnabled)))
+            {
+                package.Workbook.Worksheets.Add("Sheet1").Cells[1, 1].Value = "dan@dest.example";
+                package.Workbook.CreateVBAProject();
+                package.Save();
+            }
+            Ui.Call(form, "ImportEmails", macroEnabled);
+            Assert.Equal("dan@dest.example", Rows(form).Last().Email);
             Ui.Close(form);
         }
 
@@ -124,7 +134,7 @@ namespace Tests
             Ui.TakeMessages();
             Type(form, "ann@dest.example");
             Assert.Empty(Ui.TakeMessages());
-            foreach (var bad in new[] { "  ", "noreply@dest.example", "ann at dest", "ann@dest.example" })
+            foreach (var bad in new[] { "  ", "noreply@dest.example", "ann at dest", "ann@dest.example", "ANN@dest.example" })
             {
                 Type(form, bad);
                 Assert.Single(Ui.TakeMessages());

@@ -235,6 +235,7 @@ namespace Tests
             var row = Rows(unverified).Single();
             Assert.Equal("CanNotSend", row.Status);
             Assert.Contains("not verified", row.Message);
+            Assert.Equal(System.Drawing.Color.Red, Ui.Get(() => Ui.Control<Label>(unverified, "labelStatus").ForeColor));
             Ui.Close(form);
             Ui.Close(unverified);
         }
@@ -273,25 +274,35 @@ namespace Tests
                 Ui.WaitFor(() => Ui.Control<Label>(form, "labelStatus").Text.EndsWith("mail(s) sent."));
                 Assert.Equal(1, server.ReceivedEmailCount);
                 Assert.Equal(new[] { "Sent", "NotSend" }, Rows(form).Select(p => p.Status));
+                Assert.Equal("The account's quota is reached. 1 mail(s) sent.", Notice(form));
                 Ui.Close(form);
             }
         }
 
         [Fact]
-        public void ADomainOverItsDailyQuotaSendsNothingUntilItsNextSendTime()
+        public void ADomainsDailyQuotaCountsTheMailsOfTheRunAndStopsItUntilItsNextSendTime()
         {
             using (var server = SimpleSmtpServer.Start(2528))
             {
-                var form = OpenWithRecipients(Smtp(2528), new EmailStatus { Email = "ann@dest.example" });
+                var form = OpenWithRecipients(Smtp(2528), new EmailStatus { Email = "ann@dest.example" }, new EmailStatus { Email = "bob@dest.example" });
+                // The window's own refresh of the account's domain writes its record first.
+                Ui.WaitFor(() => Ui.Control<Label>(form, "labelTip9").Text == 4500.ToString("N0"));
+                var quotas = DB.Get().GetCollection<EmailDomainDailyQuota>(FCollectionName.DomainAndEmailDailyQuota);
+                var domain = Builders<EmailDomainDailyQuota>.Filter.Eq(q => q.Domain, "verified.example");
+                var record = quotas.Find(domain).Single();
+                record.Quota = 4;
+                quotas.ReplaceOne(domain, record);
                 var sentAt = DateTime.Now.AddHours(-2);
-                DB.Get().GetCollection<EmailDomainDailyQuota>(FCollectionName.DomainAndEmailDailyQuota).InsertOne(new EmailDomainDailyQuota { Id = Guid.NewGuid().ToString(), Domain = "verified.example", Quota = 1 });
-                DB.Get().GetCollection<EmailDetail>(FCollectionName.EmailDetails).InsertOne(new EmailDetail { Id = Guid.NewGuid().ToString(), Sender = "news@verified.example", Domain = "verified.example", Receiver = "x@dest.example", TimeSend = sentAt.DateTimeToUnixTimestamp() });
+                DB.Get().GetCollection<EmailDetail>(FCollectionName.EmailDetails).InsertMany(Enumerable.Range(0, 3).Select(i => new EmailDetail { Id = Guid.NewGuid().ToString(), Sender = "news@verified.example", Domain = "verified.example", Receiver = "x@dest.example", TimeSend = sentAt.AddMinutes(i).DateTimeToUnixTimestamp() }));
                 SendAndWait(form);
-                Assert.Equal(0, server.ReceivedEmailCount);
-                Assert.Equal("NotSend", Rows(form).Single().Status);
+                Assert.Equal(1, server.ReceivedEmailCount);
+                Assert.Equal(new[] { "Sent", "NotSend" }, Rows(form).Select(p => p.Status));
                 Assert.False(AppModels.EmailDispatcher.IsSendingAllowed());
                 var next = AppModels.EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime;
                 Assert.InRange(next, sentAt.AddDays(1).AddSeconds(-2), sentAt.AddDays(1).AddSeconds(2));
+                Assert.Equal(string.Format(Localization.StringPool.GetString79(), next) + " 1 mail(s) sent.", Notice(form));
+                Assert.Equal(4, quotas.Find(domain).Single().TodaySendCount);
+                Assert.Equal("4", Ui.Get(() => Ui.Control<Label>(form, "labelTip8").Text));
                 Ui.Close(form);
             }
         }

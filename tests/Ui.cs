@@ -164,7 +164,7 @@ namespace Tests
             OnDialog = null;
             TakeMessages();
             var baseDir = AppContext.BaseDirectory;
-            foreach (var name in new[] { "status.json", "error.log", "emailrep.txt", "subject.txt", "TopEmailMarketing.db" })
+            foreach (var name in new[] { "status.json", "error.log", "emailrep.txt", "subject.txt", "TopEmailMarketing.db", "TopEmailMarketing-log.db" })
             {
                 File.Delete(Path.Combine(baseDir, name));
                 File.Delete(Path.Combine(Environment.CurrentDirectory, name));

@@ -133,6 +133,9 @@ namespace Tests
             Assert.False(form.Licensed);
             Assert.True(string.IsNullOrEmpty(form.sendInfo.Sender));
             Assert.False(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
+            Assert.DoesNotContain("news@verified.example", Ui.Get(() => Ui.Control<Label>(form, "labelUser").Text + Ui.Control<TextBox>(form, "contentTextBox").Text));
+            Assert.Equal("", Ui.Get(() => Ui.Control<TextBox>(form, "quotaTextBox").Text));
+            Assert.Equal("0", Ui.Get(() => Ui.Control<TextBox>(form, "textHost").Text));
             Assert.Equal(Localization.StringPool.GetString567(), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));
             Ui.Close(form);
         }

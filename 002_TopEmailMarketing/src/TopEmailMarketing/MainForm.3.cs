@@ -379,10 +379,10 @@ namespace TopEmailMarketing
             // Only records with this machine's machineId are counted, so the page total covers
             // this machine's log alone.
             var totalRecords = table.Find(Builders<EmailDetail>.Filter.Eq(x => x.MachineId, machineId)).Count();
-            // Integer division plus one, so there is always at least one page. For example, 0
-            // records with page size 10 gives 0 / 10 + 1 = 1 page, and 25 records gives 2 + 1 = 3.
+            // Division rounded up, with at least one page. For example, with page size 10, 0 records
+            // give 1 page, 25 records give 3 and 30 records give 3.
             // The long count is narrowed to int before dividing.
-            this.totalPage = (int)totalRecords / (int)numericDelay.Value + 1;// make sure it can display 1 / 1  when totalRecord not enough
+            this.totalPage = Math.Max(1, ((int)totalRecords + (int)numericDelay.Value - 1) / (int)numericDelay.Value);// make sure it can display 1 / 1  when totalRecord not enough
         }
 
         private void ClearDomainInputs()

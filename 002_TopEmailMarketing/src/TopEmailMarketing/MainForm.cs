@@ -565,7 +565,7 @@ namespace TopEmailMarketing
                 }
 
                 var currentEmailStatus = emailBindingSource.DataSource as List<EmailStatus>;
-                if (currentEmailStatus.Any(p => p.Email == emailToCheck))
+                if (currentEmailStatus.Any(p => p.Email == emailToCheck.ToLower().Trim()))
                 {
                     MessageBox.Show(StringPool.GetString108() + emailToCheck + StringPool.GetString109(), StringPool.GetString29());
                     return;
@@ -857,6 +857,9 @@ namespace TopEmailMarketing
                     sendInfo = new SendInfo { MachineId = machineId };
                     buttonSend.Enabled = false;
                     UpdateSendInfoDisplay();
+                    contentTextBox.Text = labelUser.Text = "(no sending account)";
+                    UpdateQuotaText();
+                    UpdateTotalSentDisplay();
                     if (showNotice)
                     {
                         ShowNotice("The licence could not be verified: sending is disabled.");
@@ -1060,6 +1063,7 @@ namespace TopEmailMarketing
             isSending = true;
             stopRequested = false;
             int sentCount = 0;
+            string stopReason = null;
             try
             {
                 LoadDomainInfo(sendInfo.Sender);
@@ -1083,13 +1087,15 @@ namespace TopEmailMarketing
                     }
                     if (sendInfo.TotalSend >= quota)
                     {
-                        ShowNotice("The account's quota is reached.");
+                        stopReason = "The account's quota is reached.";
                         break;
                     }
+                    // Counted afresh before each mail, so the mails already sent in this run count.
+                    EmailDispatcher.RefreshDailyQuota();
                     if (!EmailDispatcher.IsSendingAllowed())
                     {
                         this.InvokeIfNeeded(UpdateNextSendTimeDisplay);
-                        ShowNotice(string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime));
+                        stopReason = EmailDispatcher.IsEnableDmarc ? "The sender domain's DMARC policy stops the send." : string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime);
                         break;
                     }
                     recipient.Status = EmailStatus.EmailStatusEnum.Sending.ToString();
@@ -1136,11 +1142,12 @@ namespace TopEmailMarketing
             catch (Exception ex)
             {
                 LogError(ex);
-                ShowNotice(ex.Message);
+                stopReason = ex.Message;
             }
             finally
             {
                 isSending = false;
+                LoadDomainInfo(sendInfo.Sender);
                 this.InvokeIfNeeded(() =>
                 {
                     EnableStartDisableStop();
@@ -1148,7 +1155,7 @@ namespace TopEmailMarketing
                     SetDefaultWindowTitle();
                 });
             }
-            ShowNotice(sentCount + " mail(s) sent.", successColor);
+            ShowNotice((stopReason == null ? "" : stopReason + " ") + sentCount + " mail(s) sent.", stopReason == null && sentCount > 0 ? successColor : (Color?)null);
         }
 
         /// <summary>
