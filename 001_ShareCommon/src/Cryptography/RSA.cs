@@ -37,7 +37,7 @@ namespace Cryptography
 
 		public static bool GenerateKeys(out string privateKey, out string publicKey, int keySize = 2048)
 		{
-			RSACryptoServiceProvider provider = new RSACryptoServiceProvider(keySize);
+			using RSACryptoServiceProvider provider = new RSACryptoServiceProvider(keySize);
 
 			RSAParameters publicParameters = provider.ExportParameters(false);
 			StringWriter writer = new StringWriter();

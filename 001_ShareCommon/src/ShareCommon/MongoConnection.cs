@@ -33,7 +33,7 @@ namespace ShareCommon
 		public static IMongoDatabase Get()
 		{
 			MongoClientSettings clientSettings = MongoClientSettings.FromConnectionString(
-				@DB.MongoConnectionString);
+				mongodbType == 2 ? DB.MongoDevConnectionString : @DB.MongoConnectionString);
 			if (mongodbType == 1)
 			{
 				clientSettings = MongoClientSettings.FromConnectionString(

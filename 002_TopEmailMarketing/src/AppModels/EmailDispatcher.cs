@@ -18,7 +18,7 @@ internal class EmailDispatcher
 {
 	private static EmailDomainDailyQuota emailDomainAndDailyQuota = new EmailDomainDailyQuota();
 
-	private static bool isRefreshing = false;
+	private static int isRefreshing = 0;
 
 	private static bool isEnableDmarc = false;
 
@@ -239,12 +239,14 @@ internal class EmailDispatcher
 	{
 		Task.Factory.StartNew(delegate
 		{
+			bool started = false;
 			try
 			{
-				// A call made while a refresh is already in progress skips the work.
-				if (!isRefreshing)
+				// A call made while a refresh is already in progress skips the work and leaves the
+				// flag to the call that set it.
+				if (Interlocked.CompareExchange(ref isRefreshing, 1, 0) == 0)
 				{
-					isRefreshing = true;
+					started = true;
 					IMongoDatabase mongoDatabase = DB.Get();
 					IMongoCollection<EmailDomainDailyQuota> collection = mongoDatabase.GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
 					string emailDomain = MainForm.Instance.sendInfo.Sender.GetEmailDomain();
@@ -281,11 +283,10 @@ internal class EmailDispatcher
 					}
 					else
 					{
-						// Skips the first (count - Quota) matches in the order the server returns
-						// them and takes the next one. With Quota 4500 and 4600 sends in the
-						// window, that skips 100 and uses the 101st send time plus one day as
-						// NextSendTime.
-						EmailDetail emailDetail = collection2.Find(filterDefinition).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+						// Skips the (count - Quota) oldest sends and takes the next one. With Quota
+						// 4500 and 4600 sends in the window, that skips 100 and uses the 101st
+						// oldest send time plus one day as NextSendTime.
+						EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => (object)x.TimeSend).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
 							.FirstOrDefault<EmailDetail>();
 						// If no matching send is found, the stored record is left unchanged, but
 						// it is still published below.
@@ -304,7 +305,10 @@ internal class EmailDispatcher
 			}
 			finally
 			{
-				isRefreshing = false;
+				if (started)
+				{
+					isRefreshing = 0;
+				}
 			}
 		});
 	}
@@ -359,7 +363,7 @@ internal class EmailDispatcher
 			}
 			else
 			{
-				EmailDetail emailDetail = collection2.Find(filterDefinition).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+				EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => (object)x.TimeSend).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
 					.FirstOrDefault<EmailDetail>();
 				if (emailDetail != null)
 				{

@@ -82,7 +82,7 @@ namespace TopEmailMarketing
            string subject, string body, string text, string BrandName)
         {
             AmazonSentEmailResult amazonSentEmailResult = new AmazonSentEmailResult();
-            AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
+            using AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
             try
             {
                 var sendRequest = new SendEmailRequest
@@ -136,7 +136,7 @@ namespace TopEmailMarketing
 
         public string GetContactListName(string awsAccessKey, string awsSecretKey)
         {
-            AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
+            using AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
 
             var request = new ListContactListsRequest();
             var response = client.ListContactLists(request);
@@ -153,7 +153,7 @@ namespace TopEmailMarketing
 
         public string CreateContactList(string awsAccessKey, string awsSecretKey, string contactListName)
         {
-            AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
+            using AmazonSimpleEmailServiceV2Client client = new AmazonSimpleEmailServiceV2Client(awsAccessKey, awsSecretKey, RegionEndpoint);
 
             var request = new CreateContactListRequest();
             request.ContactListName = contactListName;

@@ -121,20 +121,27 @@ namespace TopEmailMarketing
         /// <returns></returns>
         private List<ShareCommon.EmailDetail> SearchEmails()
         {
-            // Called from background tasks, so every control write goes through InvokeIfNeeded.
+            // Called from background tasks, so every control read and write goes through
+            // InvokeIfNeeded.
             try
             {
                 this.InvokeIfNeeded(() => pnlLoading.Visible = true);
-                // Both ends of the range are sent as Unix timestamps; the start comes from
-                // expireDatePicker and the end from pickerEndDate.
-                var toDateUnix = pickerEndDate.Value.DateTimeToUnixTimestamp();
-                var fromDateUnix = expireDatePicker.Value.DateTimeToUnixTimestamp();
-                // numericDelay supplies the page size and numericBatchSize the page index, the
-                // same index the pager buttons check.
-                var pageSize = (int)numericDelay.Value;
-                var pageIndex = (int)numericBatchSize.Value;
-                var receiver = domainTextBox.Text;
-                var sender = filterTextBox.Text;
+                long toDateUnix = 0, fromDateUnix = 0;
+                int pageSize = 0, pageIndex = 0;
+                string receiver = null, sender = null;
+                this.InvokeIfNeeded(() =>
+                {
+                    // Both ends of the range are sent as Unix timestamps; the start comes from
+                    // expireDatePicker and the end from pickerEndDate.
+                    toDateUnix = pickerEndDate.Value.DateTimeToUnixTimestamp();
+                    fromDateUnix = expireDatePicker.Value.DateTimeToUnixTimestamp();
+                    // numericDelay supplies the page size and numericBatchSize the page index, the
+                    // same index the pager buttons check.
+                    pageSize = (int)numericDelay.Value;
+                    pageIndex = (int)numericBatchSize.Value;
+                    receiver = domainTextBox.Text;
+                    sender = filterTextBox.Text;
+                });
                 var dataProvider = new DataAccess.LitedbDataProviders.EmailDetailLitedbDataProvider();
 
                 // Results are limited to this machineId as well as to the sender, receiver and

@@ -148,9 +148,10 @@ namespace TopEmailMarketing
             try
             {
                 this.InvokeIfNeeded(DisableSendButtons);
-                // Imported rows are appended to the list already bound to the grid. A null or
-                // non-list DataSource starts a new list.
-                var listEmail = emailBindingSource.DataSource as List<EmailStatus>;
+                // Imported rows are appended to a copy of the list bound to the grid, so the grid's
+                // own list is not changed off the UI thread. A null or non-list DataSource starts a
+                // new list.
+                var listEmail = (emailBindingSource.DataSource as List<EmailStatus>)?.ToList();
 
                 if (listEmail == null)
                 {
@@ -301,6 +302,9 @@ namespace TopEmailMarketing
                     try
                     {
                         object filename = fileName;
+                        // The document made above came with a Word instance of its own, which is
+                        // quit before the file is opened in wordApp.
+                        aDoc.Application.Quit(ref missing, ref missing, ref missing);
                         aDoc = wordApp.Documents.Open(ref filename, ref missing, ref readOnly,
                                                       ref missing, ref missing, ref missing,
                                                       ref missing, ref missing, ref missing,
@@ -312,14 +316,14 @@ namespace TopEmailMarketing
                         StringBuilder sb = new StringBuilder();
                         // Word's Words collection is 1-based. Words are accumulated into sb, and
                         // the buffer is tested as an address whenever a word equals the StringPool
-                        // token.
+                        // token, then starts again whether or not the address was taken.
                         for (int j = 1; j <= i; j++)
                         {
                             sb.Append(aDoc.Words[j].Text);
                             if (aDoc.Words[j].Text == StringPool.GetString93())
                             {
                                 var email = NormalizeEmail(sb.ToString().Trim(), myRegex);
-                                if (!email.Equals(StringPool.GetString2()) && !email.Contains(StringPool.GetString85()) && !email.Contains(StringPool.GetString86()) && !email.Contains(StringPool.GetString87()) && emailValidator.Check_Syntax(email) && !listEmail.Any(p => p.Email == email))
+                                if (!email.Equals(StringPool.GetString2()) && !email.Contains(StringPool.GetString85()) && !email.Contains(StringPool.GetString86()) && !email.Contains(StringPool.GetString87()) && emailValidator.Check_Syntax(email) && !listEmail.Any(p => p.Email == email.ToLower().Trim()))
                                 {
                                     // This break leaves only the word loop, so Close and Quit
                                     // below still run.
@@ -335,8 +339,8 @@ namespace TopEmailMarketing
                                     };
 
                                     listEmail.Add(model);
-                                    sb = new StringBuilder();
                                 }
+                                sb = new StringBuilder();
                             }
                         }
 
@@ -348,7 +352,7 @@ namespace TopEmailMarketing
                     catch (COMException cEx)
                     {
                         Console.Write(cEx);
-                        aDoc.Application.Quit(ref missing, ref missing, ref missing);
+                        wordApp.Quit(ref missing, ref missing, ref missing);
                     }
                 }
 
@@ -630,16 +634,14 @@ namespace TopEmailMarketing
         }
         public void LoadLogID()
         {
-            // The file is created when missing so that the StreamReader below does not throw. This
-            // relative path resolves against the current directory, while errorLogPath is rooted
-            // at AppContext.BaseDirectory, so both name the same file only when those two
-            // directories match.
-            if (!File.Exists(StringPool.GetString78()))
+            // The file is created when missing so that the StreamReader below does not throw. Like
+            // errorLogPath, where LogError writes, the path is rooted at AppContext.BaseDirectory.
+            if (!File.Exists(Path.Combine(AppContext.BaseDirectory, StringPool.GetString78())))
             {
-                FileStream fs = new FileStream(StringPool.GetString78(), FileMode.Create);
+                FileStream fs = new FileStream(Path.Combine(AppContext.BaseDirectory, StringPool.GetString78()), FileMode.Create);
                 fs.Close();
             }
-            StreamReader file = new StreamReader(StringPool.GetString78());
+            StreamReader file = new StreamReader(Path.Combine(AppContext.BaseDirectory, StringPool.GetString78()));
             string line;
             while ((line = file.ReadLine()) != null)
             {

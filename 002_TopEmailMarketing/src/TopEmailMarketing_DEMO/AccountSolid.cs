@@ -69,10 +69,9 @@ namespace TopEmailMarketing_DEMO
         public string Smtp_Pass { get; set; }
 
         /// <summary>
-        /// This field is static, so every AWSObject shares one client, and the last InitAPI_AWS
-        /// call replaces it for all of them.
+        /// Each AWSObject keeps the client of its own InitAPI_AWS call.
         /// </summary>
-        private static Amazon.DynamoDBv2.AmazonDynamoDBClient DBclient;
+        private Amazon.DynamoDBv2.AmazonDynamoDBClient DBclient;
 
 
         public Amazon.RegionEndpoint MyEndPoint;
@@ -143,7 +142,7 @@ namespace TopEmailMarketing_DEMO
 
             var request = new Amazon.SimpleEmail.Model.GetSendStatisticsRequest();
             var response = new Amazon.SimpleEmail.Model.GetSendStatisticsResponse();
-            var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
+            using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
             if (client != null)
             {
                 response = client.GetSendStatistics(request);
@@ -170,7 +169,7 @@ namespace TopEmailMarketing_DEMO
         /// </summary>
         public void SetSNSForEmailSender(string awsAccessKey, string awsSecretKey, string EmailSender, string Arn_Resouce)
         {
-            var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
+            using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
             //setting for Arn
             Amazon.SimpleEmail.Model.SetIdentityNotificationTopicRequest RequestSNS = new Amazon.SimpleEmail.Model.SetIdentityNotificationTopicRequest();
             Amazon.SimpleEmail.Model.GetIdentityNotificationAttributesResponse responseNotify = new Amazon.SimpleEmail.Model.GetIdentityNotificationAttributesResponse();
@@ -191,10 +190,10 @@ namespace TopEmailMarketing_DEMO
         public AmazonSES.AmazonSentEmailResult SendRawEmail1(string awsAccessKey, string awsSecretKey, List<string> to, string senderEmailAddress, string replyToEmailAddress, string subject, string body, string text, string BrandName)
         {
             AmazonSES.AmazonSentEmailResult CExe = new AmazonSES.AmazonSentEmailResult();
-            var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
+            using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
 
-            System.Net.Mail.AlternateView plainView = System.Net.Mail.AlternateView.CreateAlternateViewFromString(text, System.Text.Encoding.UTF8, "text/plain");
-            System.Net.Mail.AlternateView htmlView = System.Net.Mail.AlternateView.CreateAlternateViewFromString(body, System.Text.Encoding.UTF8, "text/html");
+            System.Net.Mail.AlternateView plainView = text == null ? null : System.Net.Mail.AlternateView.CreateAlternateViewFromString(text, System.Text.Encoding.UTF8, "text/plain");
+            System.Net.Mail.AlternateView htmlView = body == null ? null : System.Net.Mail.AlternateView.CreateAlternateViewFromString(body, System.Text.Encoding.UTF8, "text/html");
 
             System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage();
             message.From = new System.Net.Mail.MailAddress(senderEmailAddress, BrandName);
@@ -292,8 +291,7 @@ namespace TopEmailMarketing_DEMO
 
         /// <summary>
         /// The message is written into a new MemoryStream, and the position is left at the end, so
-        /// a reader must rewind first. Any reflection failure is swallowed, and the stream comes
-        /// back as far as it was written, possibly empty.
+        /// a reader must rewind first. A reflection failure reaches the caller.
         /// </summary>
         public MemoryStream ConvertMailMessageToMemoryStream(System.Net.Mail.MailMessage message)
         {
@@ -314,17 +312,16 @@ namespace TopEmailMarketing_DEMO
                     "Send",
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
-                // Two arguments are passed to the internal Send. If that does not match the
-                // runtime's signature, Invoke throws and the catch below hides it.
-                sendMethod.Invoke(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { mailWriter, true }, null);
+                // Three arguments are passed to the internal Send, as in SendRawEmail1. The count
+                // must match the runtime's signature, or Invoke throws.
+                sendMethod.Invoke(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { mailWriter, true, true }, null);
 
                 var closeMethod = mailWriter.GetType().GetMethod("Close", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 closeMethod.Invoke(mailWriter, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { }, null);
-                return result;
             }
             catch (Exception)
             {
-
+                throw;
             }
             return result;
         }
@@ -431,7 +428,7 @@ namespace TopEmailMarketing_DEMO
             bool Flag = false;
             Amazon.SimpleEmail.Model.DeleteVerifiedEmailAddressRequest request = new Amazon.SimpleEmail.Model.DeleteVerifiedEmailAddressRequest();
             Amazon.SimpleEmail.Model.DeleteVerifiedEmailAddressResponse response = new Amazon.SimpleEmail.Model.DeleteVerifiedEmailAddressResponse();
-            var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
+            using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
             if (client != null)
             {
                 request.EmailAddress = email.Trim();

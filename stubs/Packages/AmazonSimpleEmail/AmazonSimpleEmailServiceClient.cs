@@ -1,5 +1,6 @@
 // Stand-in for the AWSSDK.SimpleEmail package (not served here): the SES v1 client with the
 // calls the app makes, doing the work locally through Stubs.Ses.SesLocalService.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Amazon.Runtime;
@@ -8,13 +9,18 @@ using Stubs.Ses;
 
 namespace Amazon.SimpleEmail
 {
-    public class AmazonSimpleEmailServiceClient
+    public class AmazonSimpleEmailServiceClient : IDisposable
     {
         private readonly SesLocalService service;
 
         public AmazonSimpleEmailServiceClient(string awsAccessKeyId, string awsSecretAccessKey, RegionEndpoint region)
         {
             service = new SesLocalService(region);
+        }
+
+        // The local service keeps no connection open, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         public ListIdentitiesResponse ListIdentities(ListIdentitiesRequest request)

@@ -11,13 +11,18 @@ using Stubs.Ses;
 
 namespace Amazon.SimpleEmailV2
 {
-    public class AmazonSimpleEmailServiceV2Client
+    public class AmazonSimpleEmailServiceV2Client : IDisposable
     {
         private readonly SesLocalService service;
 
         public AmazonSimpleEmailServiceV2Client(string awsAccessKeyId, string awsSecretAccessKey, RegionEndpoint region)
         {
             service = new SesLocalService(region);
+        }
+
+        // The local service keeps no connection open, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         public SendEmailResponse SendEmail(SendEmailRequest request)
