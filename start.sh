@@ -6,7 +6,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build TopEmailMarketing.slnx -nologo -v q || exit 1
 started=$(stubs/MongoStandIn/start-if-needed.sh)
-cd 002_TopEmailMarketing/bin/Debug/net48
+cd TopEmailMarketing/bin/Debug/net48
 display=(); [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a -s "-screen 0 1400x1000x24")
 "${display[@]}" mono TopEmailMarketing.exe
 [ -n "$started" ] && kill "$started"
