@@ -33,16 +33,16 @@ namespace ShareCommon
 		public static IMongoDatabase Get()
 		{
 			MongoClientSettings clientSettings = MongoClientSettings.FromConnectionString(
-				mongodbType == 2 ? DB.MongoDevConnectionString : @DB.MongoConnectionString);
+				mongodbType == 2 ? DB.MongoDevConnectionString : DB.MongoConnectionString);
 			if (mongodbType == 1)
 			{
 				clientSettings = MongoClientSettings.FromConnectionString(
-				 @DB.MongoConnectionString);
+				 DB.MongoConnectionString);
 			}
 			if (mongodbType == 2)
 			{
 				clientSettings = MongoClientSettings.FromConnectionString(
-				   @DB.MongoDevConnectionString);
+				   DB.MongoDevConnectionString);
 			}
 			
 			clientSettings.ServerApi = new ServerApi(ServerApiVersion.V1);
