@@ -22,8 +22,6 @@ public class GNDEdit
     public static DateTime GetFastestNISTDate()
     {
 
-        DateTime result = DateTime.Now;
-
         try
         {
 
@@ -31,8 +29,7 @@ public class GNDEdit
             using (var response = httpReq.GetResponse())
             {
                 var googleDateString = response.Headers["date"];
-                var googleDate = DateTime.ParseExact(googleDateString, "ddd, dd MMM yyyy HH:mm:ss 'GMT'", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, System.Globalization.DateTimeStyles.AssumeUniversal);
-                return googleDate;
+                return DateTime.ParseExact(googleDateString, "ddd, dd MMM yyyy HH:mm:ss 'GMT'", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, System.Globalization.DateTimeStyles.AssumeUniversal);
             }
         }
         catch (WebException) { }
