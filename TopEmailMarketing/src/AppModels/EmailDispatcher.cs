@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -105,7 +104,7 @@ internal class EmailDispatcher
 		{
 			IMongoDatabase mongoDatabase = DB.Get();
 			IMongoCollection<EmailMaster> collection = mongoDatabase.GetCollection<EmailMaster>(StringPool.GetString618());
-			FilterDefinition<EmailMaster> filter = Builders<EmailMaster>.Filter.In((Expression<Func<EmailMaster, string>>)((EmailMaster r) => r.Id), (IEnumerable<string>)emailMasters.Select((EmailMaster x) => x.Id).ToList());
+			FilterDefinition<EmailMaster> filter = Builders<EmailMaster>.Filter.In((EmailMaster r) => r.Id, emailMasters.Select((EmailMaster x) => x.Id).ToList());
 			List<EmailMaster> list = collection.Find(filter).ToList<EmailMaster>();
 			List<WriteModel<EmailMaster>> list2 = new List<WriteModel<EmailMaster>>();
 			foreach (EmailMaster mMaster in list)
@@ -136,13 +135,13 @@ internal class EmailDispatcher
 			}
 			if (list.Any())
 			{
-				collection.BulkWrite((IEnumerable<WriteModel<EmailMaster>>)list2, (BulkWriteOptions)null, default(CancellationToken));
+				collection.BulkWrite(list2);
 			}
 			// Keeps only the masters with no stored record, so each master is written once.
 			emailMasters = emailMasters.Where((EmailMaster m) => list.All((EmailMaster t) => t.Id != m.Id)).ToList();
 			if (emailMasters.Any())
 			{
-				collection.InsertMany((IEnumerable<EmailMaster>)emailMasters, (InsertManyOptions)null, default(CancellationToken));
+				collection.InsertMany(emailMasters);
 			}
 			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
 			if (emailDetails.Any())
@@ -150,7 +149,7 @@ internal class EmailDispatcher
 				// The local insert runs first. If the Mongo insert then fails, the local rows stay
 				// saved and the error message is returned.
 				new EmailDetailLitedbDataProvider().Insert(emailDetails);
-				collection2.InsertMany((IEnumerable<EmailDetail>)emailDetails, (InsertManyOptions)null, default(CancellationToken));
+				collection2.InsertMany(emailDetails);
 			}
 			return string.Empty;
 		}
@@ -167,7 +166,7 @@ internal class EmailDispatcher
 	{
 		try
 		{
-			return 0 + sender.GetTotalSendOnMongo();
+			return sender.GetTotalSendOnMongo();
 		}
 		catch
 		{
@@ -179,7 +178,7 @@ internal class EmailDispatcher
 	{
 		try
 		{
-			return 0 + sender.GetTodaySendOnMongo();
+			return sender.GetTodaySendOnMongo();
 		}
 		catch
 		{
@@ -201,7 +200,7 @@ internal class EmailDispatcher
 			{
 				throw new Exception(StringPool.GetString628());
 			}
-			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((EmailDomainDailyQuota x) => x.Domain, emailDomain);
 			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
 			if (emailDomainDailyQuota == null)
 			{
@@ -210,7 +209,7 @@ internal class EmailDispatcher
 					Domain = emailDomain,
 					Quota = 4500
 				};
-				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+				collection.InsertOne(emailDomainDailyQuota);
 			}
 			return emailDomainDailyQuota;
 		}
@@ -254,7 +253,7 @@ internal class EmailDispatcher
 					{
 						throw new Exception(StringPool.GetString628());
 					}
-					FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+					FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((EmailDomainDailyQuota x) => x.Domain, emailDomain);
 					EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
 					if (emailDomainDailyQuota == null)
 					{
@@ -265,13 +264,13 @@ internal class EmailDispatcher
 							Quota = 4500,
 							NextSendTime = DateTime.Now.AddMinutes(-1.0)
 						};
-						collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+						collection.InsertOne(emailDomainDailyQuota);
 					}
 					IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
 					// The window is the last 24 hours from the local clock, not the calendar day,
 					// so TodaySendCount can include sends from yesterday.
-					FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((Expression<Func<EmailDetail, string>>)((EmailDetail x) => x.Domain), emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((Expression<Func<EmailDetail, long>>)((EmailDetail x) => x.TimeSend), DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
-					long num = collection2.CountDocuments(filterDefinition, (CountOptions)null, default(CancellationToken));
+					FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((EmailDetail x) => x.Domain, emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((EmailDetail x) => x.TimeSend, DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
+					long num = collection2.CountDocuments(filterDefinition);
 					// Below quota, NextSendTime is set one minute in the past so it has already
 					// passed.
 					if (num < emailDomainDailyQuota.Quota)
@@ -279,14 +278,14 @@ internal class EmailDispatcher
 						// The count is narrowed to int when stored.
 						emailDomainDailyQuota.TodaySendCount = (int)num;
 						emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
-						collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+						collection.ReplaceOne(filter, emailDomainDailyQuota);
 					}
 					else
 					{
 						// Skips the (count - Quota) oldest sends and takes the next one. With Quota
 						// 4500 and 4600 sends in the window, that skips 100 and uses the 101st
 						// oldest send time plus one day as NextSendTime.
-						EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => (object)x.TimeSend).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+						EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)num - emailDomainDailyQuota.Quota).Limit(1)
 							.FirstOrDefault<EmailDetail>();
 						// If no matching send is found, the stored record is left unchanged, but
 						// it is still published below.
@@ -294,7 +293,7 @@ internal class EmailDispatcher
 						{
 							emailDomainDailyQuota.TodaySendCount = (int)num;
 							emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
-							collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+							collection.ReplaceOne(filter, emailDomainDailyQuota);
 						}
 					}
 					EmailDomainAndDailyQuota = emailDomainDailyQuota;
@@ -336,7 +335,7 @@ internal class EmailDispatcher
 			{
 				throw new Exception(StringPool.GetString628());
 			}
-			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((EmailDomainDailyQuota x) => x.Domain, emailDomain);
 			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
 			if (emailDomainDailyQuota == null)
 			{
@@ -347,29 +346,29 @@ internal class EmailDispatcher
 					Quota = 4500,
 					NextSendTime = DateTime.Now.AddMinutes(-1.0)
 				};
-				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+				collection.InsertOne(emailDomainDailyQuota);
 			}
 			// Published before the counts are read, so later changes to this same object show up
 			// in the static property.
 			EmailDomainAndDailyQuota = emailDomainDailyQuota;
 			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
-			FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((Expression<Func<EmailDetail, string>>)((EmailDetail x) => x.Domain), emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((Expression<Func<EmailDetail, long>>)((EmailDetail x) => x.TimeSend), DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
-			long num = collection2.CountDocuments(filterDefinition, (CountOptions)null, default(CancellationToken));
+			FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((EmailDetail x) => x.Domain, emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((EmailDetail x) => x.TimeSend, DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
+			long num = collection2.CountDocuments(filterDefinition);
 			if (num < emailDomainDailyQuota.Quota)
 			{
 				emailDomainDailyQuota.TodaySendCount = (int)num;
 				emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
-				collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+				collection.ReplaceOne(filter, emailDomainDailyQuota);
 			}
 			else
 			{
-				EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => (object)x.TimeSend).Skip(new int?((int)num - emailDomainDailyQuota.Quota)).Limit(new int?(1))
+				EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)num - emailDomainDailyQuota.Quota).Limit(1)
 					.FirstOrDefault<EmailDetail>();
 				if (emailDetail != null)
 				{
 					emailDomainDailyQuota.TodaySendCount = (int)num;
 					emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
-					collection.ReplaceOne(filter, emailDomainDailyQuota, (ReplaceOptions)null, default(CancellationToken));
+					collection.ReplaceOne(filter, emailDomainDailyQuota);
 				}
 			}
 		}
@@ -404,7 +403,7 @@ internal class EmailDispatcher
 				};
 			}
 			IMongoCollection<EmailDomainDailyQuota> collection = DB.Get().GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
-			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((Expression<Func<EmailDomainDailyQuota, string>>)((EmailDomainDailyQuota x) => x.Domain), emailDomain);
+			FilterDefinition<EmailDomainDailyQuota> filter = Builders<EmailDomainDailyQuota>.Filter.Eq((EmailDomainDailyQuota x) => x.Domain, emailDomain);
 			EmailDomainDailyQuota emailDomainDailyQuota = collection.Find(filter).FirstOrDefault<EmailDomainDailyQuota>();
 			if (emailDomainDailyQuota == null)
 			{
@@ -415,7 +414,7 @@ internal class EmailDispatcher
 					Quota = 4500,
 					NextSendTime = DateTime.Now.AddMinutes(-1.0)
 				};
-				collection.InsertOne(emailDomainDailyQuota, (InsertOneOptions)null, default(CancellationToken));
+				collection.InsertOne(emailDomainDailyQuota);
 			}
 			emailDomainDailyQuota.DmarcEnabled = flag;
 			return emailDomainDailyQuota;
