@@ -42,51 +42,51 @@ internal class EmailDispatcher
 		try
 		{
 			List<EmailMaster> emailMasters = new List<EmailMaster>();
-			List<EmailDetail> list = new List<EmailDetail>();
+			List<EmailDetail> details = new List<EmailDetail>();
 			// Midnight of the internet-clock date as a Unix timestamp. SaveToMongo compares it
 			// with the stored day to decide whether to add to ToDaySend or restart it.
 			long toDay = HelperCommon.GetDateTimeNowOnInternet().Date.DateTimeToUnixTimestamp();
-			foreach (EmailDetail emailDetail2 in emailDetails)
+			foreach (EmailDetail sentDetail in emailDetails)
 			{
-				EmailMaster orAdd = emailMasters.FirstOrDefault((EmailMaster m) => m.MachineId == emailDetail2.MachineId && m.Sender == emailDetail2.Sender);
-				if (orAdd != null)
+				EmailMaster master = emailMasters.FirstOrDefault((EmailMaster m) => m.MachineId == sentDetail.MachineId && m.Sender == sentDetail.Sender);
+				if (master != null)
 				{
-					if (orAdd.TimeSend < emailDetail2.TimeSend)
+					if (master.TimeSend < sentDetail.TimeSend)
 					{
-						orAdd.TimeSend = emailDetail2.TimeSend;
+						master.TimeSend = sentDetail.TimeSend;
 					}
 				}
 				else
 				{
-					orAdd = new EmailMaster
+					master = new EmailMaster
 					{
-						Id = emailDetail2.MachineId + emailDetail2.Sender,
-						MachineId = emailDetail2.MachineId,
-						Sender = emailDetail2.Sender,
-						TimeSend = emailDetail2.TimeSend,
+						Id = sentDetail.MachineId + sentDetail.Sender,
+						MachineId = sentDetail.MachineId,
+						Sender = sentDetail.Sender,
+						TimeSend = sentDetail.TimeSend,
 						EmailTitles = new List<string>(),
 						ToDay = toDay
 					};
-					emailMasters.Add(orAdd);
+					emailMasters.Add(master);
 				}
 				// These counts cover only this batch. SaveToMongo adds them to the stored totals.
-				orAdd.ToDaySend++;
-				orAdd.Count++;
-				orAdd.EmailTitles.Add(emailDetail2.EmailTitle);
+				master.ToDaySend++;
+				master.Count++;
+				master.EmailTitles.Add(sentDetail.EmailTitle);
 				EmailDetail emailDetail = new EmailDetail
 				{
 					Id = Guid.NewGuid().ToString(),
-					MasterId = orAdd.Id,
-					Receiver = emailDetail2.Receiver,
-					TimeSend = emailDetail2.TimeSend,
-					EmailTitle = emailDetail2.EmailTitle,
-					MachineId = emailDetail2.MachineId,
-					Sender = emailDetail2.Sender,
-					Domain = emailDetail2.Sender.GetEmailDomain()
+					MasterId = master.Id,
+					Receiver = sentDetail.Receiver,
+					TimeSend = sentDetail.TimeSend,
+					EmailTitle = sentDetail.EmailTitle,
+					MachineId = sentDetail.MachineId,
+					Sender = sentDetail.Sender,
+					Domain = sentDetail.Sender.GetEmailDomain()
 				};
-				list.Add(emailDetail);
+				details.Add(emailDetail);
 			}
-			return SaveToMongo(emailMasters, list, toDay);
+			return SaveToMongo(emailMasters, details, toDay);
 		}
 		catch (Exception ex)
 		{
@@ -105,9 +105,9 @@ internal class EmailDispatcher
 			IMongoDatabase mongoDatabase = DB.Get();
 			IMongoCollection<EmailMaster> collection = mongoDatabase.GetCollection<EmailMaster>(StringPool.GetString618());
 			FilterDefinition<EmailMaster> filter = Builders<EmailMaster>.Filter.In((EmailMaster r) => r.Id, emailMasters.Select((EmailMaster x) => x.Id).ToList());
-			List<EmailMaster> list = collection.Find(filter).ToList<EmailMaster>();
-			List<WriteModel<EmailMaster>> list2 = new List<WriteModel<EmailMaster>>();
-			foreach (EmailMaster mMaster in list)
+			List<EmailMaster> storedMasters = collection.Find(filter).ToList<EmailMaster>();
+			List<WriteModel<EmailMaster>> replacements = new List<WriteModel<EmailMaster>>();
+			foreach (EmailMaster mMaster in storedMasters)
 			{
 				EmailMaster emailMaster = emailMasters.FirstOrDefault((EmailMaster x) => x.Id == mMaster.Id);
 				mMaster.AppVersion = Assembly.GetExecutingAssembly().GetName().Version
@@ -131,25 +131,25 @@ internal class EmailDispatcher
 				{
 					IsUpsert = true
 				};
-				list2.Add(item);
+				replacements.Add(item);
 			}
-			if (list.Any())
+			if (storedMasters.Any())
 			{
-				collection.BulkWrite(list2);
+				collection.BulkWrite(replacements);
 			}
 			// Keeps only the masters with no stored record, so each master is written once.
-			emailMasters = emailMasters.Where((EmailMaster m) => list.All((EmailMaster t) => t.Id != m.Id)).ToList();
+			emailMasters = emailMasters.Where((EmailMaster m) => storedMasters.All((EmailMaster t) => t.Id != m.Id)).ToList();
 			if (emailMasters.Any())
 			{
 				collection.InsertMany(emailMasters);
 			}
-			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+			IMongoCollection<EmailDetail> detailCollection = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
 			if (emailDetails.Any())
 			{
 				// The local insert runs first. If the Mongo insert then fails, the local rows stay
 				// saved and the error message is returned.
 				new EmailDetailLitedbDataProvider().Insert(emailDetails);
-				collection2.InsertMany(emailDetails);
+				detailCollection.InsertMany(emailDetails);
 			}
 			return string.Empty;
 		}
@@ -266,17 +266,17 @@ internal class EmailDispatcher
 						};
 						collection.InsertOne(emailDomainDailyQuota);
 					}
-					IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+					IMongoCollection<EmailDetail> detailCollection = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
 					// The window is the last 24 hours from the local clock, not the calendar day,
 					// so TodaySendCount can include sends from yesterday.
 					FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((EmailDetail x) => x.Domain, emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((EmailDetail x) => x.TimeSend, DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
-					long num = collection2.CountDocuments(filterDefinition);
+					long sentCount = detailCollection.CountDocuments(filterDefinition);
 					// Below quota, NextSendTime is set one minute in the past so it has already
 					// passed.
-					if (num < emailDomainDailyQuota.Quota)
+					if (sentCount < emailDomainDailyQuota.Quota)
 					{
 						// The count is narrowed to int when stored.
-						emailDomainDailyQuota.TodaySendCount = (int)num;
+						emailDomainDailyQuota.TodaySendCount = (int)sentCount;
 						emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
 						collection.ReplaceOne(filter, emailDomainDailyQuota);
 					}
@@ -285,13 +285,13 @@ internal class EmailDispatcher
 						// Skips the (count - Quota) oldest sends and takes the next one. With Quota
 						// 4500 and 4600 sends in the window, that skips 100 and uses the 101st
 						// oldest send time plus one day as NextSendTime.
-						EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)num - emailDomainDailyQuota.Quota).Limit(1)
+						EmailDetail emailDetail = detailCollection.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)sentCount - emailDomainDailyQuota.Quota).Limit(1)
 							.FirstOrDefault<EmailDetail>();
 						// If no matching send is found, the stored record is left unchanged, but
 						// it is still published below.
 						if (emailDetail != null)
 						{
-							emailDomainDailyQuota.TodaySendCount = (int)num;
+							emailDomainDailyQuota.TodaySendCount = (int)sentCount;
 							emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
 							collection.ReplaceOne(filter, emailDomainDailyQuota);
 						}
@@ -351,22 +351,22 @@ internal class EmailDispatcher
 			// Published before the counts are read, so later changes to this same object show up
 			// in the static property.
 			EmailDomainAndDailyQuota = emailDomainDailyQuota;
-			IMongoCollection<EmailDetail> collection2 = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
+			IMongoCollection<EmailDetail> detailCollection = mongoDatabase.GetCollection<EmailDetail>(StringPool.GetString581());
 			FilterDefinition<EmailDetail> filterDefinition = Builders<EmailDetail>.Filter.Eq((EmailDetail x) => x.Domain, emailDomain) & Builders<EmailDetail>.Filter.Gte<long>((EmailDetail x) => x.TimeSend, DateTime.Now.AddDays(-1.0).DateTimeToUnixTimestamp());
-			long num = collection2.CountDocuments(filterDefinition);
-			if (num < emailDomainDailyQuota.Quota)
+			long sentCount = detailCollection.CountDocuments(filterDefinition);
+			if (sentCount < emailDomainDailyQuota.Quota)
 			{
-				emailDomainDailyQuota.TodaySendCount = (int)num;
+				emailDomainDailyQuota.TodaySendCount = (int)sentCount;
 				emailDomainDailyQuota.NextSendTime = DateTime.Now.AddMinutes(-1.0);
 				collection.ReplaceOne(filter, emailDomainDailyQuota);
 			}
 			else
 			{
-				EmailDetail emailDetail = collection2.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)num - emailDomainDailyQuota.Quota).Limit(1)
+				EmailDetail emailDetail = detailCollection.Find(filterDefinition).SortBy((EmailDetail x) => x.TimeSend).Skip((int)sentCount - emailDomainDailyQuota.Quota).Limit(1)
 					.FirstOrDefault<EmailDetail>();
 				if (emailDetail != null)
 				{
-					emailDomainDailyQuota.TodaySendCount = (int)num;
+					emailDomainDailyQuota.TodaySendCount = (int)sentCount;
 					emailDomainDailyQuota.NextSendTime = emailDetail.TimeSend.UnixTimeStampToDateTime().AddDays(1.0);
 					collection.ReplaceOne(filter, emailDomainDailyQuota);
 				}
@@ -390,8 +390,8 @@ internal class EmailDispatcher
 			{
 				throw new Exception(StringPool.GetString628());
 			}
-			bool flag = HelperCommon.IsDomainDMARC(sender);
-			if (flag)
+			bool isDmarc = HelperCommon.IsDomainDMARC(sender);
+			if (isDmarc)
 			{
 				return new EmailDomainDailyQuota
 				{
@@ -399,7 +399,7 @@ internal class EmailDispatcher
 					Quota = 0,
 					TodaySendCount = 0,
 					NextSendTime = DateTime.Now.AddMinutes(-1.0),
-					DmarcEnabled = flag
+					DmarcEnabled = isDmarc
 				};
 			}
 			IMongoCollection<EmailDomainDailyQuota> collection = DB.Get().GetCollection<EmailDomainDailyQuota>(StringPool.GetString627());
@@ -416,7 +416,7 @@ internal class EmailDispatcher
 				};
 				collection.InsertOne(emailDomainDailyQuota);
 			}
-			emailDomainDailyQuota.DmarcEnabled = flag;
+			emailDomainDailyQuota.DmarcEnabled = isDmarc;
 			return emailDomainDailyQuota;
 		}
 		catch (Exception)
