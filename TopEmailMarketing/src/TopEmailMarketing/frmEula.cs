@@ -34,17 +34,16 @@ namespace TopEmailMarketing
         {
             // The page window only exists once the document has completed. Assigning DocumentText
             // again attaches the handler again.
-            wbConfig.Document.Window.AttachEventHandler("beforeunload", frmJSCdeCallback);
+            wbConfig.Document.Window.AttachEventHandler("beforeunload", WbConfig_BeforeUnload);
         }
 
-        private void frmJSCode_Load(object sender, EventArgs e)
+        private void frmEula_Load(object sender, EventArgs e)
         {
             CenterToParent();
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            string eulaContent = AppModels.Resources2.eulaContent;
-            wbConfig.DocumentText = eulaContent;
+            wbConfig.DocumentText = AppModels.Resources2.eulaContent;
             DisableContent();
         }
 
@@ -60,15 +59,15 @@ namespace TopEmailMarketing
             await Task.Delay(TimeSpan.FromSeconds(5));
             // The task has no UI synchronization context, so the button change must go through
             // InvokeIfNeeded.
-            this.InvokeIfNeeded(() => InvocRun());
+            this.InvokeIfNeeded(() => EnableAccept());
         }
 
-        private void InvocRun()
+        private void EnableAccept()
         {
             btnAccept.Enabled = true;
         }
 
-        private void frmJSCdeCallback(object sender, EventArgs e)
+        private void WbConfig_BeforeUnload(object sender, EventArgs e)
         {
             string jsChecksum = "f80459e6d4b0d261a76b70aba64e7720f13e4d1f35ec8c1eca68eb827bc603f064a699f77e36e3335b5823ce50032c4e90e7b983a5ddae422f6f299a472ac3a9";
             // The script result is unboxed directly, so checkMD5 must return a bool.
@@ -79,7 +78,7 @@ namespace TopEmailMarketing
             }
         }
 
-        private void CheckBox1_CheckedChanged(object sender, EventArgs e)
+        private void chkNotShowAgain_CheckedChanged(object sender, EventArgs e)
         {
             // This only records the choice; the caller reads IsCheckedNotShowAgain after the
             // dialog closes.
@@ -153,7 +152,7 @@ namespace TopEmailMarketing
             this.chkNotShowAgain.TabIndex = 7;
             this.chkNotShowAgain.Text = StringPool.GetString16();
             this.chkNotShowAgain.UseVisualStyleBackColor = true;
-            this.chkNotShowAgain.CheckedChanged += CheckBox1_CheckedChanged;
+            this.chkNotShowAgain.CheckedChanged += chkNotShowAgain_CheckedChanged;
 
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -166,7 +165,7 @@ namespace TopEmailMarketing
             this.Icon = (Icon)resources.GetObject(StringPool.GetString17());
             this.Name = StringPool.GetString18();
             this.Text = StringPool.GetString19();
-            this.Load += frmJSCode_Load;
+            this.Load += frmEula_Load;
             this.ResumeLayout(false);
             this.PerformLayout();
         }
