@@ -78,7 +78,7 @@ namespace TopEmailMarketing
         /// Failures are returned, not thrown. HasError and ErrorException are set and MessageId
         /// stays unset. Errors from looking up or creating the contact list land here too.
         /// </summary>
-        public AmazonSentEmailResult SendRawEmail1(string awsAccessKey, string awsSecretKey, List<string> to, string senderEmailAddress, string replyToEmailAddress,
+        public AmazonSentEmailResult SendEmail(string awsAccessKey, string awsSecretKey, List<string> to, string senderEmailAddress, string replyToEmailAddress,
            string subject, string body, string text, string BrandName)
         {
             AmazonSentEmailResult amazonSentEmailResult = new AmazonSentEmailResult();

@@ -1201,7 +1201,7 @@ namespace TopEmailMarketing
         {
             var document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(html);
-            var result = awsHelper.SendRawEmail1(sendInfo.AccessKey, sendInfo.SecretKey, new List<string> { to }, sendInfo.Sender,
+            var result = awsHelper.SendEmail(sendInfo.AccessKey, sendInfo.SecretKey, new List<string> { to }, sendInfo.Sender,
                 string.IsNullOrWhiteSpace(replyTo) ? sendInfo.Sender : replyTo, subject, html, document.DocumentNode.InnerText, brandName);
             return result.HasError ? result.ErrorException.Message : null;
         }
