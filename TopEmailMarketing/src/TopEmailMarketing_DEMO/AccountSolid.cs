@@ -135,7 +135,7 @@ namespace TopEmailMarketing_DEMO
         /// An empty list comes back when the service sends no data points. Errors from
         /// GetSendStatistics propagate to the caller.
         /// </summary>
-        public List<Amazon.SimpleEmail.Model.SendDataPoint> GetSendStatisticInformation1(string awsAccessKey, string awsSecretKey)
+        public List<Amazon.SimpleEmail.Model.SendDataPoint> GetSendStatisticInformation(string awsAccessKey, string awsSecretKey)
         {
             List<Amazon.SimpleEmail.Model.SendDataPoint> results = new List<Amazon.SimpleEmail.Model.SendDataPoint>();
             var ans = new AmazonSES.AmazonSendQuotaResponse();
@@ -187,9 +187,9 @@ namespace TopEmailMarketing_DEMO
         /// The result carries either the MessageId or the error. A null text or body leaves that
         /// alternate view out of the message.
         /// </summary>
-        public AmazonSES.AmazonSentEmailResult SendRawEmail1(string awsAccessKey, string awsSecretKey, List<string> to, string senderEmailAddress, string replyToEmailAddress, string subject, string body, string text, string BrandName)
+        public AmazonSES.AmazonSentEmailResult SendRawEmail(string awsAccessKey, string awsSecretKey, List<string> to, string senderEmailAddress, string replyToEmailAddress, string subject, string body, string text, string BrandName)
         {
-            AmazonSES.AmazonSentEmailResult CExe = new AmazonSES.AmazonSentEmailResult();
+            AmazonSES.AmazonSentEmailResult sentEmailResult = new AmazonSES.AmazonSentEmailResult();
             using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
 
             System.Net.Mail.AlternateView plainView = text == null ? null : System.Net.Mail.AlternateView.CreateAlternateViewFromString(text, System.Text.Encoding.UTF8, "text/plain");
@@ -278,15 +278,15 @@ namespace TopEmailMarketing_DEMO
             try
             {
                 var response = client.SendRawEmail(sendRequest);
-                CExe.MessageId = response.SendRawEmailResult.MessageId;
+                sentEmailResult.MessageId = response.SendRawEmailResult.MessageId;
 
             }
             catch (Exception ex)
             {
-                CExe.HasError = true;
-                CExe.ErrorException = ex;
+                sentEmailResult.HasError = true;
+                sentEmailResult.ErrorException = ex;
             }
-            return CExe;
+            return sentEmailResult;
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace TopEmailMarketing_DEMO
                     "Send",
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
-                // Three arguments are passed to the internal Send, as in SendRawEmail1. The count
+                // Three arguments are passed to the internal Send, as in SendRawEmail. The count
                 // must match the runtime's signature, or Invoke throws.
                 sendMethod.Invoke(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { mailWriter, true, true }, null);
 
