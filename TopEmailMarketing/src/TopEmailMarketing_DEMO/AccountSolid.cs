@@ -138,7 +138,6 @@ namespace TopEmailMarketing_DEMO
         public List<Amazon.SimpleEmail.Model.SendDataPoint> GetSendStatisticInformation(string awsAccessKey, string awsSecretKey)
         {
             List<Amazon.SimpleEmail.Model.SendDataPoint> results = new List<Amazon.SimpleEmail.Model.SendDataPoint>();
-            var ans = new AmazonSES.AmazonSendQuotaResponse();
 
             var request = new Amazon.SimpleEmail.Model.GetSendStatisticsRequest();
             var response = new Amazon.SimpleEmail.Model.GetSendStatisticsResponse();
@@ -172,7 +171,6 @@ namespace TopEmailMarketing_DEMO
             using var client = new Amazon.SimpleEmail.AmazonSimpleEmailServiceClient(awsAccessKey, awsSecretKey, MyEndPoint);
             //setting for Arn
             Amazon.SimpleEmail.Model.SetIdentityNotificationTopicRequest RequestSNS = new Amazon.SimpleEmail.Model.SetIdentityNotificationTopicRequest();
-            Amazon.SimpleEmail.Model.GetIdentityNotificationAttributesResponse responseNotify = new Amazon.SimpleEmail.Model.GetIdentityNotificationAttributesResponse();
             RequestSNS.SnsTopic = Arn_Resouce;
             RequestSNS.Identity = EmailSender;
             //for Bounce
@@ -394,7 +392,6 @@ namespace TopEmailMarketing_DEMO
         {
             foreach (KeyValuePair<string, Amazon.DynamoDBv2.Model.AttributeValue> kvp in attributeList)
             {
-                string attributeName = kvp.Key;
                 Amazon.DynamoDBv2.Model.AttributeValue value = kvp.Value;
                 if (ListTitle.Count == 0)
                 {
