@@ -124,10 +124,10 @@ namespace Tests
             {
                 Ui.Call(form, "AppendPlaceholder" + number, form, EventArgs.Empty);
             }
-            Assert.Equal("{Email}{Name}{Info1}{Info2}{Info3}{Info4}{Info5}{Info6}{Info7}{Info8}{Info9}{Info10}", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "captchaBox").Txt));
+            Assert.Equal("{Email}{Name}{Info1}{Info2}{Info3}{Info4}{Info5}{Info6}{Info7}{Info8}{Info9}{Info10}", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "bodyEditor").Txt));
             Ui.Run(() => form.LoadControls("", "<html><body><p>Hi</p></body></html>"));
             Ui.Call(form, "AppendPlaceholderTwo", form, EventArgs.Empty);
-            Assert.Equal("<html><body><p>Hi</p>{Name}</body></html>", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "captchaBox").Txt));
+            Assert.Equal("<html><body><p>Hi</p>{Name}</body></html>", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "bodyEditor").Txt));
             Ui.Call(form, "ShowContextMenu", form, EventArgs.Empty);
             var menu = Ui.Control<ContextMenuStrip>(form, "gridContextMenu");
             Assert.True(Ui.Get(() => menu.Visible));

@@ -111,8 +111,8 @@ namespace Tests
             Assert.Equal(new[] { "ann@dest.example", "bob@dest.example" }, list.Select(p => p.Email));
             Assert.Equal("Sent", list[0].Status);
             Assert.Equal(2, Ui.Get(() => Ui.Control<DataGridView>(form, "emailGrid").RowCount));
-            Assert.Equal("Spring news", Ui.Get(() => Ui.Control<ComboBox>(form, "comboTemplate").Text));
-            Assert.Equal("<p>Hello {Name}</p>", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "captchaBox").Txt));
+            Assert.Equal("Spring news", Ui.Get(() => Ui.Control<ComboBox>(form, "comboSubject").Text));
+            Assert.Equal("<p>Hello {Name}</p>", Ui.Get(() => Ui.Control<McDull.Windows.Forms.CaoCap2>(form, "bodyEditor").Txt));
             Ui.Close(form);
         }
 

@@ -16,16 +16,16 @@ namespace TopEmailMarketing
 			this.mainTabControl = new TabControl();
 			this.tabEmails = new TabPage();
 			this.labelSchedule = new Label();
-			this.groupLicense = new GroupBox();
-			this.captchaBox = new McDull.Windows.Forms.CaoCap2();
+			this.groupBodyEditor = new GroupBox();
+			this.bodyEditor = new McDull.Windows.Forms.CaoCap2();
 			this.buttonBrowse = new Button();
 			this.buttonRemoveAll = new Button();
 			this.buttonSampleFill = new Button();
 			this.groupImport = new GroupBox();
-			this.buttonActivate = new Button();
-			this.buttonPause = new Button();
+			this.buttonInsertInfo10 = new Button();
+			this.buttonInsertField = new Button();
 			this.labelInfo = new Label();
-			this.comboTemplate = new ComboBox();
+			this.comboSubject = new ComboBox();
 			this.groupRecipients = new GroupBox();
 			this.emailGrid = new DataGridView();
 			this.colIndex = new DataGridViewTextBoxColumn();
@@ -181,7 +181,7 @@ namespace TopEmailMarketing
 			this.labelTip13 = new Label();
 			this.mainTabControl.SuspendLayout();
 			this.tabEmails.SuspendLayout();
-			this.groupLicense.SuspendLayout();
+			this.groupBodyEditor.SuspendLayout();
 			this.groupImport.SuspendLayout();
 			this.groupRecipients.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.emailGrid)).BeginInit();
@@ -232,7 +232,7 @@ namespace TopEmailMarketing
 			// tabEmails
 			// 
 			this.tabEmails.Controls.Add(this.labelSchedule);
-			this.tabEmails.Controls.Add(this.groupLicense);
+			this.tabEmails.Controls.Add(this.groupBodyEditor);
 			this.tabEmails.Controls.Add(this.buttonBrowse);
 			this.tabEmails.Controls.Add(this.buttonRemoveAll);
 			this.tabEmails.Controls.Add(this.buttonSampleFill);
@@ -258,27 +258,27 @@ namespace TopEmailMarketing
 			this.labelSchedule.TabIndex = 16;
 			this.labelSchedule.Text = StringPool.GetString242();
 			// 
-			// groupLicense
+			// groupBodyEditor
 			// 
-			this.groupLicense.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+			this.groupBodyEditor.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
 			| AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.groupLicense.Controls.Add(this.captchaBox);
-			this.groupLicense.Location = new Point(341, 180);
-			this.groupLicense.Name = StringPool.GetString243();
-			this.groupLicense.Size = new Size(829, 494);
-			this.groupLicense.TabIndex = 15;
-			this.groupLicense.TabStop = false;
+			this.groupBodyEditor.Controls.Add(this.bodyEditor);
+			this.groupBodyEditor.Location = new Point(341, 180);
+			this.groupBodyEditor.Name = StringPool.GetString243();
+			this.groupBodyEditor.Size = new Size(829, 494);
+			this.groupBodyEditor.TabIndex = 15;
+			this.groupBodyEditor.TabStop = false;
 			// 
-			// captchaBox
+			// bodyEditor
 			// 
-			((System.Windows.Forms.Control)(this.captchaBox)).Dock = System.Windows.Forms.DockStyle.Fill;
-			((System.Windows.Forms.Control)(this.captchaBox)).Location = new System.Drawing.Point(3, 16);
-			((System.Windows.Forms.Control)(this.captchaBox)).Margin = new System.Windows.Forms.Padding(4);
-			((System.Windows.Forms.Control)(this.captchaBox)).Name = StringPool.GetString244();
-			((System.Windows.Forms.Control)(this.captchaBox)).Size = new System.Drawing.Size(823, 475);
-			((System.Windows.Forms.Control)(this.captchaBox)).TabIndex = 0;
-			this.captchaBox.Txt = resources.GetString(StringPool.GetString245());
+			((System.Windows.Forms.Control)(this.bodyEditor)).Dock = System.Windows.Forms.DockStyle.Fill;
+			((System.Windows.Forms.Control)(this.bodyEditor)).Location = new System.Drawing.Point(3, 16);
+			((System.Windows.Forms.Control)(this.bodyEditor)).Margin = new System.Windows.Forms.Padding(4);
+			((System.Windows.Forms.Control)(this.bodyEditor)).Name = StringPool.GetString244();
+			((System.Windows.Forms.Control)(this.bodyEditor)).Size = new System.Drawing.Size(823, 475);
+			((System.Windows.Forms.Control)(this.bodyEditor)).TabIndex = 0;
+			this.bodyEditor.Txt = resources.GetString(StringPool.GetString245());
 			// 
 			// buttonBrowse
 			// 
@@ -323,47 +323,47 @@ namespace TopEmailMarketing
 			// 
 			this.groupImport.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.groupImport.Controls.Add(this.buttonActivate);
-			this.groupImport.Controls.Add(this.buttonPause);
+			this.groupImport.Controls.Add(this.buttonInsertInfo10);
+			this.groupImport.Controls.Add(this.buttonInsertField);
 			this.groupImport.Controls.Add(this.labelInfo);
-			this.groupImport.Controls.Add(this.comboTemplate);
+			this.groupImport.Controls.Add(this.comboSubject);
 			this.groupImport.Location = new Point(341, 75);
 			this.groupImport.Name = StringPool.GetString254();
 			this.groupImport.Size = new Size(829, 83);
 			this.groupImport.TabIndex = 3;
 			this.groupImport.TabStop = false;
 			// 
-			// buttonActivate
+			// buttonInsertInfo10
 			// 
-			this.buttonActivate.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Left));
-			this.buttonActivate.BackColor = Color.White;
-			this.buttonActivate.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.buttonActivate.Image = ((Image)(resources.GetObject(StringPool.GetString255())));
-			this.buttonActivate.ImageAlign = ContentAlignment.MiddleLeft;
-			this.buttonActivate.Location = new Point(63, 45);
-			this.buttonActivate.Name = StringPool.GetString256();
-			this.buttonActivate.Size = new Size(102, 31);
-			this.buttonActivate.TabIndex = 3;
-			this.buttonActivate.Text = StringPool.GetString257();
-			this.buttonActivate.TextAlign = ContentAlignment.MiddleRight;
-			this.buttonActivate.UseVisualStyleBackColor = false;
-			this.buttonActivate.Click += new EventHandler(this.AppendPlaceholderTwelve);
+			this.buttonInsertInfo10.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Left));
+			this.buttonInsertInfo10.BackColor = Color.White;
+			this.buttonInsertInfo10.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+			this.buttonInsertInfo10.Image = ((Image)(resources.GetObject(StringPool.GetString255())));
+			this.buttonInsertInfo10.ImageAlign = ContentAlignment.MiddleLeft;
+			this.buttonInsertInfo10.Location = new Point(63, 45);
+			this.buttonInsertInfo10.Name = StringPool.GetString256();
+			this.buttonInsertInfo10.Size = new Size(102, 31);
+			this.buttonInsertInfo10.TabIndex = 3;
+			this.buttonInsertInfo10.Text = StringPool.GetString257();
+			this.buttonInsertInfo10.TextAlign = ContentAlignment.MiddleRight;
+			this.buttonInsertInfo10.UseVisualStyleBackColor = false;
+			this.buttonInsertInfo10.Click += new EventHandler(this.AppendPlaceholderTwelve);
 			// 
-			// buttonPause
+			// buttonInsertField
 			// 
-			this.buttonPause.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Left));
-			this.buttonPause.BackColor = Color.White;
-			this.buttonPause.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.buttonPause.Image = ((Image)(resources.GetObject(StringPool.GetString258())));
-			this.buttonPause.ImageAlign = ContentAlignment.MiddleLeft;
-			this.buttonPause.Location = new Point(171, 45);
-			this.buttonPause.Name = StringPool.GetString259();
-			this.buttonPause.Size = new Size(138, 31);
-			this.buttonPause.TabIndex = 2;
-			this.buttonPause.Text = StringPool.GetString260();
-			this.buttonPause.TextAlign = ContentAlignment.MiddleRight;
-			this.buttonPause.UseVisualStyleBackColor = false;
-			this.buttonPause.Click += new EventHandler(this.ShowContextMenu);
+			this.buttonInsertField.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Left));
+			this.buttonInsertField.BackColor = Color.White;
+			this.buttonInsertField.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+			this.buttonInsertField.Image = ((Image)(resources.GetObject(StringPool.GetString258())));
+			this.buttonInsertField.ImageAlign = ContentAlignment.MiddleLeft;
+			this.buttonInsertField.Location = new Point(171, 45);
+			this.buttonInsertField.Name = StringPool.GetString259();
+			this.buttonInsertField.Size = new Size(138, 31);
+			this.buttonInsertField.TabIndex = 2;
+			this.buttonInsertField.Text = StringPool.GetString260();
+			this.buttonInsertField.TextAlign = ContentAlignment.MiddleRight;
+			this.buttonInsertField.UseVisualStyleBackColor = false;
+			this.buttonInsertField.Click += new EventHandler(this.ShowContextMenu);
 			// 
 			// labelInfo
 			// 
@@ -375,15 +375,15 @@ namespace TopEmailMarketing
 			this.labelInfo.TabIndex = 1;
 			this.labelInfo.Text = StringPool.GetString261();
 			// 
-			// comboTemplate
+			// comboSubject
 			// 
-			this.comboTemplate.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+			this.comboSubject.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.comboTemplate.FormattingEnabled = true;
-			this.comboTemplate.Location = new Point(63, 12);
-			this.comboTemplate.Name = StringPool.GetString262();
-			this.comboTemplate.Size = new Size(766, 21);
-			this.comboTemplate.TabIndex = 0;
+			this.comboSubject.FormattingEnabled = true;
+			this.comboSubject.Location = new Point(63, 12);
+			this.comboSubject.Name = StringPool.GetString262();
+			this.comboSubject.Size = new Size(766, 21);
+			this.comboSubject.TabIndex = 0;
 			// 
 			// groupRecipients
 			// 
@@ -2165,7 +2165,7 @@ namespace TopEmailMarketing
 			this.mainTabControl.ResumeLayout(false);
 			this.tabEmails.ResumeLayout(false);
 			this.tabEmails.PerformLayout();
-			this.groupLicense.ResumeLayout(false);
+			this.groupBodyEditor.ResumeLayout(false);
 			this.groupImport.ResumeLayout(false);
 			this.groupImport.PerformLayout();
 			this.groupRecipients.ResumeLayout(false);

@@ -828,8 +828,8 @@ namespace TopEmailMarketing
                 var content = new Dictionary<string, string>
                 {
                     { Constances.EmailList, JsonConvert.SerializeObject(emailBindingSource.DataSource as List<EmailStatus> ?? new List<EmailStatus>()) },
-                    { Constances.Title, comboTemplate.Text },
-                    { Constances.Content, captchaBox.Txt }
+                    { Constances.Title, comboSubject.Text },
+                    { Constances.Content, bodyEditor.Txt }
                 };
                 File.WriteAllText(statusFilePath, JsonConvert.SerializeObject(content));
             }
@@ -936,8 +936,8 @@ namespace TopEmailMarketing
 
         public void LoadControls(string title, string mail)
         {
-            comboTemplate.Text = title ?? string.Empty;
-            captchaBox.Txt = mail ?? string.Empty;
+            comboSubject.Text = title ?? string.Empty;
+            bodyEditor.Txt = mail ?? string.Empty;
         }
 
         #endregion
@@ -963,7 +963,7 @@ namespace TopEmailMarketing
 
         private void ShowContextMenu(object sender, EventArgs e)
         {
-            gridContextMenu.Show(buttonPause, new Point(0, buttonPause.Height));
+            gridContextMenu.Show(buttonInsertField, new Point(0, buttonInsertField.Height));
         }
 
         /// <summary>
@@ -971,9 +971,9 @@ namespace TopEmailMarketing
         /// </summary>
         private void AppendPlaceholder(string field)
         {
-            var body = captchaBox.Txt ?? string.Empty;
+            var body = bodyEditor.Txt ?? string.Empty;
             var end = body.LastIndexOf("</body>", StringComparison.OrdinalIgnoreCase);
-            captchaBox.Txt = end < 0 ? body + "{" + field + "}" : body.Insert(end, "{" + field + "}");
+            bodyEditor.Txt = end < 0 ? body + "{" + field + "}" : body.Insert(end, "{" + field + "}");
         }
 
         private void AppendPlaceholderOne(object sender, EventArgs e) { AppendPlaceholder("Email"); }
@@ -1019,9 +1019,9 @@ namespace TopEmailMarketing
             string problem = null;
             if (listEmail == null || !listEmail.Any(p => p.Status != EmailStatus.EmailStatusEnum.Sent.ToString()))
                 problem = "Add the recipients first.";
-            else if (string.IsNullOrWhiteSpace(comboTemplate.Text))
+            else if (string.IsNullOrWhiteSpace(comboSubject.Text))
                 problem = "Enter the subject.";
-            else if (string.IsNullOrWhiteSpace(captchaBox.Txt))
+            else if (string.IsNullOrWhiteSpace(bodyEditor.Txt))
                 problem = "Enter the body of the mail.";
             else if (string.IsNullOrWhiteSpace(sendInfo.AccessKey) && string.IsNullOrWhiteSpace(sendInfo.SmtpUserName))
                 problem = "No sending account is set.";
@@ -1054,8 +1054,8 @@ namespace TopEmailMarketing
             string title = null, body = null, brandName = null, replyTo = null;
             this.InvokeIfNeeded(() =>
             {
-                title = comboTemplate.Text;
-                body = captchaBox.Txt;
+                title = comboSubject.Text;
+                body = bodyEditor.Txt;
                 brandName = senderInputBox.Text;
                 replyTo = emailRepBox.Text;
                 InitProgressBarForSend();
@@ -1413,7 +1413,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Panel contentPanel;
         private System.Windows.Forms.GroupBox groupImport;
         private System.Windows.Forms.GroupBox groupRecipients;
-        private System.Windows.Forms.ComboBox comboTemplate;
+        private System.Windows.Forms.ComboBox comboSubject;
         private System.Windows.Forms.Label labelInfo;
         private System.Windows.Forms.TextBox textEmailInput;
         private System.Windows.Forms.Button buttonBrowse;
@@ -1422,7 +1422,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.DataGridView emailGrid;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonSend;
-        private System.Windows.Forms.Button buttonPause;
+        private System.Windows.Forms.Button buttonInsertField;
         private System.Windows.Forms.GroupBox groupSender;
         private System.Windows.Forms.GroupBox groupSmtp;
         private System.Windows.Forms.GroupBox groupBody;
@@ -1454,10 +1454,10 @@ namespace TopEmailMarketing
         private System.Windows.Forms.ToolStripMenuItem menuPaste;
         private System.Windows.Forms.ToolStripMenuItem menuDelete;
         private System.Windows.Forms.ToolStripMenuItem menuSelectAll;
-        private System.Windows.Forms.GroupBox groupLicense;
-        private System.Windows.Forms.Button buttonActivate;
+        private System.Windows.Forms.GroupBox groupBodyEditor;
+        private System.Windows.Forms.Button buttonInsertInfo10;
         private System.Windows.Forms.Button buttonVerify;
-        private McDull.Windows.Forms.CaoCap2 captchaBox;
+        private McDull.Windows.Forms.CaoCap2 bodyEditor;
         private System.Windows.Forms.TabPage tabAbout;
         private System.Windows.Forms.Label labelVersion;
         private System.Windows.Forms.Label labelCopyright;
