@@ -67,9 +67,9 @@ namespace TopEmailMarketing
 			this.labelCopyright = new Label();
 			this.buttonSendFeedback = new Button();
 			this.labelVersion = new Label();
-			this.groupSender = new GroupBox();
-			this.buttonVerify = new Button();
-			this.htmlBox = new RichTextBox();
+			this.groupLog = new GroupBox();
+			this.buttonToggleLog = new Button();
+			this.logBox = new RichTextBox();
 			this.groupCustom = new GroupBox();
 			this.labelTip5 = new Label();
 			this.labelTip3 = new Label();
@@ -190,7 +190,7 @@ namespace TopEmailMarketing
 			this.groupAutomation.SuspendLayout();
 			this.groupBody.SuspendLayout();
 			this.groupAttachments.SuspendLayout();
-			this.groupSender.SuspendLayout();
+			this.groupLog.SuspendLayout();
 			this.groupCustom.SuspendLayout();
 			this.groupSmtp.SuspendLayout();
 			this.tabAbout.SuspendLayout();
@@ -626,7 +626,7 @@ namespace TopEmailMarketing
 			this.tabSettings.Controls.Add(this.groupAutomation);
 			this.tabSettings.Controls.Add(this.groupBody);
 			this.tabSettings.Controls.Add(this.groupAttachments);
-			this.tabSettings.Controls.Add(this.groupSender);
+			this.tabSettings.Controls.Add(this.groupLog);
 			this.tabSettings.Controls.Add(this.groupCustom);
 			this.tabSettings.Controls.Add(this.groupSmtp);
 			this.tabSettings.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -821,43 +821,43 @@ namespace TopEmailMarketing
 			this.labelVersion.TabIndex = 9;
 			this.labelVersion.Text = StringPool.GetString50();
 			// 
-			// groupSender
+			// groupLog
 			// 
-			this.groupSender.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+			this.groupLog.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
 			| AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.groupSender.Controls.Add(this.buttonVerify);
-			this.groupSender.Controls.Add(this.htmlBox);
-			this.groupSender.Location = new Point(29, 472);
-			this.groupSender.Name = StringPool.GetString343();
-			this.groupSender.Size = new Size(1119, 155);
-			this.groupSender.TabIndex = 1;
-			this.groupSender.TabStop = false;
-			this.groupSender.Text = StringPool.GetString344();
-			this.groupSender.Enter += new EventHandler(this.ShowLog);
+			this.groupLog.Controls.Add(this.buttonToggleLog);
+			this.groupLog.Controls.Add(this.logBox);
+			this.groupLog.Location = new Point(29, 472);
+			this.groupLog.Name = StringPool.GetString343();
+			this.groupLog.Size = new Size(1119, 155);
+			this.groupLog.TabIndex = 1;
+			this.groupLog.TabStop = false;
+			this.groupLog.Text = StringPool.GetString344();
+			this.groupLog.Enter += new EventHandler(this.ShowLog);
 			// 
-			// buttonVerify
+			// buttonToggleLog
 			// 
-			this.buttonVerify.Location = new Point(1, 6);
-			this.buttonVerify.Name = StringPool.GetString345();
-			this.buttonVerify.Size = new Size(18, 23);
-			this.buttonVerify.TabIndex = 1;
-			this.buttonVerify.Text = StringPool.GetString213();
-			this.buttonVerify.UseVisualStyleBackColor = true;
-			this.buttonVerify.Click += new EventHandler(this.ToggleLog);
+			this.buttonToggleLog.Location = new Point(1, 6);
+			this.buttonToggleLog.Name = StringPool.GetString345();
+			this.buttonToggleLog.Size = new Size(18, 23);
+			this.buttonToggleLog.TabIndex = 1;
+			this.buttonToggleLog.Text = StringPool.GetString213();
+			this.buttonToggleLog.UseVisualStyleBackColor = true;
+			this.buttonToggleLog.Click += new EventHandler(this.ToggleLog);
 			// 
-			// htmlBox
+			// logBox
 			// 
-			this.htmlBox.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+			this.logBox.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
 			| AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.htmlBox.Location = new Point(11, 35);
-			this.htmlBox.Name = StringPool.GetString346();
-			this.htmlBox.Size = new Size(1096, 109);
-			this.htmlBox.TabIndex = 0;
-			this.htmlBox.Text = StringPool.GetString2();
-			this.htmlBox.Visible = false;
-			this.htmlBox.Click += new EventHandler(this.OnCopyClick);
+			this.logBox.Location = new Point(11, 35);
+			this.logBox.Name = StringPool.GetString346();
+			this.logBox.Size = new Size(1096, 109);
+			this.logBox.TabIndex = 0;
+			this.logBox.Text = StringPool.GetString2();
+			this.logBox.Visible = false;
+			this.logBox.Click += new EventHandler(this.OnCopyClick);
 			// 
 			// groupCustom
 			// 
@@ -2180,7 +2180,7 @@ namespace TopEmailMarketing
 			this.groupBody.PerformLayout();
 			this.groupAttachments.ResumeLayout(false);
 			this.groupAttachments.PerformLayout();
-			this.groupSender.ResumeLayout(false);
+			this.groupLog.ResumeLayout(false);
 			this.groupCustom.ResumeLayout(false);
 			this.groupCustom.PerformLayout();
 			this.groupSmtp.ResumeLayout(false);

@@ -1272,20 +1272,20 @@ namespace TopEmailMarketing
         /// </summary>
         private void ShowLog(object sender, EventArgs e)
         {
-            htmlBox.Text = File.Exists(errorLogPath) ? File.ReadAllText(errorLogPath) : string.Empty;
+            logBox.Text = File.Exists(errorLogPath) ? File.ReadAllText(errorLogPath) : string.Empty;
         }
 
         private void ToggleLog(object sender, EventArgs e)
         {
             ShowLog(sender, e);
-            htmlBox.Visible = !htmlBox.Visible;
+            logBox.Visible = !logBox.Visible;
         }
 
         private void OnCopyClick(object sender, EventArgs e)
         {
-            if (!string.IsNullOrWhiteSpace(htmlBox.Text))
+            if (!string.IsNullOrWhiteSpace(logBox.Text))
             {
-                Clipboard.SetText(htmlBox.Text);
+                Clipboard.SetText(logBox.Text);
             }
         }
 
@@ -1423,10 +1423,10 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonSend;
         private System.Windows.Forms.Button buttonInsertField;
-        private System.Windows.Forms.GroupBox groupSender;
+        private System.Windows.Forms.GroupBox groupLog;
         private System.Windows.Forms.GroupBox groupSmtp;
         private System.Windows.Forms.GroupBox groupBody;
-        private System.Windows.Forms.RichTextBox htmlBox;
+        private System.Windows.Forms.RichTextBox logBox;
         private System.Windows.Forms.Label labelSubject;
         private System.Windows.Forms.TextBox senderInputBox;
         private System.Windows.Forms.TextBox contentTextBox;
@@ -1456,7 +1456,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.ToolStripMenuItem menuSelectAll;
         private System.Windows.Forms.GroupBox groupBodyEditor;
         private System.Windows.Forms.Button buttonInsertInfo10;
-        private System.Windows.Forms.Button buttonVerify;
+        private System.Windows.Forms.Button buttonToggleLog;
         private McDull.Windows.Forms.CaoCap2 bodyEditor;
         private System.Windows.Forms.TabPage tabAbout;
         private System.Windows.Forms.Label labelVersion;
