@@ -26,11 +26,11 @@ namespace Tests
                 Assert.False(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
                 Assert.Equal(Localization.StringPool.GetString567(), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));
                 Assert.True(Ui.Get(() => Ui.Control<Label>(form, "labelStatus").Visible));
-                var machineId = Ui.Get(() => Ui.Control<TextBox>(form, "copyTextBox").Text);
+                var machineId = Ui.Get(() => Ui.Control<TextBox>(form, "machineIdTextBox").Text);
                 Assert.False(string.IsNullOrWhiteSpace(machineId));
                 Ui.Close(form);
                 form = Ui.OpenMainForm();
-                Assert.Equal(machineId, Ui.Get(() => Ui.Control<TextBox>(form, "copyTextBox").Text));
+                Assert.Equal(machineId, Ui.Get(() => Ui.Control<TextBox>(form, "machineIdTextBox").Text));
             }
             finally
             {

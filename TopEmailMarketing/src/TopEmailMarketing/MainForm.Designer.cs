@@ -51,8 +51,8 @@ namespace TopEmailMarketing
 			this.buttonCancel = new Button();
 			this.tabSettings = new TabPage();
 			this.groupAutomation = new GroupBox();
-			this.buttonExportList = new Button();
-			this.copyTextBox = new TextBox();
+			this.buttonCopyMachineId = new Button();
+			this.machineIdTextBox = new TextBox();
 			this.groupBody = new GroupBox();
 			this.labelTo = new Label();
 			this.labelCc = new Label();
@@ -642,8 +642,8 @@ namespace TopEmailMarketing
 			// 
 			this.groupAutomation.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.groupAutomation.Controls.Add(this.buttonExportList);
-			this.groupAutomation.Controls.Add(this.copyTextBox);
+			this.groupAutomation.Controls.Add(this.buttonCopyMachineId);
+			this.groupAutomation.Controls.Add(this.machineIdTextBox);
 			this.groupAutomation.Location = new Point(594, 22);
 			this.groupAutomation.Margin = new Padding(2);
 			this.groupAutomation.Name = StringPool.GetString320();
@@ -653,24 +653,24 @@ namespace TopEmailMarketing
 			this.groupAutomation.TabStop = false;
 			this.groupAutomation.Text = StringPool.GetString321();
 			// 
-			// buttonExportList
+			// buttonCopyMachineId
 			// 
-			this.buttonExportList.Location = new Point(446, 22);
-			this.buttonExportList.Name = StringPool.GetString322();
-			this.buttonExportList.Size = new Size(75, 23);
-			this.buttonExportList.TabIndex = 9;
-			this.buttonExportList.Text = StringPool.GetString65();
-			this.buttonExportList.UseVisualStyleBackColor = true;
-			this.buttonExportList.Click += new EventHandler(this.CopyToClipboard);
+			this.buttonCopyMachineId.Location = new Point(446, 22);
+			this.buttonCopyMachineId.Name = StringPool.GetString322();
+			this.buttonCopyMachineId.Size = new Size(75, 23);
+			this.buttonCopyMachineId.TabIndex = 9;
+			this.buttonCopyMachineId.Text = StringPool.GetString65();
+			this.buttonCopyMachineId.UseVisualStyleBackColor = true;
+			this.buttonCopyMachineId.Click += new EventHandler(this.CopyToClipboard);
 			// 
-			// copyTextBox
+			// machineIdTextBox
 			// 
-			this.copyTextBox.Location = new Point(26, 23);
-			this.copyTextBox.Name = StringPool.GetString323();
-			this.copyTextBox.ReadOnly = true;
-			this.copyTextBox.Size = new Size(414, 22);
-			this.copyTextBox.TabIndex = 8;
-			this.copyTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.machineIdTextBox.Location = new Point(26, 23);
+			this.machineIdTextBox.Name = StringPool.GetString323();
+			this.machineIdTextBox.ReadOnly = true;
+			this.machineIdTextBox.Size = new Size(414, 22);
+			this.machineIdTextBox.TabIndex = 8;
+			this.machineIdTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// groupBody
 			// 

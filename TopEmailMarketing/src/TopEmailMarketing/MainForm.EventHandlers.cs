@@ -57,9 +57,9 @@ namespace TopEmailMarketing
         private void CopyToClipboard(object sender, EventArgs e)
         {
             // Clipboard.SetText throws on a null or empty string, so blank text is skipped.
-            if (!string.IsNullOrWhiteSpace(copyTextBox.Text))
+            if (!string.IsNullOrWhiteSpace(machineIdTextBox.Text))
             {
-                Clipboard.SetText(copyTextBox.Text);
+                Clipboard.SetText(machineIdTextBox.Text);
             }
         }
 

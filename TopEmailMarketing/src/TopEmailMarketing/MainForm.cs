@@ -786,7 +786,7 @@ namespace TopEmailMarketing
         private void OnFormLoad(object sender, EventArgs e)
         {
             machineId = LoadMachineId();
-            copyTextBox.Text = machineId;
+            machineIdTextBox.Text = machineId;
             // The last session is loaded first, so that a declined EULA, which closes the window,
             // writes it back unchanged.
             LoadLastStatus();
@@ -1438,7 +1438,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.TextBox footerTextBox;
         private System.Windows.Forms.TextBox emailRepBox;
         private System.Windows.Forms.GroupBox groupAttachments;
-        private System.Windows.Forms.TextBox copyTextBox;
+        private System.Windows.Forms.TextBox machineIdTextBox;
         private System.Windows.Forms.PictureBox pictureLogo;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label labelProgress;
@@ -1504,7 +1504,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.DataGridViewTextBoxColumn colInfo9;
         private System.Windows.Forms.DataGridViewTextBoxColumn colInfo10;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTime;
-        private System.Windows.Forms.Button buttonExportList;
+        private System.Windows.Forms.Button buttonCopyMachineId;
         private System.Windows.Forms.GroupBox groupSchedule;
         private System.Windows.Forms.GroupBox groupLimits;
         private System.Windows.Forms.Button buttonScheduleStart;
