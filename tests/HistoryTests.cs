@@ -100,24 +100,24 @@ namespace Tests
             DB.Get().GetCollection<EmailDetail>(FCollectionName.EmailDetails).InsertMany(new[] { -3, -2, -1 }.Select(h => new EmailDetail { Id = Guid.NewGuid().ToString(), Domain = "over.example", Sender = "news@over.example", TimeSend = DateTime.Now.AddHours(h).DateTimeToUnixTimestamp() }));
 
             Ui.Call(form, "UpdateSendInfoDisplay");
-            Ui.WaitFor(() => Ui.Control<Label>(form, "labelTip8").Text == "3");
-            Assert.Equal("2", Ui.Get(() => Ui.Control<Label>(form, "labelTip9").Text));
+            Ui.WaitFor(() => Ui.Control<Label>(form, "labelSenderDomainSentToday").Text == "3");
+            Assert.Equal("2", Ui.Get(() => Ui.Control<Label>(form, "labelSenderDomainQuota").Text));
             Assert.False(EmailDispatcher.IsEnableDmarc);
             // Over the quota the next send time is a day after the send that is (count - quota) in.
             var next = EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime;
             Assert.InRange(next, DateTime.Now.AddHours(-2).AddDays(1).AddMinutes(-1), DateTime.Now.AddHours(-2).AddDays(1).AddMinutes(1));
-            Assert.Equal(next.ToString(), Ui.Get(() => Ui.Control<Label>(form, "labelTip7").Text));
+            Assert.Equal(next.ToString(), Ui.Get(() => Ui.Control<Label>(form, "labelSenderDomainNextSendTime").Text));
 
-            Ui.Run(() => Ui.Control<TextBox>(form, "subjectTextBox").Text = "over.example");
-            Ui.Call(form, "OnSendClicked", form, EventArgs.Empty);
-            Ui.WaitFor(() => Ui.Control<Label>(form, "labelTip3").Text == "3");
-            Assert.Equal("2", Ui.Get(() => Ui.Control<Label>(form, "labelTip4").Text));
-            Assert.Equal(next.ToString(), Ui.Get(() => Ui.Control<Label>(form, "labelTip5").Text));
+            Ui.Run(() => Ui.Control<TextBox>(form, "quotaDomainTextBox").Text = "over.example");
+            Ui.Call(form, "OnCheckDomainQuotaClick", form, EventArgs.Empty);
+            Ui.WaitFor(() => Ui.Control<Label>(form, "labelDomainSentToday").Text == "3");
+            Assert.Equal("2", Ui.Get(() => Ui.Control<Label>(form, "labelDomainQuota").Text));
+            Assert.Equal(next.ToString(), Ui.Get(() => Ui.Control<Label>(form, "labelDomainNextSendTime").Text));
 
-            Ui.Run(() => Ui.Control<TextBox>(form, "subjectTextBox").Text = "fresh.example");
-            Ui.Call(form, "OnSendClicked", form, EventArgs.Empty);
-            Ui.WaitFor(() => Ui.Control<Label>(form, "labelTip4").Text == 4500.ToString("N0"));
-            Assert.Equal("0", Ui.Get(() => Ui.Control<Label>(form, "labelTip3").Text));
+            Ui.Run(() => Ui.Control<TextBox>(form, "quotaDomainTextBox").Text = "fresh.example");
+            Ui.Call(form, "OnCheckDomainQuotaClick", form, EventArgs.Empty);
+            Ui.WaitFor(() => Ui.Control<Label>(form, "labelDomainQuota").Text == 4500.ToString("N0"));
+            Assert.Equal("0", Ui.Get(() => Ui.Control<Label>(form, "labelDomainSentToday").Text));
             Assert.Equal(4500, quotas.Find(Builders<EmailDomainDailyQuota>.Filter.Eq(q => q.Domain, "fresh.example")).Single().Quota);
             Ui.Close(form);
         }

@@ -286,7 +286,7 @@ namespace Tests
             {
                 var form = OpenWithRecipients(Smtp(2528), new EmailStatus { Email = "ann@dest.example" }, new EmailStatus { Email = "bob@dest.example" });
                 // The window's own refresh of the account's domain writes its record first.
-                Ui.WaitFor(() => Ui.Control<Label>(form, "labelTip9").Text == 4500.ToString("N0"));
+                Ui.WaitFor(() => Ui.Control<Label>(form, "labelSenderDomainQuota").Text == 4500.ToString("N0"));
                 var quotas = DB.Get().GetCollection<EmailDomainDailyQuota>(FCollectionName.DomainAndEmailDailyQuota);
                 var domain = Builders<EmailDomainDailyQuota>.Filter.Eq(q => q.Domain, "verified.example");
                 var record = quotas.Find(domain).Single();
@@ -302,7 +302,7 @@ namespace Tests
                 Assert.InRange(next, sentAt.AddDays(1).AddSeconds(-2), sentAt.AddDays(1).AddSeconds(2));
                 Assert.Equal(string.Format(Localization.StringPool.GetString79(), next) + " 1 mail(s) sent.", Notice(form));
                 Assert.Equal(4, quotas.Find(domain).Single().TodaySendCount);
-                Assert.Equal("4", Ui.Get(() => Ui.Control<Label>(form, "labelTip8").Text));
+                Assert.Equal("4", Ui.Get(() => Ui.Control<Label>(form, "labelSenderDomainSentToday").Text));
                 Ui.Close(form);
             }
         }

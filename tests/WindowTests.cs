@@ -125,7 +125,7 @@ namespace Tests
             Assert.Single(Ui.TakeMessages());
             Assert.Contains("news@verified.example", Ui.Get(() => Ui.Control<Label>(form, "labelUser").Text));
             Assert.Equal(1000.ToString("N0"), Ui.Get(() => Ui.Control<TextBox>(form, "quotaTextBox").Text));
-            Assert.Equal("news@verified.example", Ui.Get(() => Ui.Control<TextBox>(form, "contentTextBox").Text));
+            Assert.Equal("news@verified.example", Ui.Get(() => Ui.Control<TextBox>(form, "senderEmailTextBox").Text));
             Assert.True(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
 
             Ui.Call(form, "StartHideSplashTask", form, EventArgs.Empty);
@@ -133,7 +133,7 @@ namespace Tests
             Assert.False(form.Licensed);
             Assert.True(string.IsNullOrEmpty(form.sendInfo.Sender));
             Assert.False(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
-            Assert.DoesNotContain("news@verified.example", Ui.Get(() => Ui.Control<Label>(form, "labelUser").Text + Ui.Control<TextBox>(form, "contentTextBox").Text));
+            Assert.DoesNotContain("news@verified.example", Ui.Get(() => Ui.Control<Label>(form, "labelUser").Text + Ui.Control<TextBox>(form, "senderEmailTextBox").Text));
             Assert.Equal("", Ui.Get(() => Ui.Control<TextBox>(form, "quotaTextBox").Text));
             Assert.Equal("0", Ui.Get(() => Ui.Control<TextBox>(form, "textHost").Text));
             Assert.Equal(Localization.StringPool.GetString567(), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));

@@ -71,10 +71,10 @@ namespace TopEmailMarketing
 			this.buttonToggleLog = new Button();
 			this.logBox = new RichTextBox();
 			this.groupCustom = new GroupBox();
-			this.labelTip5 = new Label();
-			this.labelTip3 = new Label();
-			this.labelTip4 = new Label();
-			this.subjectTextBox = new TextBox();
+			this.labelDomainNextSendTime = new Label();
+			this.labelDomainSentToday = new Label();
+			this.labelDomainQuota = new Label();
+			this.quotaDomainTextBox = new TextBox();
 			this.labelTip6 = new Label();
 			this.buttonCustomAdd = new Button();
 			this.labelTip1 = new Label();
@@ -83,7 +83,7 @@ namespace TopEmailMarketing
 			this.labelInterval = new Label();
 			this.labelSubject = new Label();
 			this.senderInputBox = new TextBox();
-			this.contentTextBox = new TextBox();
+			this.senderEmailTextBox = new TextBox();
 			this.labelFrom = new Label();
 			this.buttonInsertLink = new Button();
 			this.tabAbout = new TabPage();
@@ -171,9 +171,9 @@ namespace TopEmailMarketing
 			this.labelWarning = new Label();
 			this.pictureStatus = new PictureBox();
 			this.saveFileDialog = new SaveFileDialog();
-			this.labelTip7 = new Label();
-			this.labelTip8 = new Label();
-			this.labelTip9 = new Label();
+			this.labelSenderDomainNextSendTime = new Label();
+			this.labelSenderDomainSentToday = new Label();
+			this.labelSenderDomainQuota = new Label();
 			this.labelTip10 = new Label();
 			this.labelTip11 = new Label();
 			this.labelTip12 = new Label();
@@ -863,11 +863,11 @@ namespace TopEmailMarketing
 			// 
 			this.groupCustom.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 			| AnchorStyles.Right)));
-			this.groupCustom.Controls.Add(this.labelTip5);
-			this.groupCustom.Controls.Add(this.labelTip3);
+			this.groupCustom.Controls.Add(this.labelDomainNextSendTime);
+			this.groupCustom.Controls.Add(this.labelDomainSentToday);
 			this.groupCustom.Controls.Add(this.labelTip13);
-			this.groupCustom.Controls.Add(this.labelTip4);
-			this.groupCustom.Controls.Add(this.subjectTextBox);
+			this.groupCustom.Controls.Add(this.labelDomainQuota);
+			this.groupCustom.Controls.Add(this.quotaDomainTextBox);
 			this.groupCustom.Controls.Add(this.labelTip6);
 			this.groupCustom.Controls.Add(this.buttonCustomAdd);
 			this.groupCustom.Controls.Add(this.labelTip14);
@@ -881,42 +881,42 @@ namespace TopEmailMarketing
 			this.groupCustom.TabStop = false;
 			this.groupCustom.Text = StringPool.GetString348();
 			// 
-			// labelTip5
+			// labelDomainNextSendTime
 			// 
-			this.labelTip5.AutoSize = true;
-			this.labelTip5.Location = new Point(151, 113);
-			this.labelTip5.Name = StringPool.GetString349();
-			this.labelTip5.Size = new Size(124, 15);
-			this.labelTip5.TabIndex = 11;
-			this.labelTip5.Text = StringPool.GetString350();
+			this.labelDomainNextSendTime.AutoSize = true;
+			this.labelDomainNextSendTime.Location = new Point(151, 113);
+			this.labelDomainNextSendTime.Name = StringPool.GetString349();
+			this.labelDomainNextSendTime.Size = new Size(124, 15);
+			this.labelDomainNextSendTime.TabIndex = 11;
+			this.labelDomainNextSendTime.Text = StringPool.GetString350();
 			// 
-			// labelTip3
+			// labelDomainSentToday
 			// 
-			this.labelTip3.AutoSize = true;
-			this.labelTip3.Location = new Point(151, 95);
-			this.labelTip3.Name = StringPool.GetString351();
-			this.labelTip3.Size = new Size(43, 15);
-			this.labelTip3.TabIndex = 11;
-			this.labelTip3.Text = StringPool.GetString352();
+			this.labelDomainSentToday.AutoSize = true;
+			this.labelDomainSentToday.Location = new Point(151, 95);
+			this.labelDomainSentToday.Name = StringPool.GetString351();
+			this.labelDomainSentToday.Size = new Size(43, 15);
+			this.labelDomainSentToday.TabIndex = 11;
+			this.labelDomainSentToday.Text = StringPool.GetString352();
 			// 
-			// labelTip4
+			// labelDomainQuota
 			// 
-			this.labelTip4.AutoSize = true;
-			this.labelTip4.Location = new Point(151, 78);
-			this.labelTip4.Name = StringPool.GetString353();
-			this.labelTip4.Size = new Size(14, 15);
-			this.labelTip4.TabIndex = 11;
-			this.labelTip4.Text = StringPool.GetString142();
+			this.labelDomainQuota.AutoSize = true;
+			this.labelDomainQuota.Location = new Point(151, 78);
+			this.labelDomainQuota.Name = StringPool.GetString353();
+			this.labelDomainQuota.Size = new Size(14, 15);
+			this.labelDomainQuota.TabIndex = 11;
+			this.labelDomainQuota.Text = StringPool.GetString142();
 			// 
-			// subjectTextBox
+			// quotaDomainTextBox
 			// 
-			this.subjectTextBox.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.subjectTextBox.Location = new Point(26, 21);
-			this.subjectTextBox.Name = StringPool.GetString354();
-			this.subjectTextBox.Size = new Size(414, 22);
-			this.subjectTextBox.TabIndex = 3;
-			this.subjectTextBox.Text = StringPool.GetString355();
-			this.subjectTextBox.TextChanged += new EventHandler(this.HideSplashLabel);
+			this.quotaDomainTextBox.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.quotaDomainTextBox.Location = new Point(26, 21);
+			this.quotaDomainTextBox.Name = StringPool.GetString354();
+			this.quotaDomainTextBox.Size = new Size(414, 22);
+			this.quotaDomainTextBox.TabIndex = 3;
+			this.quotaDomainTextBox.Text = StringPool.GetString355();
+			this.quotaDomainTextBox.TextChanged += new EventHandler(this.HideSplashLabel);
 			// 
 			// labelTip6
 			// 
@@ -937,7 +937,7 @@ namespace TopEmailMarketing
 			this.buttonCustomAdd.TabIndex = 0;
 			this.buttonCustomAdd.Text = StringPool.GetString359();
 			this.buttonCustomAdd.UseVisualStyleBackColor = true;
-			this.buttonCustomAdd.Click += new EventHandler(this.OnSendClicked);
+			this.buttonCustomAdd.Click += new EventHandler(this.OnCheckDomainQuotaClick);
 			// 
 			// labelTip1
 			// 
@@ -961,16 +961,16 @@ namespace TopEmailMarketing
 			// 
 			// groupSmtp
 			// 
-			this.groupSmtp.Controls.Add(this.labelTip7);
-			this.groupSmtp.Controls.Add(this.labelTip8);
-			this.groupSmtp.Controls.Add(this.labelTip9);
+			this.groupSmtp.Controls.Add(this.labelSenderDomainNextSendTime);
+			this.groupSmtp.Controls.Add(this.labelSenderDomainSentToday);
+			this.groupSmtp.Controls.Add(this.labelSenderDomainQuota);
 			this.groupSmtp.Controls.Add(this.labelTip10);
 			this.groupSmtp.Controls.Add(this.labelTip11);
 			this.groupSmtp.Controls.Add(this.labelTip12);
 			this.groupSmtp.Controls.Add(this.labelInterval);
 			this.groupSmtp.Controls.Add(this.labelSubject);
 			this.groupSmtp.Controls.Add(this.senderInputBox);
-			this.groupSmtp.Controls.Add(this.contentTextBox);
+			this.groupSmtp.Controls.Add(this.senderEmailTextBox);
 			this.groupSmtp.Controls.Add(this.labelFrom);
 			this.groupSmtp.Controls.Add(this.buttonInsertLink);
 			this.groupSmtp.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
@@ -1009,14 +1009,14 @@ namespace TopEmailMarketing
 			this.senderInputBox.TabIndex = 3;
 			this.senderInputBox.TextChanged += new EventHandler(this.HideSplashLabel);
 			// 
-			// contentTextBox
+			// senderEmailTextBox
 			// 
-			this.contentTextBox.BackColor = SystemColors.Menu;
-			this.contentTextBox.Location = new Point(144, 34);
-			this.contentTextBox.Name = StringPool.GetString369();
-			this.contentTextBox.ReadOnly = true;
-			this.contentTextBox.Size = new Size(329, 22);
-			this.contentTextBox.TabIndex = 2;
+			this.senderEmailTextBox.BackColor = SystemColors.Menu;
+			this.senderEmailTextBox.Location = new Point(144, 34);
+			this.senderEmailTextBox.Name = StringPool.GetString369();
+			this.senderEmailTextBox.ReadOnly = true;
+			this.senderEmailTextBox.Size = new Size(329, 22);
+			this.senderEmailTextBox.TabIndex = 2;
 			// 
 			// labelFrom
 			// 
@@ -2062,32 +2062,32 @@ namespace TopEmailMarketing
 			this.pictureStatus.TabStop = false;
 			this.pictureStatus.Click += new EventHandler(this.OnRegisterClick);
 			// 
-			// labelTip7
+			// labelSenderDomainNextSendTime
 			// 
-			this.labelTip7.AutoSize = true;
-			this.labelTip7.Location = new Point(153, 176);
-			this.labelTip7.Name = StringPool.GetString547();
-			this.labelTip7.Size = new Size(124, 15);
-			this.labelTip7.TabIndex = 15;
-			this.labelTip7.Text = StringPool.GetString350();
+			this.labelSenderDomainNextSendTime.AutoSize = true;
+			this.labelSenderDomainNextSendTime.Location = new Point(153, 176);
+			this.labelSenderDomainNextSendTime.Name = StringPool.GetString547();
+			this.labelSenderDomainNextSendTime.Size = new Size(124, 15);
+			this.labelSenderDomainNextSendTime.TabIndex = 15;
+			this.labelSenderDomainNextSendTime.Text = StringPool.GetString350();
 			// 
-			// labelTip8
+			// labelSenderDomainSentToday
 			// 
-			this.labelTip8.AutoSize = true;
-			this.labelTip8.Location = new Point(153, 156);
-			this.labelTip8.Name = StringPool.GetString548();
-			this.labelTip8.Size = new Size(43, 15);
-			this.labelTip8.TabIndex = 16;
-			this.labelTip8.Text = StringPool.GetString352();
+			this.labelSenderDomainSentToday.AutoSize = true;
+			this.labelSenderDomainSentToday.Location = new Point(153, 156);
+			this.labelSenderDomainSentToday.Name = StringPool.GetString548();
+			this.labelSenderDomainSentToday.Size = new Size(43, 15);
+			this.labelSenderDomainSentToday.TabIndex = 16;
+			this.labelSenderDomainSentToday.Text = StringPool.GetString352();
 			// 
-			// labelTip9
+			// labelSenderDomainQuota
 			// 
-			this.labelTip9.AutoSize = true;
-			this.labelTip9.Location = new Point(153, 136);
-			this.labelTip9.Name = StringPool.GetString549();
-			this.labelTip9.Size = new Size(14, 15);
-			this.labelTip9.TabIndex = 17;
-			this.labelTip9.Text = StringPool.GetString142();
+			this.labelSenderDomainQuota.AutoSize = true;
+			this.labelSenderDomainQuota.Location = new Point(153, 136);
+			this.labelSenderDomainQuota.Name = StringPool.GetString549();
+			this.labelSenderDomainQuota.Size = new Size(14, 15);
+			this.labelSenderDomainQuota.TabIndex = 17;
+			this.labelSenderDomainQuota.Text = StringPool.GetString142();
 			// 
 			// labelTip10
 			// 

@@ -432,18 +432,18 @@ namespace TopEmailMarketing
             return doc.DocumentNode.OuterHtml;
         }
 
-        private void OnSendClicked(object sender, EventArgs e)
+        private void OnCheckDomainQuotaClick(object sender, EventArgs e)
         {
             // The text is read on the UI thread before Task.Run so the background work never
             // touches the control.
-            var domain = subjectTextBox.Text;
+            var domain = quotaDomainTextBox.Text;
             System.Threading.Tasks.Task.Run(() => LoadDomainQuota(domain));
         }
 
-        private void SendTestMail()
+        private void LoadDomainInfoAsync()
         {
             // Read here on the UI thread for the same reason before the background call.
-            var domain = contentTextBox.Text;
+            var domain = senderEmailTextBox.Text;
             System.Threading.Tasks.Task.Run(() => LoadDomainInfo(domain));
         }
 

@@ -91,20 +91,20 @@ namespace TopEmailMarketing
                 if (string.IsNullOrWhiteSpace(sendInfo.AccessKey) && string.IsNullOrWhiteSpace(sendInfo.SmtpUserName))
                 {
                     groupRecipients.Text = StringPool.GetString567();
-                    // The placeholder text is written to the content and user labels only when
+                    // The placeholder text is written to the sender email box and user label only when
                     // licensed. Otherwise they keep their previous text.
                     if (Licensed)
                     {
-                        contentTextBox.Text = StringPool.GetString568();
+                        senderEmailTextBox.Text = StringPool.GetString568();
                         labelUser.Text = StringPool.GetString568();
                     }
                     return;
                 }
                 labelUser.Text = StringPool.GetString569() + sendInfo.Sender + (Licensed ? StringPool.GetString571() : StringPool.GetString570());
                 quotaTextBox.Text = FormatNumber(sendInfo.Quota);
-                contentTextBox.Text = sendInfo.Sender;
+                senderEmailTextBox.Text = sendInfo.Sender;
                 buttonSend.Enabled = true;
-                SendTestMail();
+                LoadDomainInfoAsync();
 
                 //量已達限，跳出提示
                 if (Convert.ToInt32(sendInfo.TotalSend) >= Convert.ToInt32(sendInfo.Quota))
@@ -161,7 +161,7 @@ namespace TopEmailMarketing
 
         private void UpdateNextSendTimeLabel()
         {
-            labelTip7.Text = EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime.ToStr(StringPool.GetString2());
+            labelSenderDomainNextSendTime.Text = EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime.ToStr(StringPool.GetString2());
         }
 
         private void RefreshEmailGridRows()
@@ -196,7 +196,7 @@ namespace TopEmailMarketing
 
         private void UpdateNextSendTimeDisplay()
         {
-            labelTip7.Text = EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime.ToStr(StringPool.GetString2());
+            labelSenderDomainNextSendTime.Text = EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime.ToStr(StringPool.GetString2());
         }
 
         private void RefreshEmailGridDisplay()

@@ -859,7 +859,7 @@ namespace TopEmailMarketing
                     sendInfo = new SendInfo { MachineId = machineId };
                     buttonSend.Enabled = false;
                     UpdateSendInfoDisplay();
-                    contentTextBox.Text = labelUser.Text = "(no sending account)";
+                    senderEmailTextBox.Text = labelUser.Text = "(no sending account)";
                     UpdateQuotaText();
                     UpdateTotalSentDisplay();
                     if (showNotice)
@@ -1245,9 +1245,9 @@ namespace TopEmailMarketing
             var quota = EmailDispatcher.GetDomainQuota(domain.Contains("@") ? domain : "@" + domain.Trim());
             this.InvokeIfNeeded(() =>
             {
-                labelTip4.Text = FormatNumber(quota.Quota.ToString());
-                labelTip3.Text = FormatNumber(quota.TodaySendCount.ToString());
-                labelTip5.Text = quota.LocalNextSendTime.ToString();
+                labelDomainQuota.Text = FormatNumber(quota.Quota.ToString());
+                labelDomainSentToday.Text = FormatNumber(quota.TodaySendCount.ToString());
+                labelDomainNextSendTime.Text = quota.LocalNextSendTime.ToString();
             });
         }
 
@@ -1261,8 +1261,8 @@ namespace TopEmailMarketing
             var quota = EmailDispatcher.EmailDomainAndDailyQuota;
             this.InvokeIfNeeded(() =>
             {
-                labelTip9.Text = FormatNumber(quota.Quota.ToString());
-                labelTip8.Text = FormatNumber(quota.TodaySendCount.ToString());
+                labelSenderDomainQuota.Text = FormatNumber(quota.Quota.ToString());
+                labelSenderDomainSentToday.Text = FormatNumber(quota.TodaySendCount.ToString());
                 UpdateNextSendTimeDisplay();
             });
         }
@@ -1429,7 +1429,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.RichTextBox logBox;
         private System.Windows.Forms.Label labelSubject;
         private System.Windows.Forms.TextBox senderInputBox;
-        private System.Windows.Forms.TextBox contentTextBox;
+        private System.Windows.Forms.TextBox senderEmailTextBox;
         private System.Windows.Forms.Label labelFrom;
         private System.Windows.Forms.Button buttonInsertLink;
         private System.Windows.Forms.Label labelTo;
@@ -1551,17 +1551,17 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Label labelDonate;
         private System.Windows.Forms.Button buttonDonate;
         private System.Windows.Forms.GroupBox groupCustom;
-        private System.Windows.Forms.TextBox subjectTextBox;
+        private System.Windows.Forms.TextBox quotaDomainTextBox;
         private System.Windows.Forms.Button buttonCustomAdd;
         private System.Windows.Forms.Label labelTip1;
         private System.Windows.Forms.Label labelTip2;
-        private System.Windows.Forms.Label labelTip3;
-        private System.Windows.Forms.Label labelTip4;
-        private System.Windows.Forms.Label labelTip5;
+        private System.Windows.Forms.Label labelDomainSentToday;
+        private System.Windows.Forms.Label labelDomainQuota;
+        private System.Windows.Forms.Label labelDomainNextSendTime;
         private System.Windows.Forms.Label labelTip6;
-        private System.Windows.Forms.Label labelTip7;
-        private System.Windows.Forms.Label labelTip8;
-        private System.Windows.Forms.Label labelTip9;
+        private System.Windows.Forms.Label labelSenderDomainNextSendTime;
+        private System.Windows.Forms.Label labelSenderDomainSentToday;
+        private System.Windows.Forms.Label labelSenderDomainQuota;
         private System.Windows.Forms.Label labelTip10;
         private System.Windows.Forms.Label labelTip11;
         private System.Windows.Forms.Label labelTip12;
