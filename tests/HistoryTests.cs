@@ -21,7 +21,7 @@ namespace Tests
         {
             Ui.WaitFor(() => !Ui.Control<Panel>(form, "pnlLoading").Visible
                 && Ui.Control<DataGridView>(form, "gridSchedule").RowCount == count
-                && Ui.Control<NumericUpDown>(form, "numericBatchSize").Value.ToString() == page);
+                && Ui.Control<NumericUpDown>(form, "numericPage").Value.ToString() == page);
         }
 
         [Fact]
@@ -40,9 +40,9 @@ namespace Tests
             Assert.Equal("Row Count: 25", Ui.Get(() => Ui.Control<Label>(form, "lblRowCount").Text));
             Assert.Equal("r0@dest.example", Shown(form)[0].Receiver);
 
-            Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericDelay").Value = 5);
+            Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericPageSize").Value = 5);
             Ui.WaitFor(() => Ui.Control<Label>(form, "lblTotalPage").Text == "5");
-            Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericDelay").Value = 10);
+            Ui.Run(() => Ui.Control<NumericUpDown>(form, "numericPageSize").Value = 10);
             Ui.WaitFor(() => Ui.Control<Label>(form, "lblTotalPage").Text == "3");
             WaitForRows(form, 10, "1");
             Ui.Call(form, "OnNextPage", form, EventArgs.Empty);
@@ -67,7 +67,7 @@ namespace Tests
             Ui.Call(form, "RefreshAsync", form, EventArgs.Empty);
             WaitForRows(form, 0, "1");
 
-            Ui.Call(form, "OnPagerChanged", form, EventArgs.Empty);
+            Ui.Call(form, "OnResetSearchClick", form, EventArgs.Empty);
             Assert.Equal("", Ui.Get(() => Ui.Control<TextBox>(form, "filterTextBox").Text));
             Assert.True(Ui.Get(() => Ui.Control<TextBox>(form, "domainTextBox").Enabled));
             Ui.WaitFor(() => Shown(form).Count == 10 && Shown(form).All(d => d.Sender == "news@a.example"));

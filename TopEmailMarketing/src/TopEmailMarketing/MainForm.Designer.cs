@@ -116,25 +116,25 @@ namespace TopEmailMarketing
 			this.pictureLogo = new PictureBox();
 			this.tabSchedule = new TabPage();
 			this.groupProxy = new GroupBox();
-			this.numericDelay = new NumericUpDown();
+			this.numericPageSize = new NumericUpDown();
 			this.buttonApply = new Button();
-			this.expireDatePicker = new DateTimePicker();
+			this.pickerStartDate = new DateTimePicker();
 			this.labelStartDate = new Label();
 			this.pickerEndDate = new DateTimePicker();
 			this.labelEndDate = new Label();
 			this.buttonPickDate = new Button();
 			this.labelScheduleDate = new Label();
 			this.groupContact = new GroupBox();
-			this.buttonRevokeLicense = new Button();
+			this.buttonSearch = new Button();
 			this.filterTextBox = new TextBox();
 			this.labelLicenseKey = new Label();
 			this.domainTextBox = new TextBox();
 			this.labelTimeZone = new Label();
-			this.buttonCheckLicense = new Button();
+			this.buttonResetSearch = new Button();
 			this.labelLicenseStatus = new Label();
 			this.labelDelay = new Label();
 			this.labelBatch = new Label();
-			this.numericBatchSize = new NumericUpDown();
+			this.numericPage = new NumericUpDown();
 			this.buttonAddTime = new Button();
 			this.buttonRemoveTime = new Button();
 			this.gridSchedule = new DataGridView();
@@ -203,9 +203,9 @@ namespace TopEmailMarketing
 			((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).BeginInit();
 			this.tabSchedule.SuspendLayout();
 			this.groupProxy.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.numericDelay)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPageSize)).BeginInit();
 			this.groupContact.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.numericBatchSize)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPage)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridSchedule)).BeginInit();
 			this.gridContextMenu.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.pictureStatus)).BeginInit();
@@ -1426,7 +1426,7 @@ namespace TopEmailMarketing
 			this.tabSchedule.Controls.Add(this.labelLicenseStatus);
 			this.tabSchedule.Controls.Add(this.labelDelay);
 			this.tabSchedule.Controls.Add(this.labelBatch);
-			this.tabSchedule.Controls.Add(this.numericBatchSize);
+			this.tabSchedule.Controls.Add(this.numericPage);
 			this.tabSchedule.Controls.Add(this.buttonAddTime);
 			this.tabSchedule.Controls.Add(this.buttonRemoveTime);
 			this.tabSchedule.Controls.Add(this.gridSchedule);
@@ -1440,9 +1440,9 @@ namespace TopEmailMarketing
 			// 
 			// groupProxy
 			// 
-			this.groupProxy.Controls.Add(this.numericDelay);
+			this.groupProxy.Controls.Add(this.numericPageSize);
 			this.groupProxy.Controls.Add(this.buttonApply);
-			this.groupProxy.Controls.Add(this.expireDatePicker);
+			this.groupProxy.Controls.Add(this.pickerStartDate);
 			this.groupProxy.Controls.Add(this.labelStartDate);
 			this.groupProxy.Controls.Add(this.pickerEndDate);
 			this.groupProxy.Controls.Add(this.labelEndDate);
@@ -1455,24 +1455,24 @@ namespace TopEmailMarketing
 			this.groupProxy.TabStop = false;
 			this.groupProxy.Text = StringPool.GetString425();
 			// 
-			// numericDelay
+			// numericPageSize
 			// 
-			this.numericDelay.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.numericDelay.Location = new Point(102, 66);
-			this.numericDelay.Maximum = new decimal(new int[] {
+			this.numericPageSize.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.numericPageSize.Location = new Point(102, 66);
+			this.numericPageSize.Maximum = new decimal(new int[] {
             30000,
             0,
             0,
             0});
-			this.numericDelay.Name = StringPool.GetString427();
-			this.numericDelay.Size = new Size(101, 21);
-			this.numericDelay.TabIndex = 57;
-			this.numericDelay.Value = new decimal(new int[] {
+			this.numericPageSize.Name = StringPool.GetString427();
+			this.numericPageSize.Size = new Size(101, 21);
+			this.numericPageSize.TabIndex = 57;
+			this.numericPageSize.Value = new decimal(new int[] {
             100,
             0,
             0,
             0});
-			this.numericDelay.ValueChanged += new EventHandler(this.OnReloadClicked);
+			this.numericPageSize.ValueChanged += new EventHandler(this.OnPageSizeChanged);
 			// 
 			// buttonApply
 			// 
@@ -1488,14 +1488,14 @@ namespace TopEmailMarketing
 			this.buttonApply.UseVisualStyleBackColor = true;
 			this.buttonApply.Click += new EventHandler(this.OpenHelpLinkAsync);
 			// 
-			// expireDatePicker
+			// pickerStartDate
 			// 
-			this.expireDatePicker.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.expireDatePicker.Format = DateTimePickerFormat.Short;
-			this.expireDatePicker.Location = new Point(274, 20);
-			this.expireDatePicker.Name = StringPool.GetString431();
-			this.expireDatePicker.Size = new Size(100, 21);
-			this.expireDatePicker.TabIndex = 55;
+			this.pickerStartDate.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.pickerStartDate.Format = DateTimePickerFormat.Short;
+			this.pickerStartDate.Location = new Point(274, 20);
+			this.pickerStartDate.Name = StringPool.GetString431();
+			this.pickerStartDate.Size = new Size(100, 21);
+			this.pickerStartDate.TabIndex = 55;
 			// 
 			// labelStartDate
 			// 
@@ -1553,12 +1553,12 @@ namespace TopEmailMarketing
 			// 
 			// groupContact
 			// 
-			this.groupContact.Controls.Add(this.buttonRevokeLicense);
+			this.groupContact.Controls.Add(this.buttonSearch);
 			this.groupContact.Controls.Add(this.filterTextBox);
 			this.groupContact.Controls.Add(this.labelLicenseKey);
 			this.groupContact.Controls.Add(this.domainTextBox);
 			this.groupContact.Controls.Add(this.labelTimeZone);
-			this.groupContact.Controls.Add(this.buttonCheckLicense);
+			this.groupContact.Controls.Add(this.buttonResetSearch);
 			this.groupContact.Location = new Point(3, 3);
 			this.groupContact.Name = StringPool.GetString442();
 			this.groupContact.Size = new Size(531, 109);
@@ -1566,19 +1566,19 @@ namespace TopEmailMarketing
 			this.groupContact.TabStop = false;
 			this.groupContact.Text = StringPool.GetString443();
 			// 
-			// buttonRevokeLicense
+			// buttonSearch
 			// 
-			this.buttonRevokeLicense.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonRevokeLicense.Image = ((Image)(resources.GetObject(StringPool.GetString444())));
-			this.buttonRevokeLicense.ImageAlign = ContentAlignment.MiddleLeft;
-			this.buttonRevokeLicense.Location = new Point(359, 36);
-			this.buttonRevokeLicense.Name = StringPool.GetString445();
-			this.buttonRevokeLicense.Size = new Size(85, 36);
-			this.buttonRevokeLicense.TabIndex = 60;
-			this.buttonRevokeLicense.Text = StringPool.GetString443();
-			this.buttonRevokeLicense.TextAlign = ContentAlignment.MiddleRight;
-			this.buttonRevokeLicense.UseVisualStyleBackColor = true;
-			this.buttonRevokeLicense.Click += new EventHandler(this.OnSearchClicked);
+			this.buttonSearch.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonSearch.Image = ((Image)(resources.GetObject(StringPool.GetString444())));
+			this.buttonSearch.ImageAlign = ContentAlignment.MiddleLeft;
+			this.buttonSearch.Location = new Point(359, 36);
+			this.buttonSearch.Name = StringPool.GetString445();
+			this.buttonSearch.Size = new Size(85, 36);
+			this.buttonSearch.TabIndex = 60;
+			this.buttonSearch.Text = StringPool.GetString443();
+			this.buttonSearch.TextAlign = ContentAlignment.MiddleRight;
+			this.buttonSearch.UseVisualStyleBackColor = true;
+			this.buttonSearch.Click += new EventHandler(this.OnSearchClicked);
 			// 
 			// filterTextBox
 			// 
@@ -1618,19 +1618,19 @@ namespace TopEmailMarketing
 			this.labelTimeZone.TabIndex = 50;
 			this.labelTimeZone.Text = StringPool.GetString451();
 			// 
-			// buttonCheckLicense
+			// buttonResetSearch
 			// 
-			this.buttonCheckLicense.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonCheckLicense.Image = ((Image)(resources.GetObject(StringPool.GetString452())));
-			this.buttonCheckLicense.ImageAlign = ContentAlignment.MiddleLeft;
-			this.buttonCheckLicense.Location = new Point(450, 36);
-			this.buttonCheckLicense.Name = StringPool.GetString453();
-			this.buttonCheckLicense.Size = new Size(67, 36);
-			this.buttonCheckLicense.TabIndex = 47;
-			this.buttonCheckLicense.Text = StringPool.GetString454();
-			this.buttonCheckLicense.TextAlign = ContentAlignment.MiddleRight;
-			this.buttonCheckLicense.UseVisualStyleBackColor = true;
-			this.buttonCheckLicense.Click += new EventHandler(this.OnPagerChanged);
+			this.buttonResetSearch.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonResetSearch.Image = ((Image)(resources.GetObject(StringPool.GetString452())));
+			this.buttonResetSearch.ImageAlign = ContentAlignment.MiddleLeft;
+			this.buttonResetSearch.Location = new Point(450, 36);
+			this.buttonResetSearch.Name = StringPool.GetString453();
+			this.buttonResetSearch.Size = new Size(67, 36);
+			this.buttonResetSearch.TabIndex = 47;
+			this.buttonResetSearch.Text = StringPool.GetString454();
+			this.buttonResetSearch.TextAlign = ContentAlignment.MiddleRight;
+			this.buttonResetSearch.UseVisualStyleBackColor = true;
+			this.buttonResetSearch.Click += new EventHandler(this.OnResetSearchClick);
 			// 
 			// labelLicenseStatus
 			// 
@@ -1668,22 +1668,22 @@ namespace TopEmailMarketing
 			this.labelBatch.TabIndex = 59;
 			this.labelBatch.Text = StringPool.GetString127();
 			// 
-			// numericBatchSize
+			// numericPage
 			// 
-			this.numericBatchSize.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.numericBatchSize.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.numericBatchSize.ForeColor = System.Drawing.Color.DodgerBlue;
-			this.numericBatchSize.Location = new Point(49, 650);
-			this.numericBatchSize.Maximum = new decimal(new int[] {
+			this.numericPage.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.numericPage.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.numericPage.ForeColor = System.Drawing.Color.DodgerBlue;
+			this.numericPage.Location = new Point(49, 650);
+			this.numericPage.Maximum = new decimal(new int[] {
 			1000,
 			0,
 			0,
 			0});
-			this.numericBatchSize.Name = StringPool.GetString458();
-			this.numericBatchSize.Size = new Size(45, 21);
-			this.numericBatchSize.TabIndex = 58;
-			this.numericBatchSize.ThousandsSeparator = true;
-			this.numericBatchSize.Value = new decimal(new int[] {
+			this.numericPage.Name = StringPool.GetString458();
+			this.numericPage.Size = new Size(45, 21);
+			this.numericPage.TabIndex = 58;
+			this.numericPage.ThousandsSeparator = true;
+			this.numericPage.Value = new decimal(new int[] {
 			1,
 			0,
 			0,
@@ -2199,10 +2199,10 @@ namespace TopEmailMarketing
 			this.tabSchedule.PerformLayout();
 			this.groupProxy.ResumeLayout(false);
 			this.groupProxy.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.numericDelay)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPageSize)).EndInit();
 			this.groupContact.ResumeLayout(false);
 			this.groupContact.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.numericBatchSize)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPage)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridSchedule)).EndInit();
 			this.gridContextMenu.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.pictureStatus)).EndInit();

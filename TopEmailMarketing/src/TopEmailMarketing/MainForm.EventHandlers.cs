@@ -132,13 +132,13 @@ namespace TopEmailMarketing
                 this.InvokeIfNeeded(() =>
                 {
                     // Both ends of the range are sent as Unix timestamps; the start comes from
-                    // expireDatePicker and the end from pickerEndDate.
+                    // pickerStartDate and the end from pickerEndDate.
                     toDateUnix = pickerEndDate.Value.DateTimeToUnixTimestamp();
-                    fromDateUnix = expireDatePicker.Value.DateTimeToUnixTimestamp();
-                    // numericDelay supplies the page size and numericBatchSize the page index, the
+                    fromDateUnix = pickerStartDate.Value.DateTimeToUnixTimestamp();
+                    // numericPageSize supplies the page size and numericPage the page index, the
                     // same index the pager buttons check.
-                    pageSize = (int)numericDelay.Value;
-                    pageIndex = (int)numericBatchSize.Value;
+                    pageSize = (int)numericPageSize.Value;
+                    pageIndex = (int)numericPage.Value;
                     receiver = domainTextBox.Text;
                     sender = filterTextBox.Text;
                 });
@@ -211,7 +211,7 @@ namespace TopEmailMarketing
         private void OnNextPage(object sender, EventArgs e)
         {
             // Paging forward is allowed only while the current page index is below totalPage.
-            if (numericBatchSize.Value < totalPage)
+            if (numericPage.Value < totalPage)
             {
                 this.InvokeIfNeeded(() => pnlLoading.Visible = true);
                 IncrementPageNumber();
@@ -226,7 +226,7 @@ namespace TopEmailMarketing
         private void OnPreviousPage(object sender, EventArgs e)
         {
             // Page 1 is the first page, so going back stops there.
-            if (numericBatchSize.Value > 1)
+            if (numericPage.Value > 1)
             {
                 this.InvokeIfNeeded(() => pnlLoading.Visible = true);
                 DecrementPageNumber();
@@ -234,11 +234,11 @@ namespace TopEmailMarketing
             }
         }
         /// <summary>
-        /// Handles the reload click.
+        /// Handles a change of the page size.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void OnReloadClicked(object sender, EventArgs e)
+        private void OnPageSizeChanged(object sender, EventArgs e)
         {
             ReloadData();
         }
@@ -265,11 +265,11 @@ namespace TopEmailMarketing
         }
 
         /// <summary>
-        /// Handles a change of the pager.
+        /// Handles the reset of the search.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void OnPagerChanged(object sender, EventArgs e)
+        private void OnResetSearchClick(object sender, EventArgs e)
         {
             // Inputs are cleared on the UI thread before the background reload starts.
             this.InvokeIfNeeded(() => ClearDomainInputs());

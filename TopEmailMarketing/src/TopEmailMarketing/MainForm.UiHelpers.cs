@@ -352,8 +352,8 @@ namespace TopEmailMarketing
         {
             // NumericUpDown throws ArgumentOutOfRangeException when Value goes above Maximum, so
             // the increment is only valid while below it.
-            var nvalue = numericBatchSize.Value;
-            numericBatchSize.Value = ++nvalue;
+            var nvalue = numericPage.Value;
+            numericPage.Value = ++nvalue;
         }
 
         private void ReloadEmailDetailsOnPage()
@@ -365,7 +365,7 @@ namespace TopEmailMarketing
         {
             // The prefix decrement reads Value, subtracts one and writes it back. It throws below
             // Minimum.
-            numericBatchSize.Value = --numericBatchSize.Value;
+            numericPage.Value = --numericPage.Value;
         }
 
         private void ReloadEmailDetailsOnSize()
@@ -382,7 +382,7 @@ namespace TopEmailMarketing
             // Division rounded up, with at least one page. For example, with page size 10, 0 records
             // give 1 page, 25 records give 3 and 30 records give 3.
             // The long count is narrowed to int before dividing.
-            this.totalPage = Math.Max(1, ((int)totalRecords + (int)numericDelay.Value - 1) / (int)numericDelay.Value);// make sure it can display 1 / 1  when totalRecord not enough
+            this.totalPage = Math.Max(1, ((int)totalRecords + (int)numericPageSize.Value - 1) / (int)numericPageSize.Value);// make sure it can display 1 / 1  when totalRecord not enough
         }
 
         private void ClearDomainInputs()

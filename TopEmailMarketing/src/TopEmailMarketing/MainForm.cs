@@ -1515,14 +1515,14 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Button buttonAddTime;
         private System.Windows.Forms.Button buttonRemoveTime;
         private System.Windows.Forms.Button buttonApply;
-        private System.Windows.Forms.DateTimePicker expireDatePicker;
+        private System.Windows.Forms.DateTimePicker pickerStartDate;
         private System.Windows.Forms.Label labelStartDate;
         private System.Windows.Forms.DateTimePicker pickerEndDate;
         private System.Windows.Forms.Label labelEndDate;
         private System.Windows.Forms.TextBox domainTextBox;
         private System.Windows.Forms.Label labelTimeZone;
-        private System.Windows.Forms.NumericUpDown numericDelay;
-        private System.Windows.Forms.NumericUpDown numericBatchSize;
+        private System.Windows.Forms.NumericUpDown numericPageSize;
+        private System.Windows.Forms.NumericUpDown numericPage;
         private System.Windows.Forms.DataGridViewTextBoxColumn colRunTime;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDelaySeconds;
         private System.Windows.Forms.DataGridViewTextBoxColumn colBatchSize;
@@ -1532,8 +1532,8 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Label labelBatch;
         private System.Windows.Forms.TextBox filterTextBox;
         private System.Windows.Forms.Label labelLicenseKey;
-        private System.Windows.Forms.Button buttonCheckLicense;
-        private System.Windows.Forms.Button buttonRevokeLicense;
+        private System.Windows.Forms.Button buttonResetSearch;
+        private System.Windows.Forms.Button buttonSearch;
         private System.Windows.Forms.Label labelLicenseStatus;
         private System.Windows.Forms.GroupBox groupProxy;
         private System.Windows.Forms.GroupBox groupContact;
