@@ -1486,7 +1486,7 @@ namespace TopEmailMarketing
 			this.buttonApply.Text = StringPool.GetString430();
 			this.buttonApply.TextAlign = ContentAlignment.MiddleRight;
 			this.buttonApply.UseVisualStyleBackColor = true;
-			this.buttonApply.Click += new EventHandler(this.OpenHelpLinkAsync);
+			this.buttonApply.Click += new EventHandler(this.OpenStorePageAsync);
 			// 
 			// pickerStartDate
 			// 

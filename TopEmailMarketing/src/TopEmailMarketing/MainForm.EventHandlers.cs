@@ -108,7 +108,7 @@ namespace TopEmailMarketing
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void OpenHelpLinkAsync(object sender, EventArgs e)
+        private void OpenStorePageAsync(object sender, EventArgs e)
         {
             // Launched on a pool thread so the UI thread does not wait while the shell opens the
             // URL.
@@ -373,7 +373,7 @@ namespace TopEmailMarketing
 
         }
 
-        private void RefreshPagerAsync()
+        private void ShowNextSendTimeAsync()
         {
             System.Threading.Tasks.Task.Factory.StartNew(() => ShowNextSendTime());
         }

@@ -28,15 +28,15 @@ namespace TopEmailMarketing
 {
     public partial class MainForm : Form
     {
-        private static string settingsKey = StringPool.GetString558();
+        private static string updateLink = StringPool.GetString558();
         public static bool closingFromInitDialog = false;
 
-        private void DisableSendButtons()
+        private void DisableListButtons()
         {
             buttonSampleFill.Enabled = false;
             buttonRemoveAll.Enabled = false;
         }
-        private void EnableSendButtons()
+        private void EnableListButtons()
         {
             buttonSampleFill.Enabled = true;
             buttonRemoveAll.Enabled = true;
@@ -130,7 +130,7 @@ namespace TopEmailMarketing
 
         private void UpdateTotalSentText()
         {
-            totalSentText();
+            ShowTotalSent();
         }
         private void StartSend()
         {
@@ -171,7 +171,7 @@ namespace TopEmailMarketing
 
         private void UpdateTotalSentDisplay()
         {
-            totalSentText();
+            ShowTotalSent();
         }
 
         private void ResetProgress()
@@ -206,7 +206,7 @@ namespace TopEmailMarketing
 
         private void UpdateTotalSentCount()
         {
-            totalSentText();
+            ShowTotalSent();
         }
 
         private void ResetProgressDisplay()
@@ -222,7 +222,7 @@ namespace TopEmailMarketing
 
         private void UpdateTotalSentLabel()
         {
-            totalSentText();
+            ShowTotalSent();
         }
         private void UpdateQuotaText()
         {
@@ -411,7 +411,7 @@ namespace TopEmailMarketing
             ShowNotice(string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime), null);
         }
 
-        private void totalSentText()
+        private void ShowTotalSent()
         {
             textHost.Text = FormatNumber(sendInfo.TotalSend.ToString());
         }

@@ -34,7 +34,7 @@ namespace TopEmailMarketing
         string configKey = StringPool.GetString76();
         private static MainForm currentInstance;
         const string emailPattern = @"[_A-Za-z0-9-\+]+(\.[_A-Za-z0-9-]+)*@[A-Za-z0-9-]+(\.[A-Za-z0-9]+)*(\.[A-Za-z]{2,})";
-        public static string UpdateLink { get => settingsKey; set => settingsKey = value; }
+        public static string UpdateLink { get => updateLink; set => updateLink = value; }
         const string freeMailPattern = @"^[^@]+@(yahoo|gmai|yahooo|mail)\.com$";
         public static MainForm Instance { get => currentInstance; set => currentInstance = value; }
         public SendInfo sendInfo { get => sendSettings; set => sendSettings = value; }
@@ -147,7 +147,7 @@ namespace TopEmailMarketing
         {
             try
             {
-                this.InvokeIfNeeded(DisableSendButtons);
+                this.InvokeIfNeeded(DisableListButtons);
                 // Imported rows are appended to a copy of the list bound to the grid, so the grid's
                 // own list is not changed off the UI thread. A null or non-list DataSource starts a
                 // new list.
@@ -406,7 +406,7 @@ namespace TopEmailMarketing
             {
                 // This runs even when the import throws, so the send buttons never stay disabled
                 // after an import.
-                this.InvokeIfNeeded(EnableSendButtons);
+                this.InvokeIfNeeded(EnableListButtons);
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace TopEmailMarketing
                 return;
             }
             buttonSend.Enabled = false;
-            DisableSendButtons();
+            DisableListButtons();
             System.Threading.Tasks.Task.Factory.StartNew(StartSend);
         }
 
@@ -1153,7 +1153,7 @@ namespace TopEmailMarketing
                 this.InvokeIfNeeded(() =>
                 {
                     EnableStartDisableStop();
-                    EnableSendButtons();
+                    EnableListButtons();
                     SetDefaultWindowTitle();
                 });
             }
