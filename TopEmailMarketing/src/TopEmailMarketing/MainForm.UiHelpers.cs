@@ -352,8 +352,7 @@ namespace TopEmailMarketing
         {
             // NumericUpDown throws ArgumentOutOfRangeException when Value goes above Maximum, so
             // the increment is only valid while below it.
-            var nvalue = numericPage.Value;
-            numericPage.Value = ++nvalue;
+            numericPage.Value++;
         }
 
         private void ReloadEmailDetailsOnPage()
@@ -363,9 +362,9 @@ namespace TopEmailMarketing
 
         private void DecrementPageNumber()
         {
-            // The prefix decrement reads Value, subtracts one and writes it back. It throws below
+            // The decrement reads Value, subtracts one and writes it back. It throws below
             // Minimum.
-            numericPage.Value = --numericPage.Value;
+            numericPage.Value--;
         }
 
         private void ReloadEmailDetailsOnSize()
