@@ -194,7 +194,7 @@ namespace Tests
                 Assert.Equal(System.Drawing.Color.Green, Ui.Get(() => grid.Rows[0].Cells["colStatus"].Style.BackColor));
                 Assert.Equal(System.Drawing.Color.Red, Ui.Get(() => grid.Rows[1].Cells["colStatus"].Style.BackColor));
                 Assert.Equal(2L, form.sendInfo.TotalSend);
-                Assert.Equal("2", Ui.Get(() => Ui.Control<TextBox>(form, "textHost").Text));
+                Assert.Equal("2", Ui.Get(() => Ui.Control<TextBox>(form, "totalSentTextBox").Text));
                 Assert.Equal(3, Ui.Get(() => Ui.Control<ProgressBar>(form, "progressBar").Value));
                 Assert.True(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
 

@@ -129,13 +129,13 @@ namespace Tests
             Assert.True(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
 
             Ui.Call(form, "StartHideSplashTask", form, EventArgs.Empty);
-            Ui.WaitFor(() => Ui.Control<Label>(form, "labelStatus").Text == Localization.StringPool.GetString575() && Ui.Control<Button>(form, "actionButton").Enabled);
+            Ui.WaitFor(() => Ui.Control<Label>(form, "labelStatus").Text == Localization.StringPool.GetString575() && Ui.Control<Button>(form, "buttonRefreshAccount").Enabled);
             Assert.False(form.Licensed);
             Assert.True(string.IsNullOrEmpty(form.sendInfo.Sender));
             Assert.False(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
             Assert.DoesNotContain("news@verified.example", Ui.Get(() => Ui.Control<Label>(form, "labelUser").Text + Ui.Control<TextBox>(form, "senderEmailTextBox").Text));
             Assert.Equal("", Ui.Get(() => Ui.Control<TextBox>(form, "quotaTextBox").Text));
-            Assert.Equal("0", Ui.Get(() => Ui.Control<TextBox>(form, "textHost").Text));
+            Assert.Equal("0", Ui.Get(() => Ui.Control<TextBox>(form, "totalSentTextBox").Text));
             Assert.Equal(Localization.StringPool.GetString567(), Ui.Get(() => Ui.Control<GroupBox>(form, "groupRecipients").Text));
             Ui.Close(form);
         }

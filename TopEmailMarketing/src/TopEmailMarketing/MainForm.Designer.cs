@@ -46,7 +46,7 @@ namespace TopEmailMarketing
 			this.textEmailInput = new TextBox();
 			this.groupTop = new GroupBox();
 			this.labelStatus = new Label();
-			this.actionButton = new Button();
+			this.buttonRefreshAccount = new Button();
 			this.buttonSend = new Button();
 			this.buttonCancel = new Button();
 			this.tabSettings = new TabPage();
@@ -149,7 +149,7 @@ namespace TopEmailMarketing
 			this.progressBar = new ProgressBar();
 			this.labelProgress = new Label();
 			this.labelCount = new Label();
-			this.textHost = new TextBox();
+			this.totalSentTextBox = new TextBox();
 			this.labelPort = new Label();
 			this.quotaTextBox = new TextBox();
 			this.labelUser = new Label();
@@ -169,7 +169,7 @@ namespace TopEmailMarketing
 			this.contentPanel = new Panel();
 			this.linkManual = new LinkLabel();
 			this.labelWarning = new Label();
-			this.pictureStatus = new PictureBox();
+			this.pictureRegister = new PictureBox();
 			this.saveFileDialog = new SaveFileDialog();
 			this.labelSenderDomainNextSendTime = new Label();
 			this.labelSenderDomainSentToday = new Label();
@@ -208,7 +208,7 @@ namespace TopEmailMarketing
 			((System.ComponentModel.ISupportInitialize)(this.numericPage)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridSchedule)).BeginInit();
 			this.gridContextMenu.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.pictureStatus)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureRegister)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// mainTabControl
@@ -555,7 +555,7 @@ namespace TopEmailMarketing
 			this.groupTop.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 			| AnchorStyles.Right)));
 			this.groupTop.Controls.Add(this.labelStatus);
-			this.groupTop.Controls.Add(this.actionButton);
+			this.groupTop.Controls.Add(this.buttonRefreshAccount);
 			this.groupTop.Controls.Add(this.buttonSend);
 			this.groupTop.Controls.Add(this.buttonCancel);
 			this.groupTop.Location = new Point(341, 0);
@@ -576,19 +576,19 @@ namespace TopEmailMarketing
 			this.labelStatus.Text = StringPool.GetString29();
 			this.labelStatus.Visible = false;
 			// 
-			// actionButton
+			// buttonRefreshAccount
 			// 
-			this.actionButton.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-			this.actionButton.Image = ((Image)(resources.GetObject(StringPool.GetString309())));
-			this.actionButton.ImageAlign = ContentAlignment.MiddleLeft;
-			this.actionButton.Location = new Point(694, 18);
-			this.actionButton.Name = StringPool.GetString310();
-			this.actionButton.Size = new Size(100, 40);
-			this.actionButton.TabIndex = 8;
-			this.actionButton.Text = StringPool.GetString311();
-			this.actionButton.TextAlign = ContentAlignment.MiddleRight;
-			this.actionButton.UseVisualStyleBackColor = false;
-			this.actionButton.Click += new EventHandler(this.StartHideSplashTask);
+			this.buttonRefreshAccount.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+			this.buttonRefreshAccount.Image = ((Image)(resources.GetObject(StringPool.GetString309())));
+			this.buttonRefreshAccount.ImageAlign = ContentAlignment.MiddleLeft;
+			this.buttonRefreshAccount.Location = new Point(694, 18);
+			this.buttonRefreshAccount.Name = StringPool.GetString310();
+			this.buttonRefreshAccount.Size = new Size(100, 40);
+			this.buttonRefreshAccount.TabIndex = 8;
+			this.buttonRefreshAccount.Text = StringPool.GetString311();
+			this.buttonRefreshAccount.TextAlign = ContentAlignment.MiddleRight;
+			this.buttonRefreshAccount.UseVisualStyleBackColor = false;
+			this.buttonRefreshAccount.Click += new EventHandler(this.StartHideSplashTask);
 			// 
 			// buttonSend
 			// 
@@ -1867,16 +1867,16 @@ namespace TopEmailMarketing
 			this.labelCount.TabIndex = 5;
 			this.labelCount.Text = StringPool.GetString512();
 			// 
-			// textHost
+			// totalSentTextBox
 			// 
-			this.textHost.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
-			this.textHost.BackColor = System.Drawing.Color.White;
-			this.textHost.Location = new Point(63, 726);
-			this.textHost.Name = StringPool.GetString513();
-			this.textHost.ReadOnly = true;
-			this.textHost.Size = new Size(112, 20);
-			this.textHost.TabIndex = 6;
-			this.textHost.Text = StringPool.GetString142();
+			this.totalSentTextBox.Anchor = ((AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+			this.totalSentTextBox.BackColor = System.Drawing.Color.White;
+			this.totalSentTextBox.Location = new Point(63, 726);
+			this.totalSentTextBox.Name = StringPool.GetString513();
+			this.totalSentTextBox.ReadOnly = true;
+			this.totalSentTextBox.Size = new Size(112, 20);
+			this.totalSentTextBox.TabIndex = 6;
+			this.totalSentTextBox.Text = StringPool.GetString142();
 			// 
 			// labelPort
 			// 
@@ -2048,19 +2048,19 @@ namespace TopEmailMarketing
 			this.labelWarning.TabIndex = 12;
 			this.labelWarning.Text = StringPool.GetString409();
 			// 
-			// pictureStatus
+			// pictureRegister
 			// 
-			this.pictureStatus.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.pictureStatus.BackColor = System.Drawing.Color.Transparent;
-			this.pictureStatus.Cursor = Cursors.Hand;
-			this.pictureStatus.Image = ((Image)(resources.GetObject(StringPool.GetString545())));
-			this.pictureStatus.Location = new Point(350, 723);
-			this.pictureStatus.Name = StringPool.GetString546();
-			this.pictureStatus.Size = new Size(24, 26);
-			this.pictureStatus.SizeMode = PictureBoxSizeMode.Zoom;
-			this.pictureStatus.TabIndex = 10;
-			this.pictureStatus.TabStop = false;
-			this.pictureStatus.Click += new EventHandler(this.OnRegisterClick);
+			this.pictureRegister.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.pictureRegister.BackColor = System.Drawing.Color.Transparent;
+			this.pictureRegister.Cursor = Cursors.Hand;
+			this.pictureRegister.Image = ((Image)(resources.GetObject(StringPool.GetString545())));
+			this.pictureRegister.Location = new Point(350, 723);
+			this.pictureRegister.Name = StringPool.GetString546();
+			this.pictureRegister.Size = new Size(24, 26);
+			this.pictureRegister.SizeMode = PictureBoxSizeMode.Zoom;
+			this.pictureRegister.TabIndex = 10;
+			this.pictureRegister.TabStop = false;
+			this.pictureRegister.Click += new EventHandler(this.OnRegisterClick);
 			// 
 			// labelSenderDomainNextSendTime
 			// 
@@ -2145,11 +2145,11 @@ namespace TopEmailMarketing
 			this.ClientSize = new System.Drawing.Size(1181, 749);
 			this.Controls.Add(this.linkManual);
 			this.Controls.Add(this.labelWarning);
-			this.Controls.Add(this.pictureStatus);
+			this.Controls.Add(this.pictureRegister);
 			this.Controls.Add(this.labelUser);
 			this.Controls.Add(this.quotaTextBox);
 			this.Controls.Add(this.labelPort);
-			this.Controls.Add(this.textHost);
+			this.Controls.Add(this.totalSentTextBox);
 			this.Controls.Add(this.labelCount);
 			this.Controls.Add(this.labelProgress);
 			this.Controls.Add(this.progressBar);
@@ -2205,7 +2205,7 @@ namespace TopEmailMarketing
 			((System.ComponentModel.ISupportInitialize)(this.numericPage)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridSchedule)).EndInit();
 			this.gridContextMenu.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.pictureStatus)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureRegister)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -238,20 +238,20 @@ namespace TopEmailMarketing
         {
             // The button is toggled through InvokeIfNeeded because this method may run off the UI
             // thread. VerifyLicense runs in between, while the button is disabled.
-            this.InvokeIfNeeded(new Action(DisableActionButton));
+            this.InvokeIfNeeded(new Action(DisableRefreshAccountButton));
             VerifyLicense(false);
             ShowNotice(StringPool.GetString575(), successColor);
-            this.InvokeIfNeeded(new Action(EnableActionButton));
+            this.InvokeIfNeeded(new Action(EnableRefreshAccountButton));
         }
 
-        private void DisableActionButton()
+        private void DisableRefreshAccountButton()
         {
-            actionButton.Enabled = false;
+            buttonRefreshAccount.Enabled = false;
         }
 
-        private void EnableActionButton()
+        private void EnableRefreshAccountButton()
         {
-            actionButton.Enabled = true;
+            buttonRefreshAccount.Enabled = true;
         }
 
         private void ExportEmailsToExcel()
@@ -412,7 +412,7 @@ namespace TopEmailMarketing
 
         private void ShowTotalSent()
         {
-            textHost.Text = FormatNumber(sendInfo.TotalSend.ToString());
+            totalSentTextBox.Text = FormatNumber(sendInfo.TotalSend.ToString());
         }
     }
 }

@@ -1443,11 +1443,11 @@ namespace TopEmailMarketing
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label labelProgress;
         private System.Windows.Forms.Label labelCount;
-        private System.Windows.Forms.TextBox textHost;
+        private System.Windows.Forms.TextBox totalSentTextBox;
         private System.Windows.Forms.Label labelPort;
         private System.Windows.Forms.TextBox quotaTextBox;
         private System.Windows.Forms.Label labelUser;
-        private System.Windows.Forms.PictureBox pictureStatus;
+        private System.Windows.Forms.PictureBox pictureRegister;
         private System.Windows.Forms.ContextMenuStrip gridContextMenu;
         private System.Windows.Forms.ToolStripMenuItem menuCopy;
         private System.Windows.Forms.ToolStripSeparator menuSeparator;
@@ -1484,7 +1484,7 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Label accountInfoLabel;
         private System.Windows.Forms.LinkLabel linkManual;
         private System.Windows.Forms.Label labelWarning;
-        private System.Windows.Forms.Button actionButton;
+        private System.Windows.Forms.Button buttonRefreshAccount;
         private System.Windows.Forms.Label labelSchedule;
         private System.Windows.Forms.Label labelInterval;
         private System.Windows.Forms.Label labelStatus;
