@@ -1,5 +1,3 @@
-#define Release
-
 using System;
 using ShareCommon;
 using System.IO;
@@ -27,7 +25,7 @@ namespace TopEmailMarketing
 {
     public partial class MainForm : Form
     {
-        #region MyRegion
+        #region Fields
         [DllImport("gdi32.dll")]
         private static extern bool BitBlt(IntPtr hdcDest, int xDest, int yDest, int wDest, int hDest, IntPtr hdcSrc, int xSrc, int ySrc, int RasterOp);
 
