@@ -407,7 +407,7 @@ namespace TopEmailMarketing
             // The daily quota is refreshed first so that NextSendTime reflects the current state
             // before it is shown.
             EmailDispatcher.RefreshDailyQuota();
-            ShowNotice(string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime), null);
+            ShowNotice(string.Format(nextSendTimeFormat, EmailDispatcher.EmailDomainAndDailyQuota.NextSendTime), null);
         }
 
         private void ShowTotalSent()

@@ -59,7 +59,7 @@ namespace TopEmailMarketing
         /// </summary>
         string statusFilePath = Path.Combine(AppContext.BaseDirectory, StringPool.GetString77());
         string errorLogPath = Path.Combine(AppContext.BaseDirectory, StringPool.GetString78());
-        string defaultLogName = StringPool.GetString79();
+        string nextSendTimeFormat = StringPool.GetString79();
         #endregion
 
         #region Default event
@@ -1095,7 +1095,7 @@ namespace TopEmailMarketing
                     if (!EmailDispatcher.IsSendingAllowed())
                     {
                         this.InvokeIfNeeded(UpdateNextSendTimeDisplay);
-                        stopReason = EmailDispatcher.IsEnableDmarc ? "The sender domain's DMARC policy stops the send." : string.Format(defaultLogName, EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime);
+                        stopReason = EmailDispatcher.IsEnableDmarc ? "The sender domain's DMARC policy stops the send." : string.Format(nextSendTimeFormat, EmailDispatcher.EmailDomainAndDailyQuota.LocalNextSendTime);
                         break;
                     }
                     recipient.Status = EmailStatus.EmailStatusEnum.Sending.ToString();
