@@ -723,7 +723,7 @@ namespace TopEmailMarketing
 			this.footerTextBox.Name = StringPool.GetString330();
 			this.footerTextBox.Size = new Size(329, 22);
 			this.footerTextBox.TabIndex = 9;
-			this.footerTextBox.TextChanged += new EventHandler(this.LimitTitleLength);
+			this.footerTextBox.TextChanged += new EventHandler(this.LimitFooterLength);
 			// 
 			// emailRepBox
 			// 

@@ -1225,7 +1225,7 @@ namespace TopEmailMarketing
             ShowNotice("The reply-to address is saved.", successColor);
         }
 
-        private void LimitTitleLength(object sender, EventArgs e)
+        private void LimitFooterLength(object sender, EventArgs e)
         {
             if (footerTextBox.Text.Length > MaxFooterLength)
             {
