@@ -916,7 +916,7 @@ namespace TopEmailMarketing
 			this.quotaDomainTextBox.Size = new Size(414, 22);
 			this.quotaDomainTextBox.TabIndex = 3;
 			this.quotaDomainTextBox.Text = StringPool.GetString355();
-			this.quotaDomainTextBox.TextChanged += new EventHandler(this.HideSplashLabel);
+			this.quotaDomainTextBox.TextChanged += new EventHandler(this.HideNotice);
 			// 
 			// labelTip6
 			// 
@@ -1007,7 +1007,7 @@ namespace TopEmailMarketing
 			this.senderInputBox.Name = StringPool.GetString368();
 			this.senderInputBox.Size = new Size(329, 22);
 			this.senderInputBox.TabIndex = 3;
-			this.senderInputBox.TextChanged += new EventHandler(this.HideSplashLabel);
+			this.senderInputBox.TextChanged += new EventHandler(this.HideNotice);
 			// 
 			// senderEmailTextBox
 			// 

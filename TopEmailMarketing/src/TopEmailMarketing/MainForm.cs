@@ -914,7 +914,7 @@ namespace TopEmailMarketing
             });
         }
 
-        private void HideSplashLabel(object sender, EventArgs e)
+        private void HideNotice(object sender, EventArgs e)
         {
             HideMessageLabel();
         }
