@@ -64,7 +64,7 @@ namespace Tests
             var buttons = new[] { "buttonUpgrade", "backButton", "browseButton", "buttonRegister" }.Select(n => Ui.Control<Button>(form, n)).ToArray();
             var picture = Ui.Control<PictureBox>(form, "pictureBanner");
             Ui.Run(() => Ui.Control<TabControl>(form, "mainTabControl").SelectedIndex = 2);
-            foreach (var guide in new[] { Tuple.Create("SetUploadMode", 2), Tuple.Create("ResetToStart", 4), Tuple.Create("SetImportMode", 2), Tuple.Create("SetVietnameseMode", 3) })
+            foreach (var guide in new[] { Tuple.Create("ShowUploadImageGuide", 2), Tuple.Create("ShowUploadFileGuide", 4), Tuple.Create("ShowImportExcelGuide", 2), Tuple.Create("ShowVietnameseGuide", 3) })
             {
                 Ui.Call(form, guide.Item1, form, EventArgs.Empty);
                 Assert.Equal(Enumerable.Range(0, 4).Select(i => i < guide.Item2), buttons.Select(b => Ui.Get(() => b.Visible)));

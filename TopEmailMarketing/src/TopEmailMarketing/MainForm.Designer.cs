@@ -1118,7 +1118,7 @@ namespace TopEmailMarketing
 			this.buttonLoadTemplate.TabIndex = 4;
 			this.buttonLoadTemplate.Text = StringPool.GetString382();
 			this.buttonLoadTemplate.UseVisualStyleBackColor = true;
-			this.buttonLoadTemplate.Click += new EventHandler(this.SetUploadMode);
+			this.buttonLoadTemplate.Click += new EventHandler(this.ShowUploadImageGuide);
 			// 
 			// buttonStart
 			// 
@@ -1131,7 +1131,7 @@ namespace TopEmailMarketing
 			this.buttonStart.TabIndex = 3;
 			this.buttonStart.Text = StringPool.GetString384();
 			this.buttonStart.UseVisualStyleBackColor = true;
-			this.buttonStart.Click += new EventHandler(this.ResetToStart);
+			this.buttonStart.Click += new EventHandler(this.ShowUploadFileGuide);
 			// 
 			// buttonStop
 			// 
@@ -1144,7 +1144,7 @@ namespace TopEmailMarketing
 			this.buttonStop.TabIndex = 2;
 			this.buttonStop.Text = StringPool.GetString386();
 			this.buttonStop.UseVisualStyleBackColor = true;
-			this.buttonStop.Click += new EventHandler(this.SetImportMode);
+			this.buttonStop.Click += new EventHandler(this.ShowImportExcelGuide);
 			// 
 			// buttonSaveLog
 			// 
@@ -1157,7 +1157,7 @@ namespace TopEmailMarketing
 			this.buttonSaveLog.TabIndex = 1;
 			this.buttonSaveLog.Text = StringPool.GetString218();
 			this.buttonSaveLog.UseVisualStyleBackColor = true;
-			this.buttonSaveLog.Click += new EventHandler(this.SetVietnameseMode);
+			this.buttonSaveLog.Click += new EventHandler(this.ShowVietnameseGuide);
 			// 
 			// groupLimits
 			// 

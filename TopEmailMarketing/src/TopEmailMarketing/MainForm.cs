@@ -1320,10 +1320,10 @@ namespace TopEmailMarketing
             }
         }
 
-        private void SetUploadMode(object sender, EventArgs e) { ShowGuide(0); }
-        private void ResetToStart(object sender, EventArgs e) { ShowGuide(1); }
-        private void SetImportMode(object sender, EventArgs e) { ShowGuide(2); }
-        private void SetVietnameseMode(object sender, EventArgs e) { ShowGuide(3); }
+        private void ShowUploadImageGuide(object sender, EventArgs e) { ShowGuide(0); }
+        private void ShowUploadFileGuide(object sender, EventArgs e) { ShowGuide(1); }
+        private void ShowImportExcelGuide(object sender, EventArgs e) { ShowGuide(2); }
+        private void ShowVietnameseGuide(object sender, EventArgs e) { ShowGuide(3); }
         private void ShowStepImageOne(object sender, EventArgs e) { ShowStepImage(0); }
         private void ShowStepImageTwo(object sender, EventArgs e) { ShowStepImage(1); }
         private void ShowStepImageThree(object sender, EventArgs e) { ShowStepImage(2); }
