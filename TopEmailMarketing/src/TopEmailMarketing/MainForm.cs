@@ -310,12 +310,12 @@ namespace TopEmailMarketing
                                                       ref missing, ref missing, ref missing,
                                                       ref missing);
                         aDoc.Activate();
-                        int i = aDoc.Words.Count;
+                        int wordCount = aDoc.Words.Count;
                         StringBuilder sb = new StringBuilder();
                         // Word's Words collection is 1-based. Words are accumulated into sb, and
                         // the buffer is tested as an address whenever a word equals the StringPool
                         // token, then starts again whether or not the address was taken.
-                        for (int j = 1; j <= i; j++)
+                        for (int j = 1; j <= wordCount; j++)
                         {
                             sb.Append(aDoc.Words[j].Text);
                             if (aDoc.Words[j].Text == StringPool.GetString93())
@@ -388,8 +388,8 @@ namespace TopEmailMarketing
                 // Index is renumbered 1..n after deduplication. ColorRowsByStatus uses Index - 1
                 // as the grid row, so Index must match list position. For example, four rows with
                 // one duplicate become three rows numbered 1, 2 and 3.
-                int i1 = 1;
-                listEmail.ForEach(e => e.Index = i1++);
+                int startIndex = 1;
+                listEmail.ForEach(e => e.Index = startIndex++);
                 // The list is rebound on the UI thread because this method is called from a worker
                 // task.
                 this.InvokeIfNeeded(() => emailBindingSource.DataSource = listEmail);
@@ -683,18 +683,18 @@ namespace TopEmailMarketing
 
                 var content = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(statusFilePath));
 
-                var yourList = string.Empty;
-                // TryGetValue sets yourList to null when the key is missing, which the
+                var emailListJson = string.Empty;
+                // TryGetValue sets emailListJson to null when the key is missing, which the
                 // IsNullOrWhiteSpace check below handles.
-                content.TryGetValue(Constances.EmailList, out yourList);
+                content.TryGetValue(Constances.EmailList, out emailListJson);
 
-                List<EmailStatus> l = new List<EmailStatus>();
-                if (!string.IsNullOrWhiteSpace(yourList))
+                List<EmailStatus> emailList = new List<EmailStatus>();
+                if (!string.IsNullOrWhiteSpace(emailListJson))
                 {
                     // A malformed inner list is ignored, and an empty list is restored instead.
                     try
                     {
-                        l = JsonConvert.DeserializeObject<List<EmailStatus>>(yourList);
+                        emailList = JsonConvert.DeserializeObject<List<EmailStatus>>(emailListJson);
                     }
                     catch 
                     { 
@@ -704,7 +704,7 @@ namespace TopEmailMarketing
                 // Index is rebuilt from list order rather than taken from the file, because
                 // ColorRowsByStatus depends on it.
                 var startIndex = 1;
-                l.ForEach(p => p.Index = startIndex++);
+                emailList.ForEach(p => p.Index = startIndex++);
 
                 var title = string.Empty;
                 // A missing Title or Content key leaves title or mail null when they are passed to
@@ -717,7 +717,7 @@ namespace TopEmailMarketing
                 // fields are filled together.
                 this.InvokeIfNeeded(() =>
                 {
-                    SetData(l);
+                    SetData(emailList);
                     LoadControls(title, mail);
                 });
 
