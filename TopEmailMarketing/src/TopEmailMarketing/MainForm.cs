@@ -625,12 +625,12 @@ namespace TopEmailMarketing
             {
                 LogError(ex);
                 // After logging, the log lines are appended to emailRepBox.
-                LoadLogID();
+                LoadErrorLog();
             }
 
             return StringPool.GetString2();
         }
-        public void LoadLogID()
+        public void LoadErrorLog()
         {
             // The file is created when missing so that the StreamReader below does not throw. Like
             // errorLogPath, where LogError writes, the path is rooted at AppContext.BaseDirectory.
@@ -728,7 +728,7 @@ namespace TopEmailMarketing
                 // Any failure while reading the status leaves the grid empty and is logged.
                 this.InvokeIfNeeded(ClearEmailGridData);
                 LogError(ex);
-                LoadLogID();
+                LoadErrorLog();
             }
         }
 
