@@ -128,7 +128,7 @@ namespace Tests
             Assert.Equal("news@verified.example", Ui.Get(() => Ui.Control<TextBox>(form, "senderEmailTextBox").Text));
             Assert.True(Ui.Get(() => Ui.Control<Button>(form, "buttonSend").Enabled));
 
-            Ui.Call(form, "StartHideSplashTask", form, EventArgs.Empty);
+            Ui.Call(form, "StartLicenceRecheck", form, EventArgs.Empty);
             Ui.WaitFor(() => Ui.Control<Label>(form, "labelStatus").Text == Localization.StringPool.GetString575() && Ui.Control<Button>(form, "buttonRefreshAccount").Enabled);
             Assert.False(form.Licensed);
             Assert.True(string.IsNullOrEmpty(form.sendInfo.Sender));

@@ -588,7 +588,7 @@ namespace TopEmailMarketing
 			this.buttonRefreshAccount.Text = StringPool.GetString311();
 			this.buttonRefreshAccount.TextAlign = ContentAlignment.MiddleRight;
 			this.buttonRefreshAccount.UseVisualStyleBackColor = false;
-			this.buttonRefreshAccount.Click += new EventHandler(this.StartHideSplashTask);
+			this.buttonRefreshAccount.Click += new EventHandler(this.StartLicenceRecheck);
 			// 
 			// buttonSend
 			// 

@@ -919,7 +919,7 @@ namespace TopEmailMarketing
             HideMessageLabel();
         }
 
-        private void StartHideSplashTask(object sender, EventArgs e)
+        private void StartLicenceRecheck(object sender, EventArgs e)
         {
             System.Threading.Tasks.Task.Factory.StartNew(ShowActionStatus);
         }
