@@ -91,10 +91,10 @@ namespace TopEmailMarketing
 			this.buttonDonate = new Button();
 			this.buttonScheduleStart = new Button();
 			this.buttonScheduleStop = new Button();
-			this.buttonLoadTemplate = new Button();
-			this.buttonStart = new Button();
-			this.buttonStop = new Button();
-			this.buttonSaveLog = new Button();
+			this.buttonUploadImageGuide = new Button();
+			this.buttonUploadFileGuide = new Button();
+			this.buttonImportExcelGuide = new Button();
+			this.buttonVietnameseGuide = new Button();
 			this.groupLimits = new GroupBox();
 			this.accountInfoLabel = new Label();
 			this.buttonRegister = new Button();
@@ -1057,10 +1057,10 @@ namespace TopEmailMarketing
 			this.groupSchedule.Controls.Add(this.buttonDonate);
 			this.groupSchedule.Controls.Add(this.buttonScheduleStart);
 			this.groupSchedule.Controls.Add(this.buttonScheduleStop);
-			this.groupSchedule.Controls.Add(this.buttonLoadTemplate);
-			this.groupSchedule.Controls.Add(this.buttonStart);
-			this.groupSchedule.Controls.Add(this.buttonStop);
-			this.groupSchedule.Controls.Add(this.buttonSaveLog);
+			this.groupSchedule.Controls.Add(this.buttonUploadImageGuide);
+			this.groupSchedule.Controls.Add(this.buttonUploadFileGuide);
+			this.groupSchedule.Controls.Add(this.buttonImportExcelGuide);
+			this.groupSchedule.Controls.Add(this.buttonVietnameseGuide);
 			this.groupSchedule.Location = new Point(9, 9);
 			this.groupSchedule.Name = StringPool.GetString374();
 			this.groupSchedule.Size = new Size(231, 550);
@@ -1107,57 +1107,57 @@ namespace TopEmailMarketing
 			this.buttonScheduleStop.UseVisualStyleBackColor = true;
 			this.buttonScheduleStop.Click += new EventHandler(this.OpenHelpLink2);
 			// 
-			// buttonLoadTemplate
+			// buttonUploadImageGuide
 			// 
-			this.buttonLoadTemplate.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonLoadTemplate.ForeColor = System.Drawing.SystemColors.MenuHighlight;
-			this.buttonLoadTemplate.Location = new Point(5, 127);
-			this.buttonLoadTemplate.Margin = new Padding(2);
-			this.buttonLoadTemplate.Name = StringPool.GetString381();
-			this.buttonLoadTemplate.Size = new Size(209, 28);
-			this.buttonLoadTemplate.TabIndex = 4;
-			this.buttonLoadTemplate.Text = StringPool.GetString382();
-			this.buttonLoadTemplate.UseVisualStyleBackColor = true;
-			this.buttonLoadTemplate.Click += new EventHandler(this.ShowUploadImageGuide);
+			this.buttonUploadImageGuide.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonUploadImageGuide.ForeColor = System.Drawing.SystemColors.MenuHighlight;
+			this.buttonUploadImageGuide.Location = new Point(5, 127);
+			this.buttonUploadImageGuide.Margin = new Padding(2);
+			this.buttonUploadImageGuide.Name = StringPool.GetString381();
+			this.buttonUploadImageGuide.Size = new Size(209, 28);
+			this.buttonUploadImageGuide.TabIndex = 4;
+			this.buttonUploadImageGuide.Text = StringPool.GetString382();
+			this.buttonUploadImageGuide.UseVisualStyleBackColor = true;
+			this.buttonUploadImageGuide.Click += new EventHandler(this.ShowUploadImageGuide);
 			// 
-			// buttonStart
+			// buttonUploadFileGuide
 			// 
-			this.buttonStart.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonStart.ForeColor = System.Drawing.SystemColors.MenuHighlight;
-			this.buttonStart.Location = new Point(5, 79);
-			this.buttonStart.Margin = new Padding(2);
-			this.buttonStart.Name = StringPool.GetString383();
-			this.buttonStart.Size = new Size(209, 28);
-			this.buttonStart.TabIndex = 3;
-			this.buttonStart.Text = StringPool.GetString384();
-			this.buttonStart.UseVisualStyleBackColor = true;
-			this.buttonStart.Click += new EventHandler(this.ShowUploadFileGuide);
+			this.buttonUploadFileGuide.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonUploadFileGuide.ForeColor = System.Drawing.SystemColors.MenuHighlight;
+			this.buttonUploadFileGuide.Location = new Point(5, 79);
+			this.buttonUploadFileGuide.Margin = new Padding(2);
+			this.buttonUploadFileGuide.Name = StringPool.GetString383();
+			this.buttonUploadFileGuide.Size = new Size(209, 28);
+			this.buttonUploadFileGuide.TabIndex = 3;
+			this.buttonUploadFileGuide.Text = StringPool.GetString384();
+			this.buttonUploadFileGuide.UseVisualStyleBackColor = true;
+			this.buttonUploadFileGuide.Click += new EventHandler(this.ShowUploadFileGuide);
 			// 
-			// buttonStop
+			// buttonImportExcelGuide
 			// 
-			this.buttonStop.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonStop.ForeColor = System.Drawing.SystemColors.MenuHighlight;
-			this.buttonStop.Location = new Point(5, 181);
-			this.buttonStop.Margin = new Padding(2);
-			this.buttonStop.Name = StringPool.GetString385();
-			this.buttonStop.Size = new Size(209, 28);
-			this.buttonStop.TabIndex = 2;
-			this.buttonStop.Text = StringPool.GetString386();
-			this.buttonStop.UseVisualStyleBackColor = true;
-			this.buttonStop.Click += new EventHandler(this.ShowImportExcelGuide);
+			this.buttonImportExcelGuide.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonImportExcelGuide.ForeColor = System.Drawing.SystemColors.MenuHighlight;
+			this.buttonImportExcelGuide.Location = new Point(5, 181);
+			this.buttonImportExcelGuide.Margin = new Padding(2);
+			this.buttonImportExcelGuide.Name = StringPool.GetString385();
+			this.buttonImportExcelGuide.Size = new Size(209, 28);
+			this.buttonImportExcelGuide.TabIndex = 2;
+			this.buttonImportExcelGuide.Text = StringPool.GetString386();
+			this.buttonImportExcelGuide.UseVisualStyleBackColor = true;
+			this.buttonImportExcelGuide.Click += new EventHandler(this.ShowImportExcelGuide);
 			// 
-			// buttonSaveLog
+			// buttonVietnameseGuide
 			// 
-			this.buttonSaveLog.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonSaveLog.ForeColor = System.Drawing.SystemColors.MenuHighlight;
-			this.buttonSaveLog.Location = new Point(5, 229);
-			this.buttonSaveLog.Margin = new Padding(2);
-			this.buttonSaveLog.Name = StringPool.GetString387();
-			this.buttonSaveLog.Size = new Size(209, 28);
-			this.buttonSaveLog.TabIndex = 1;
-			this.buttonSaveLog.Text = StringPool.GetString218();
-			this.buttonSaveLog.UseVisualStyleBackColor = true;
-			this.buttonSaveLog.Click += new EventHandler(this.ShowVietnameseGuide);
+			this.buttonVietnameseGuide.Font = new Font(StringPool.GetString34(), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonVietnameseGuide.ForeColor = System.Drawing.SystemColors.MenuHighlight;
+			this.buttonVietnameseGuide.Location = new Point(5, 229);
+			this.buttonVietnameseGuide.Margin = new Padding(2);
+			this.buttonVietnameseGuide.Name = StringPool.GetString387();
+			this.buttonVietnameseGuide.Size = new Size(209, 28);
+			this.buttonVietnameseGuide.TabIndex = 1;
+			this.buttonVietnameseGuide.Text = StringPool.GetString218();
+			this.buttonVietnameseGuide.UseVisualStyleBackColor = true;
+			this.buttonVietnameseGuide.Click += new EventHandler(this.ShowVietnameseGuide);
 			// 
 			// groupLimits
 			// 

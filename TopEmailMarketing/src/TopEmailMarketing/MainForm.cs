@@ -1470,10 +1470,10 @@ namespace TopEmailMarketing
         private System.Windows.Forms.ToolStripMenuItem menuOptions;
         private System.Windows.Forms.ToolStripMenuItem menuHelp;
         private System.Windows.Forms.GroupBox groupAutomation;
-        private System.Windows.Forms.Button buttonStart;
-        private System.Windows.Forms.Button buttonStop;
-        private System.Windows.Forms.Button buttonSaveLog;
-        private System.Windows.Forms.Button buttonLoadTemplate;
+        private System.Windows.Forms.Button buttonUploadFileGuide;
+        private System.Windows.Forms.Button buttonImportExcelGuide;
+        private System.Windows.Forms.Button buttonVietnameseGuide;
+        private System.Windows.Forms.Button buttonUploadImageGuide;
         private System.Windows.Forms.PictureBox pictureBanner;
         private System.Windows.Forms.Button buttonUpgrade;
         private System.Windows.Forms.Button buttonRegister;
