@@ -10,7 +10,7 @@ namespace TopEmailMarketing
     {
         public static DateTime GetDateTimeNowOnInternet()
         {
-            return GNDEdit.GetFastestNISTDate();
+            return InternetDate.GetNow();
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using System.Net.Sockets;
 using System.Management.Instrumentation;
 
 
-public class GNDEdit
+public class InternetDate
 {
    
     public static string messDisconnect { get; set; }
@@ -19,7 +19,7 @@ public class GNDEdit
     /// The Date header is in GMT. AssumeUniversal converts it to local time, so the header result
     /// and the DateTime.Now fallback after a WebException are both local.
     /// </summary>
-    public static DateTime GetFastestNISTDate()
+    public static DateTime GetNow()
     {
 
         try
