@@ -61,7 +61,7 @@ namespace Tests
         {
             Ui.Reset();
             var form = Ui.OpenMainForm();
-            var buttons = new[] { "buttonUpgrade", "backButton", "browseButton", "buttonRegister" }.Select(n => Ui.Control<Button>(form, n)).ToArray();
+            var buttons = new[] { "buttonStepOne", "buttonStepTwo", "buttonStepThree", "buttonStepFour" }.Select(n => Ui.Control<Button>(form, n)).ToArray();
             var picture = Ui.Control<PictureBox>(form, "pictureBanner");
             Ui.Run(() => Ui.Control<TabControl>(form, "mainTabControl").SelectedIndex = 2);
             foreach (var guide in new[] { Tuple.Create("ShowUploadImageGuide", 2), Tuple.Create("ShowUploadFileGuide", 4), Tuple.Create("ShowImportExcelGuide", 2), Tuple.Create("ShowVietnameseGuide", 3) })

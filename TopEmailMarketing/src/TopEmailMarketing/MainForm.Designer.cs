@@ -97,10 +97,10 @@ namespace TopEmailMarketing
 			this.buttonVietnameseGuide = new Button();
 			this.groupLimits = new GroupBox();
 			this.accountInfoLabel = new Label();
-			this.buttonRegister = new Button();
-			this.browseButton = new Button();
-			this.backButton = new Button();
-			this.buttonUpgrade = new Button();
+			this.buttonStepFour = new Button();
+			this.buttonStepThree = new Button();
+			this.buttonStepTwo = new Button();
+			this.buttonStepOne = new Button();
 			this.pictureBanner = new PictureBox();
 			this.tabLogs = new TabPage();
 			this.linkPrivacy = new LinkLabel();
@@ -1165,10 +1165,10 @@ namespace TopEmailMarketing
 			| AnchorStyles.Left) 
 			| AnchorStyles.Right)));
 			this.groupLimits.Controls.Add(this.accountInfoLabel);
-			this.groupLimits.Controls.Add(this.buttonRegister);
-			this.groupLimits.Controls.Add(this.browseButton);
-			this.groupLimits.Controls.Add(this.backButton);
-			this.groupLimits.Controls.Add(this.buttonUpgrade);
+			this.groupLimits.Controls.Add(this.buttonStepFour);
+			this.groupLimits.Controls.Add(this.buttonStepThree);
+			this.groupLimits.Controls.Add(this.buttonStepTwo);
+			this.groupLimits.Controls.Add(this.buttonStepOne);
 			this.groupLimits.Controls.Add(this.pictureBanner);
 			this.groupLimits.Location = new Point(256, 9);
 			this.groupLimits.Name = StringPool.GetString388();
@@ -1191,59 +1191,59 @@ namespace TopEmailMarketing
 			this.accountInfoLabel.TabIndex = 10;
 			this.accountInfoLabel.Text = StringPool.GetString391();
 			// 
-			// buttonRegister
+			// buttonStepFour
 			// 
-			this.buttonRegister.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonRegister.ForeColor = System.Drawing.Color.DeepPink;
-			this.buttonRegister.Location = new Point(643, 18);
-			this.buttonRegister.Margin = new Padding(2);
-			this.buttonRegister.Name = StringPool.GetString392();
-			this.buttonRegister.Size = new Size(77, 26);
-			this.buttonRegister.TabIndex = 9;
-			this.buttonRegister.Text = StringPool.GetString393();
-			this.buttonRegister.UseVisualStyleBackColor = true;
-			this.buttonRegister.Visible = false;
-			this.buttonRegister.Click += new EventHandler(this.ShowStepImageFour);
+			this.buttonStepFour.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonStepFour.ForeColor = System.Drawing.Color.DeepPink;
+			this.buttonStepFour.Location = new Point(643, 18);
+			this.buttonStepFour.Margin = new Padding(2);
+			this.buttonStepFour.Name = StringPool.GetString392();
+			this.buttonStepFour.Size = new Size(77, 26);
+			this.buttonStepFour.TabIndex = 9;
+			this.buttonStepFour.Text = StringPool.GetString393();
+			this.buttonStepFour.UseVisualStyleBackColor = true;
+			this.buttonStepFour.Visible = false;
+			this.buttonStepFour.Click += new EventHandler(this.ShowStepImageFour);
 			// 
-			// browseButton
+			// buttonStepThree
 			// 
-			this.browseButton.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.browseButton.ForeColor = System.Drawing.Color.DeepPink;
-			this.browseButton.Location = new Point(533, 18);
-			this.browseButton.Margin = new Padding(2);
-			this.browseButton.Name = StringPool.GetString394();
-			this.browseButton.Size = new Size(88, 26);
-			this.browseButton.TabIndex = 8;
-			this.browseButton.Text = StringPool.GetString395();
-			this.browseButton.UseVisualStyleBackColor = true;
-			this.browseButton.Visible = false;
-			this.browseButton.Click += new EventHandler(this.ShowStepImageThree);
+			this.buttonStepThree.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonStepThree.ForeColor = System.Drawing.Color.DeepPink;
+			this.buttonStepThree.Location = new Point(533, 18);
+			this.buttonStepThree.Margin = new Padding(2);
+			this.buttonStepThree.Name = StringPool.GetString394();
+			this.buttonStepThree.Size = new Size(88, 26);
+			this.buttonStepThree.TabIndex = 8;
+			this.buttonStepThree.Text = StringPool.GetString395();
+			this.buttonStepThree.UseVisualStyleBackColor = true;
+			this.buttonStepThree.Visible = false;
+			this.buttonStepThree.Click += new EventHandler(this.ShowStepImageThree);
 			// 
-			// backButton
+			// buttonStepTwo
 			// 
-			this.backButton.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.backButton.ForeColor = System.Drawing.Color.DeepPink;
-			this.backButton.Location = new Point(427, 18);
-			this.backButton.Margin = new Padding(2);
-			this.backButton.Name = StringPool.GetString396();
-			this.backButton.Size = new Size(87, 26);
-			this.backButton.TabIndex = 7;
-			this.backButton.Text = StringPool.GetString397();
-			this.backButton.UseVisualStyleBackColor = true;
-			this.backButton.Click += new EventHandler(this.ShowStepImageTwo);
+			this.buttonStepTwo.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonStepTwo.ForeColor = System.Drawing.Color.DeepPink;
+			this.buttonStepTwo.Location = new Point(427, 18);
+			this.buttonStepTwo.Margin = new Padding(2);
+			this.buttonStepTwo.Name = StringPool.GetString396();
+			this.buttonStepTwo.Size = new Size(87, 26);
+			this.buttonStepTwo.TabIndex = 7;
+			this.buttonStepTwo.Text = StringPool.GetString397();
+			this.buttonStepTwo.UseVisualStyleBackColor = true;
+			this.buttonStepTwo.Click += new EventHandler(this.ShowStepImageTwo);
 			// 
-			// buttonUpgrade
+			// buttonStepOne
 			// 
-			this.buttonUpgrade.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonUpgrade.ForeColor = System.Drawing.Color.DeepPink;
-			this.buttonUpgrade.Location = new Point(315, 18);
-			this.buttonUpgrade.Margin = new Padding(2);
-			this.buttonUpgrade.Name = StringPool.GetString398();
-			this.buttonUpgrade.Size = new Size(85, 26);
-			this.buttonUpgrade.TabIndex = 6;
-			this.buttonUpgrade.Text = StringPool.GetString399();
-			this.buttonUpgrade.UseVisualStyleBackColor = true;
-			this.buttonUpgrade.Click += new EventHandler(this.ShowStepImageOne);
+			this.buttonStepOne.Font = new Font(StringPool.GetString34(), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.buttonStepOne.ForeColor = System.Drawing.Color.DeepPink;
+			this.buttonStepOne.Location = new Point(315, 18);
+			this.buttonStepOne.Margin = new Padding(2);
+			this.buttonStepOne.Name = StringPool.GetString398();
+			this.buttonStepOne.Size = new Size(85, 26);
+			this.buttonStepOne.TabIndex = 6;
+			this.buttonStepOne.Text = StringPool.GetString399();
+			this.buttonStepOne.UseVisualStyleBackColor = true;
+			this.buttonStepOne.Click += new EventHandler(this.ShowStepImageOne);
 			// 
 			// pictureBanner
 			// 

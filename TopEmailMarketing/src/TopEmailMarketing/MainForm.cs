@@ -1306,10 +1306,10 @@ namespace TopEmailMarketing
             imageMode = mode;
             var steps = guideImages[mode].Length;
             pictureBanner.Image = guideImages[mode][0];
-            buttonUpgrade.Visible = true;
-            backButton.Visible = steps >= 2;
-            browseButton.Visible = steps >= 3;
-            buttonRegister.Visible = steps >= 4;
+            buttonStepOne.Visible = true;
+            buttonStepTwo.Visible = steps >= 2;
+            buttonStepThree.Visible = steps >= 3;
+            buttonStepFour.Visible = steps >= 4;
         }
 
         private void ShowStepImage(int step)
@@ -1475,10 +1475,10 @@ namespace TopEmailMarketing
         private System.Windows.Forms.Button buttonVietnameseGuide;
         private System.Windows.Forms.Button buttonUploadImageGuide;
         private System.Windows.Forms.PictureBox pictureBanner;
-        private System.Windows.Forms.Button buttonUpgrade;
-        private System.Windows.Forms.Button buttonRegister;
-        private System.Windows.Forms.Button browseButton;
-        private System.Windows.Forms.Button backButton;
+        private System.Windows.Forms.Button buttonStepOne;
+        private System.Windows.Forms.Button buttonStepFour;
+        private System.Windows.Forms.Button buttonStepThree;
+        private System.Windows.Forms.Button buttonStepTwo;
         private System.Windows.Forms.Label accountInfoLabel;
         private System.Windows.Forms.LinkLabel linkManual;
         private System.Windows.Forms.Label labelWarning;
